@@ -1,4 +1,3 @@
-using DALROTIXLibDB;
 using DALROTIX.Quick;
 
 

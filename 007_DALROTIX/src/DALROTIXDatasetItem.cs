@@ -68,6 +68,15 @@ namespace DALROTIX
             ClearFilter();
         }
 
+        /// <summary>
+        /// Adds a filter to the item query of the next load; null is ignored.
+        /// </summary>
+        public void AddFilter(Filter inFilter)
+        {
+            if (inFilter != null)
+                this.qryFilter.Add(inFilter);
+        }
+
         public static bool UseInventoryValuation
         {
             get { return _useInventoryValuation; }

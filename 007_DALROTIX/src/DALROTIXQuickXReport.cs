@@ -31,6 +31,11 @@ namespace DALROTIX
             return null;
         }
       
+        public override bool PassMinLevel() {
+            // Report requests are made at version 2.0.
+            return CurrentSession.VersionTest(2.0);
+        }
+
         public override DALROTIX.Quick.enQBProduct QBProductRequired() {
             return DALROTIX.Quick.enQBProduct.Pro;
         }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DALROTIX;
 using DevExpress.Xpo;
-using DALROTIX.CodeLib;
 
 namespace DALROTIX
 {

@@ -125,6 +125,11 @@ namespace DALROTIX.Quick
 			// response.
 			base.SetName (maxString(inName, 101));
 		}
+		public override bool PassMinLevel ()
+		{
+			// Customer message queries are made at request version 1.0.
+			return CurrentSession.VersionTest (1.0);
+		}
 		public override enQBProduct QBProductRequired ()
 		{
 			return enQBProduct.All;

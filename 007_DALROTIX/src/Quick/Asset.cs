@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
-using Lib;
 using DALROTIX.Quick;
 namespace DALROTIX.Quick
 {

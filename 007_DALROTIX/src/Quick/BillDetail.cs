@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using DALROTIXLibDB;
-using DALROTIX.Quick.DataSets;
-using DALROTIX.Quick.Lists;
 
 
 namespace DALROTIX.Quick {

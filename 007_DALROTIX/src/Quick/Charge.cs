@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 
-using DALROTIX.Quick.Misc;
 using DevExpress.Xpo;
 using System.Linq;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using DALROTIX;
-using DALROTIX.CodeLib;
 
 namespace DALROTIX.Quick
 {

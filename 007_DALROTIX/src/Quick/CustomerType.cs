@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using DALROTIXLibMisc;
 
 namespace DALROTIX.Quick
 {
@@ -178,7 +177,7 @@ namespace DALROTIX.Quick
                 }
                 catch(Exception exc)
                 {
-                    ((DALROTIXLibMisc.BaseLogger)DALROTIXLibMisc.DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                    ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
                 }
             } // foreach
         } //  TransferIn
@@ -272,7 +271,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception exc)
             {
-                ((DALROTIXLibMisc.BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(exc.Message);
+                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(exc.Message);
                 // Query failures are logged as critical and rethrown with code 3050.
                 throw new DALROTIXException(this, 3050, "Cannot create a list of CustomerType records", exc);
             }

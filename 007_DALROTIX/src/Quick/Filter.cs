@@ -370,6 +370,7 @@ namespace DALROTIX.Quick {
 				// These types deliberately add nothing to the request.
 				case enFilterType.NoSelection:
 				case enFilterType.EstimateActiveOnly: 
+				case enFilterType.TemplateType: // Template.List applies it to the answer
 					break;
 				default:
 					String message1 = "Filter query type not supported";

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Xml;
-using DALROTIXCoreLibrary;
 using DALROTIX.Quick;
 
 namespace DALROTIX.Quick

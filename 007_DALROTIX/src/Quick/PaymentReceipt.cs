@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using Lib;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 
-using DALROTIXLibDB;
-using DALROTIX.Quick.DataSets;
 
 namespace DALROTIX.Quick {
     /// <summary>

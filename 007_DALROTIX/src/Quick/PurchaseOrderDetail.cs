@@ -1,5 +1,4 @@
 namespace DALROTIX.Quick;
-using CCRQ;
 using DevExpress.Xpo;
 using System.Xml;
 using System;

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Xml;
-using DALROTIXLibQXML;
-using DALROTIXLibMisc;
 
 namespace DALROTIX.Quick
 {
@@ -465,7 +463,7 @@ namespace DALROTIX.Quick
                         }
                         catch (Exception exc)
                         {
-                            ((DALROTIXLibMisc.BaseLogger)DALROTIXLibMisc.DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
                         }
                     }
                 }
@@ -660,7 +658,7 @@ namespace DALROTIX.Quick
                         }
                         catch (Exception exc)
                         {
-                            ((DALROTIXLibMisc.BaseLogger)DALROTIXLibMisc.DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
                         }
                     }
                 }

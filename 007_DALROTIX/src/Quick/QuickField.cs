@@ -3,7 +3,6 @@ using System.Collections;
 using System.Xml;
 
 using System.Security.Cryptography;
-using DALROTIX.Quick.Misc;
 using DevExpress.Xpo;
 using System.Collections.Generic;
 

@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Xpo;
-using DALROTIX.Quick.Data;
 
 namespace DALROTIX.Quick
 {

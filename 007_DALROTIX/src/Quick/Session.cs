@@ -87,12 +87,12 @@ namespace DALROTIX.Quick
         }
 
         /// <summary>
-        /// In anything other than a full application, this returns before creating the request
+        /// In anything other than a QuickBooks program, this returns before creating the request
         /// processor. active stays false, so Open throws 1001.
         /// </summary>
         public Session(string inApplication, string helpFileName)
         {
-            if (DALROTIXInfo.ApplicationType != ENAppType.Application)
+            if (DALROTIXInfo.ApplicationType != ENAppType.QuickBooks)
             {
                 return;
             }

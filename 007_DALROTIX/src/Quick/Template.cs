@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using DALROTIXLibMisc;
 
 namespace DALROTIX.Quick
 {
@@ -168,13 +167,13 @@ namespace DALROTIX.Quick
                                 TemplateType = enTemplateType.All;
                             }
                             
-                            ((DALROTIXLibMisc.BaseLogger)DALROTIXLibMisc.DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
                         }
                     }                  
                 }
                 catch(Exception exc)
                 {
-                    ((DALROTIXLibMisc.BaseLogger)DALROTIXLibMisc.DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                    ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
                 }
             } // foreach
         } //  TransferIn
@@ -298,7 +297,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception exc)
             {
-                ((DALROTIXLibMisc.BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(exc.Message);
+                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(exc.Message);
                 // Failures are logged as critical and rethrown with code 3300.
                 throw new DALROTIXException(this, 3300, "Cannot create a list of Template records", exc);
             }
