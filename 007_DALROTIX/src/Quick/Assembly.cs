@@ -429,7 +429,7 @@ namespace DALROTIX.Quick
             XmlNodeList xnlResponse;
             try
             {
-                var assyId = new FullNameListID(assyName);
+                var assyId = new FullNameListID("", assyName);
                 XmlElement xroot;
                 XmlDocument xdoc2 = inSession.MakeRequest("ItemAssembliesCanBuildQueryRq", out xroot);
                 Session.AppendRequest(xdoc2, xroot, "ItemInventoryAssemblyRef", assyId);
