@@ -356,7 +356,6 @@ namespace DALROTIX.Quick
             row.IncomeAccount = IncomeAccountName;
             row.COGSAccount = COGSAccountName;
             row.AssetAccount = AssetAccountName;
-            row.BarCodeID = FullName;
             UpdateDataRowCustomFields(row, CustomFieldDefinitions, enQParmUserType.Item);
             return row;
         }
