@@ -18,7 +18,7 @@ namespace DALROTIX
     using System.IO;
     using System.Windows.Forms;
 
-    public partial class Import : BaseForm
+    public partial class Import : BaseIIForm
     {
         private SimpleButton btnFilePath;
         private SimpleButton btnImport;

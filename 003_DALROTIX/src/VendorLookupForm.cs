@@ -137,7 +137,7 @@ namespace DALROTIX
         {
             if (companyParm != null)
             {
-                ParmletGrid dgParm = new ParmletGrid("VendorLookupForm",
+                ParmletGridAdv dgParm = new ParmletGridAdv("VendorLookupForm",
                     companyParm.ApplicationParm, vendorLookup1.DataGrid, this);
 
                 this.SetParmlet(dgParm);

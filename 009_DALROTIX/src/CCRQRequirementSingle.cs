@@ -15,13 +15,13 @@ namespace DALROTIX
     /// <summary>
     /// Requirements form
     /// </summary>
-    public class CCRQRequirementSingle : DALROTIX.MelsaFen.BaseForm
+    public class CCRQRequirementSingle : DALROTIX.BaseIIForm
     {
         //***********************************************************************
         private MELMELIAExplosion assy;
         private double buildQuantity = 1.0;
         private bool fullLevel = true;
-        private DALROTIX.ParmletGrid settingWindow;
+        private DALROTIX.ParmletGridAdv settingWindow;
         private Quick.MELMELIAParmCommon companyParm;
         private DevExpress.XtraGrid.GridControl gridRequire;
         private DevExpress.XtraGrid.Views.Grid.GridView gridViewRequire;
@@ -71,7 +71,7 @@ namespace DALROTIX
             assy = inItem;
             companyParm = inParm;
             // This needs gridRequire, so it must come after InitializeComponent.
-            settingWindow = new ParmletGrid("CCRQRequirementSingle", companyParm.ApplicationParm, gridRequire, this);
+            settingWindow = new ParmletGridAdv("CCRQRequirementSingle", companyParm.ApplicationParm, gridRequire, this);
             fullLevel = inFull;
             // The title is set after InitializeComponent, because InitializeComponent assigns its
             // own Text and would overwrite an earlier value.

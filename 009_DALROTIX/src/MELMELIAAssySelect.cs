@@ -9,7 +9,7 @@ namespace DALROTIX
     /// <summary>
     /// DALROTIX QBOM assembly select
     /// </summary>
-    public partial class MELMELIAAssySelect : BaseForm
+    public partial class MELMELIAAssySelect : BaseIIForm
     {
         private Quick.MELMELIAParmCommon companyParm;
 
@@ -22,7 +22,7 @@ namespace DALROTIX
             companyParm = inParm;
  
             // Grid settings are stored under the window name with the user's parameters.
-            ParmletGrid cParm = new ParmletGrid("MELMELIAAssySelect", (DALROTIXParmUser) companyParm.ApplicationParm, this.dgAssembly, this);
+            ParmletGridAdv cParm = new ParmletGridAdv("MELMELIAAssySelect", (DALROTIXParmUser) companyParm.ApplicationParm, this.dgAssembly, this);
             SetParmlet(new ParmletWindow[] { cParm });
             base.InfoMessage = new string[] { "Select the assemblies to work with - you can use filters,", " or select a range of assemblies" };
         }

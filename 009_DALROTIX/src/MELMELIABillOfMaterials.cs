@@ -10,7 +10,7 @@ namespace DALROTIX
 	/// <summary>
 	/// Bill of materials form.
 	/// </summary>
-	public class MELMELIABillOfMaterials : BaseForm
+	public class MELMELIABillOfMaterials : BaseIIForm
 	{
 		private DevExpress.XtraGrid.GridControl dgAssemblyList;
 		private DevExpress.XtraGrid.Views.Grid.GridView gridViewBOM;
@@ -68,7 +68,7 @@ namespace DALROTIX
 			// radExplosion_SelectedIndexChanged, which enables chkUseSubs and disables barCount
 			// before the form is shown.
 			this.radExplosion.SelectedIndex = 1;
-			this.SetParmlet(new ParmletWindow[]{new ParmletGrid("MELMELIABillOfMaterials", (DALROTIXParmUser)companyParm.ApplicationParm , dgAssemblyList, this)});
+			this.SetParmlet(new ParmletWindow[]{new ParmletGridAdv("MELMELIABillOfMaterials", (DALROTIXParmUser)companyParm.ApplicationParm , dgAssemblyList, this)});
 
 			string[] message = {"With this form you can select Assembly items from the grid", 
 								   " and either display them (in a tree structure), or generate", 

@@ -22,7 +22,7 @@ namespace DALROTIX
     /// This screen loads estimates, sales orders or invoices for a date range and prints one label
     /// row per copy for each qualifying detail line.
     /// </summary>
-    public class AlvoLiaInvoice : BaseForm
+    public class AlvoLiaInvoice : BaseIIForm
     {
         private DevExpress.XtraEditors.GroupControl groupControl1;
         private DevExpress.XtraEditors.RadioGroup rbOrderType;
@@ -126,7 +126,7 @@ namespace DALROTIX
 
             // Load parmlet
             ParmletWindow[] parmletList = new ParmletWindow[] {
-                new ParmletGrid ("LabelInvoice", (DALROTIXParmUser)companyParm.ApplicationParm, dgOrders, this),
+                new ParmletGridAdv ("LabelInvoice", (DALROTIXParmUser)companyParm.ApplicationParm, dgOrders, this),
             };
 
             SetParmlet(parmletList);                                        // Load Parmlets

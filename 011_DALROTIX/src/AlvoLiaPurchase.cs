@@ -18,7 +18,7 @@ namespace DALROTIX {
 /// Form that loads purchase orders for a date range and builds one label row per unit to print, for
 /// every order in the grid or for the selected ones.
 /// </summary>
-public class AlvoLiaPurchase : BaseForm
+public class AlvoLiaPurchase : BaseIIForm
 {
     #region Members
 
@@ -122,7 +122,7 @@ public class AlvoLiaPurchase : BaseForm
 
                 // Create the parmlet object
                 //
-                ParmletGrid pg = new ParmletGrid("LabelPurchase", (DALROTIXParmUser) companyParm.ApplicationParm, dgOrders, this);
+                ParmletGridAdv pg = new ParmletGridAdv("LabelPurchase", (DALROTIXParmUser) companyParm.ApplicationParm, dgOrders, this);
                 SetParmlet(new ParmletWindow[1]{pg});
 
                 // Date Dropbox

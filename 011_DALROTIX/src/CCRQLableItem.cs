@@ -16,7 +16,7 @@ namespace DALROTIX
 	/// <summary>
 	/// Description for CCRQLableItem.
 	/// </summary>
-	public class CCRQLableItem : BaseForm
+	public class CCRQLableItem : BaseIIForm
 	{
     private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
     private DevExpress.XtraEditors.TextEdit txtQuantity;
@@ -79,7 +79,7 @@ namespace DALROTIX
       productSession=inParm.CurrentSession;
       companyParm=inParm;
 
-      ParmletWindow[] myParmWindows={new ParmletGrid("AlvoLiaItem",companyParm.ApplicationParm,gridItems,this)};
+      ParmletWindow[] myParmWindows={new ParmletGridAdv("AlvoLiaItem",companyParm.ApplicationParm,gridItems,this)};
       SetParmlet(myParmWindows);
 		}
 

@@ -22,8 +22,6 @@ using DevExpress.XtraBars;
 using DevExpress.LookAndFeel;
 using DevExpress.Skins;
 
-using DALROTIXLibrary;
-
 namespace DALROTIX
 {
     /// <summary>

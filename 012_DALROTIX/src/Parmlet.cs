@@ -4,6 +4,7 @@ using System.Drawing.Design;
 using System.IO;
 using System.Windows.Forms;
 using System.Resources;
+using System.Xml;
 
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
@@ -17,10 +18,78 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.StyleFormatConditions;
 
-using DALROTIXLibrary;
-
 namespace DALROTIX
 {
+    /// <summary>
+    /// A setting node: one switch, kept as an element named after the setting under the node the
+    /// caller gives (the application's node of a settings file), with the switch in its "Enabled"
+    /// child. Without a node nothing is read or written. Subclasses add a value (ParmletValue) or
+    /// keep their own elements (ParmletWindow).
+    /// </summary>
+    public class Parmlet
+    {
+        protected DALROTIXParmBase baseParm;
+        /// <summary>
+        /// This setting's own element; null until it is found in the settings or first saved.
+        /// </summary>
+        protected XmlNode workingNode;
+        protected string parmName;
+        private XmlNode parentNode;
+        private bool enabled;
+
+        /// <summary>
+        /// For subclasses that find and keep their own element.
+        /// </summary>
+        protected Parmlet(DALROTIXParmBase inParm)
+        {
+            baseParm = inParm;
+        }
+
+        public Parmlet(string name, DALROTIXParmBase inParm, XmlNode inNode)
+        {
+            baseParm = inParm;
+            parmName = name;
+            parentNode = inNode;
+            if (parentNode != null)
+            {
+                workingNode = parentNode.SelectSingleNode(name);
+                string sValue;
+                if (baseParm.FindElement(workingNode, "Enabled", out sValue))
+                    enabled = (sValue == bool.TrueString);
+            }
+        }
+
+        public bool Enabled
+        {
+            get { return enabled; }
+            set { enabled = value; }
+        }
+
+        /// <summary>
+        /// Short name used for storage
+        /// </summary>
+        public virtual string ClassName()
+        {
+            return "Parmlet";
+        }
+
+        /// <summary>
+        /// Writes the switch; the first save creates the element.
+        /// </summary>
+        public virtual void Save()
+        {
+            if (parentNode == null)
+            {
+                return;
+            }
+            if (workingNode == null)
+            {
+                workingNode = baseParm.AddElement(parentNode, parmName, parmName);
+            }
+            baseParm.AddElement(workingNode, "Enabled", "Enabled", Enabled.ToString());
+        }
+    }
+
     /// <summary>
     /// Summary description for ParmletWindow.
     /// </summary>

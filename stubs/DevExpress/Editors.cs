@@ -25,7 +25,19 @@ namespace DevExpress.XtraEditors
 
     public class XtraForm : Form
     {
+        public XtraForm()
+        {
+            Appearance.Changed = ApplyAppearance;
+        }
+
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        private void ApplyAppearance()
+        {
+            if (Appearance.Options.UseBackColor)
+                BackColor = Appearance.BackColor;
+        }
     }
 
     public static class XtraMessageBox

@@ -1,10 +1,15 @@
 // Stand-in for DevExpress (XtraTab: tab control and pages on TabControl/TabPage), written for this project.
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraTab
 {
-    public class XtraTabControl : TabControl
+    public class XtraTabControl : TabControl, ISupportInitialize
     {
+        public void BeginInit() { }
+
+        public void EndInit() { }
+
         public XtraTabPage SelectedTabPage { get => SelectedTab as XtraTabPage; set => SelectedTab = value; }
     }
 

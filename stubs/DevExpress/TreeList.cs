@@ -230,8 +230,10 @@ namespace DevExpress.XtraTreeList.Nodes
             return index >= 0 && index < values.Length ? values[index] : null;
         }
 
+        /// <summary>A node is one line: line breaks in a value show as spaces.</summary>
         internal void ShowText(TreeList tree) =>
-            Text = string.Join(" | ", tree.Columns.Shown().Select(c => c.Format.Format(GetValue(c))));
+            Text = string.Join(" | ", tree.Columns.Shown().Select(c =>
+                string.Join(" ", c.Format.Format(GetValue(c)).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))));
     }
 }
 

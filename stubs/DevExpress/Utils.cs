@@ -29,18 +29,29 @@ namespace DevExpress.Utils
     public class NotifyingCollection<T> : Collection<T>
     {
         internal Action Changed;
+        private bool addingRange;
 
+        /// <summary>Adds through InsertItem, so subclasses see each item, and tells the owner once.</summary>
         public void AddRange(IEnumerable<T> items)
         {
-            foreach (T item in items)
-                Items.Add(item);
+            addingRange = true;
+            try
+            {
+                foreach (T item in items)
+                    Add(item);
+            }
+            finally
+            {
+                addingRange = false;
+            }
             Changed?.Invoke();
         }
 
         protected override void InsertItem(int index, T item)
         {
             base.InsertItem(index, item);
-            Changed?.Invoke();
+            if (!addingRange)
+                Changed?.Invoke();
         }
 
         protected override void RemoveItem(int index)
@@ -93,14 +104,17 @@ namespace DevExpress.Utils
     {
         private bool useFont;
         private bool useTextOptions;
+        private bool useBackColor;
 
         public bool UseFont { get => useFont; set => Set(ref useFont, value); }
         public bool UseTextOptions { get => useTextOptions; set => Set(ref useTextOptions, value); }
+        public bool UseBackColor { get => useBackColor; set => Set(ref useBackColor, value); }
     }
 
     public class AppearanceObject : NotifyingOptions
     {
         private Font font;
+        private Color backColor;
 
         public AppearanceObject()
         {
@@ -109,6 +123,7 @@ namespace DevExpress.Utils
         }
 
         public Font Font { get => font; set => Set(ref font, value); }
+        public Color BackColor { get => backColor; set => Set(ref backColor, value); }
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
     }
