@@ -1,0 +1,174 @@
+// Builder of AlvoLia's plain label and list layouts, written from their callers' data.
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using DevExpress.Utils;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraReports.UI;
+
+namespace DALROTIX
+{
+    /// <summary>
+    /// Builds the bands of AlvoLia's plain layouts; sizes are in hundredths of an inch. A label
+    /// layout prints one label a data row, across then down: a panel the size of the label with
+    /// one line a bound column, the first line in bold. A list layout has a report header with
+    /// the title and the column captions, and a detail band with one bound label a column.
+    /// </summary>
+    internal static class AlvoLiaReportLayout
+    {
+        /// <summary>A sheet or roll of labels: label size, gap between columns, page margins.</summary>
+        internal sealed class LabelStock
+        {
+            private LabelStock(float width, float height, float spacing, int left, int top, int perPage)
+            {
+                Width = width;
+                Height = height;
+                Spacing = spacing;
+                Left = left;
+                Top = top;
+                PerPage = perPage;
+            }
+
+            public float Width { get; }
+            public float Height { get; }
+            public float Spacing { get; }
+            public int Left { get; }
+            public int Top { get; }
+            public int PerPage { get; }
+
+            /// <summary>Avery 5160: 1" x 2-5/8", 3 across, 10 down.</summary>
+            public static readonly LabelStock Avery5160 = new LabelStock(262.5F, 100F, 12.5F, 19, 50, 30);
+            /// <summary>Avery 5162: 1-1/3" x 4", 2 across, 7 down.</summary>
+            public static readonly LabelStock Avery5162 = new LabelStock(400F, 133F, 18.75F, 16, 83, 14);
+            /// <summary>Avery 5167: 1/2" x 1-3/4", 4 across, 20 down (as lblSalesLaser5167).</summary>
+            public static readonly LabelStock Avery5167 = new LabelStock(175F, 50F, 31F, 28, 50, 80);
+            /// <summary>Avery 6490: taken as 1-1/2" x 2-5/8", 3 across, 6 down.</summary>
+            public static readonly LabelStock Avery6490 = new LabelStock(262.5F, 150F, 12.5F, 19, 100, 18);
+            /// <summary>Zebra roll, 4" wide x 2" high, one label a row.</summary>
+            public static readonly LabelStock Zebra4By2 = new LabelStock(400F, 200F, 0F, 0, 0, 1);
+            /// <summary>Zebra roll, 2" wide x 1" high, one label a row.</summary>
+            public static readonly LabelStock Zebra2By1 = new LabelStock(200F, 100F, 0F, 0, 0, 1);
+        }
+
+        /// <summary>One list column: caption, bound column, width and format ("" prints the value as it is).</summary>
+        internal struct ListColumn
+        {
+            public ListColumn(string caption, string column, float width, string format = "")
+            {
+                Caption = caption;
+                Column = column;
+                Width = width;
+                Format = format;
+            }
+
+            public string Caption { get; }
+            public string Column { get; }
+            public float Width { get; }
+            public string Format { get; }
+        }
+
+        /// <summary>
+        /// A label layout on dataMember. Each line is a column name, or "Column|format" (for
+        /// example "RefNumber|Order {0}").
+        /// </summary>
+        public static void Labels(XtraReport report, string dataMember, LabelStock stock, params string[] lines)
+        {
+            const float pad = 5F, indent = 8F;
+            float lineHeight = Math.Min(25F, (stock.Height - 2 * pad) / lines.Length);
+            var panel = new XRPanel
+            {
+                Name = "panelLabel",
+                Borders = BorderSide.None,
+                CanGrow = false,
+                LocationFloat = new PointFloat(0F, 0F),
+                SizeF = new SizeF(stock.Width, stock.Height)
+            };
+            panel.StylePriority.UseBorders = false;
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string[] parts = lines[i].Split('|');
+                var label = new XRLabel
+                {
+                    Name = "lbl" + parts[0],
+                    CanGrow = false,
+                    LocationFloat = new PointFloat(indent, pad + i * lineHeight),
+                    SizeF = new SizeF(stock.Width - 2 * indent, lineHeight),
+                    Padding = new PaddingInfo(2, 2, 0, 0, 100F),
+                    Font = new Font("Arial", Math.Min(10F, lineHeight / 2.3F), i == 0 ? FontStyle.Bold : FontStyle.Regular)
+                };
+                label.DataBindings.Add(new XRBinding("Text", null, dataMember + "." + parts[0], parts.Length > 1 ? parts[1] : ""));
+                panel.Controls.Add(label);
+            }
+
+            var detail = new DetailBand { Name = "Detail", HeightF = stock.Height, Padding = new PaddingInfo(0, 0, 0, 0, 100F) };
+            if (stock.Spacing > 0F || stock.PerPage > 1)
+            {
+                detail.MultiColumn.Mode = MultiColumnMode.UseColumnWidth;
+                detail.MultiColumn.Layout = ColumnLayout.AcrossThenDown;
+                detail.MultiColumn.ColumnWidth = stock.Width;
+                detail.MultiColumn.ColumnSpacing = stock.Spacing;
+            }
+            detail.Controls.Add(panel);
+
+            report.Bands.AddRange(new Band[] {
+                detail,
+                new TopMarginBand { Name = "topMarginBand1", HeightF = stock.Top },
+                new BottomMarginBand { Name = "bottomMarginBand1", HeightF = 0F } });
+            report.DataMember = dataMember;
+            report.Margins = new Margins(stock.Left, 0, stock.Top, 0);
+            report.ReportPrintOptions.DetailCountOnEmptyDataSource = stock.PerPage;
+            report.Version = "12.2";
+        }
+
+        /// <summary>A list layout on dataMember, titled title, with the given columns.</summary>
+        public static void List(XtraReport report, string dataMember, string title, params ListColumn[] columns)
+        {
+            const float rowHeight = 20F;
+            var header = new ReportHeaderBand { Name = "ReportHeader", HeightF = 60F };
+            var detail = new DetailBand { Name = "Detail", HeightF = rowHeight };
+            header.Controls.Add(new XRLabel
+            {
+                Name = "lblTitle",
+                Text = title,
+                LocationFloat = new PointFloat(0F, 0F),
+                SizeF = new SizeF(750F, 30F),
+                Font = new Font("Arial", 14F, FontStyle.Bold)
+            });
+            float x = 0F;
+            foreach (ListColumn column in columns)
+            {
+                header.Controls.Add(new XRLabel
+                {
+                    Name = "lblCaption" + column.Column,
+                    Text = column.Caption,
+                    LocationFloat = new PointFloat(x, 38F),
+                    SizeF = new SizeF(column.Width, rowHeight),
+                    Borders = BorderSide.Bottom,
+                    Padding = new PaddingInfo(2, 2, 0, 0, 100F),
+                    Font = new Font("Arial", 8F, FontStyle.Bold)
+                });
+                var cell = new XRLabel
+                {
+                    Name = "lbl" + column.Column,
+                    CanGrow = false,
+                    LocationFloat = new PointFloat(x, 0F),
+                    SizeF = new SizeF(column.Width, rowHeight),
+                    Padding = new PaddingInfo(2, 2, 0, 0, 100F),
+                    Font = new Font("Arial", 8F)
+                };
+                cell.DataBindings.Add(new XRBinding("Text", null, dataMember + "." + column.Column, column.Format));
+                detail.Controls.Add(cell);
+                x += column.Width;
+            }
+
+            report.Bands.AddRange(new Band[] {
+                header,
+                detail,
+                new TopMarginBand { Name = "topMarginBand1", HeightF = 50F },
+                new BottomMarginBand { Name = "bottomMarginBand1", HeightF = 50F } });
+            report.DataMember = dataMember;
+            report.Margins = new Margins(50, 50, 50, 50);
+            report.Version = "12.2";
+        }
+    }
+}

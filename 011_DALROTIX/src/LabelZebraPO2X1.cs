@@ -1,0 +1,24 @@
+// Plain layout of label LabelZebraPO2X1, written from its caller's data.
+using DevExpress.XtraReports.UI;
+
+namespace DALROTIX
+{
+    public class LabelZebraPO2X1 : XtraReport
+    {
+        /// <summary>
+        /// One purchase order label per DataLabelPO.LabelData row, on a Zebra roll (2" x 1", one a row).
+        /// </summary>
+        public LabelZebraPO2X1()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            AlvoLiaReportLayout.Labels(this, "LabelData", AlvoLiaReportLayout.LabelStock.Zebra2By1,
+                "ItemID",
+                "Description",
+                "RefNumber|PO {0}");
+        }
+    }
+}

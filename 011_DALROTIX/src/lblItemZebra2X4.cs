@@ -1,0 +1,26 @@
+// Plain layout of label lblItemZebra2X4, written from its caller's data.
+using DevExpress.XtraReports.UI;
+
+namespace DALROTIX
+{
+    public class lblItemZebra2X4 : XtraReport
+    {
+        /// <summary>
+        /// One item label per DALROTIXQuickItem.ItemData row, on a Zebra roll (4" x 2", one a row).
+        /// </summary>
+        public lblItemZebra2X4()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            AlvoLiaReportLayout.Labels(this, "ItemData", AlvoLiaReportLayout.LabelStock.Zebra4By2,
+                "FullName",
+                "SalesDescription",
+                "PurchaseDescription",
+                "ManPartNumber",
+                "SalesPrice|{0:c2}");
+        }
+    }
+}
