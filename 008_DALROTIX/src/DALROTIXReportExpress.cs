@@ -13,14 +13,6 @@ using System.Windows.Forms;
 using System.ComponentModel.Design;
 
 namespace DALROTIX {
-   public enum enReportPrint {
-      Print,
-      PrintDialog,
-      PrintPreview,
-      Design,
-      PrintPDF
-   }
-
    ///<summary>Report Express based on DevExpress</summary>
    public class DALROTIXReportExpress : DALROTIXReportBase {
       private bool suppressMarginWarning;
