@@ -12,9 +12,20 @@ namespace DALROTIX
 		#endregion
 
 		#region Constructors
-		public DALROTIXDatasetSalesTaxCode(CCRQParmCommon inParm, BaseForm inForm) : base(inParm, inForm)
+		public DALROTIXDatasetSalesTaxCode(BaseIIForm inForm) : base(inForm)
 		{
-			workRecord = new SalesTaxCode(this.workParm.CurrentSession);
+			workRecord = new SalesTaxCode(Session.ActiveSession);
+		}
+		#endregion
+
+		#region Public methods
+		/// <summary>
+		/// Only the code TAX, compared without case, is taxable (the rule the order line rows
+		/// used before they asked here).
+		/// </summary>
+		public static bool Taxable(string inCode)
+		{
+			return inCode != null && inCode.ToUpper() == "TAX";
 		}
 		#endregion
 
@@ -31,12 +42,12 @@ namespace DALROTIX
 			// Only the name list is loaded here, so any earlier data set is dropped first.
 			this.data = null;
 			// Canadian company files get no name list, so the pick list is left empty for them.
-			if (this.workParm.CurrentSession.IsCanada)
+			if (Session.ActiveSession.IsCanada)
 			{
-				this.list = null;
+				this._nameList = null;
 				return;
 			}
-			this.list = this.workRecord.NameList();
+			this._nameList = this.workRecord.NameList();
 		}
 		#endregion
 	}

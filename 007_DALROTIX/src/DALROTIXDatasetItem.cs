@@ -301,6 +301,7 @@ namespace DALROTIX
 
         public void InventoryValuationEnable(DateTime setDate)
         {
+            _useInventoryValuation = true;
             _inventoryValuationDateFilter = setDate;
             // Clearing init makes the next SortList access reload the data with the new date.
             init = false;

@@ -25,7 +25,7 @@ namespace DALROTIX
 		private int counter;
 
 		private bool debugFlag;
-		private BaseForm displayForm;
+		private BaseIIForm displayForm;
 
         private bool _upperCase = true;
 
@@ -71,7 +71,7 @@ namespace DALROTIX
             }
         }
         
-		public BaseForm DisplayForm
+		public BaseIIForm DisplayForm
 		{
 			get{
 				return displayForm;
@@ -134,7 +134,7 @@ namespace DALROTIX
         /// <param name="inVerify">True if it is to be verified and a False is to act on the requests, one at a time or all</param>
         /// <param name="all">True if the entire file is to be processed, False if only the currently selected records</param>
         /// <param name="inView">The view of all data possible for this implentation whether it is to be deal with one row or many rows</param>
-        public void Post(bool inVerify, bool all, GridView inView, BaseForm inForm)
+        public void Post(bool inVerify, bool all, GridView inView, BaseIIForm inForm)
 		{
 			displayForm = inForm;
 			// The wait status is shown before the try block, and the finally block closes it even

@@ -11,7 +11,7 @@ namespace DALROTIX
 
 	public enum enErrorNotes { Nothing, DisplayOneLevel }
 
-	public enum enResultStatus { Information, Successful, Completed, Skipped, Deleted, Failed, Error }
+	public enum enResultStatus { Information, Success = 1, Successful = 1, Completed, Skipped, Deleted, Warning, Failure = 6, Failed = 6, Error, StartupError = Error }
 
 	public class DALROTIXParmUser : DALROTIXParmBase
 	{

@@ -25,6 +25,14 @@ namespace DALROTIX.Tests
             return folder;
         }
 
+        /// <summary>A copy of the sample company (from the output folder) in a new folder</summary>
+        public static string CopySampleCompany()
+        {
+            string copy = Path.Combine(New(), "SampleCompany.xml");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SampleCompany.xml"), copy);
+            return copy;
+        }
+
         /// <summary>Sets the program's info and logger as a Main does</summary>
         public static void StartProgram(ENLogLevel level)
         {

@@ -81,8 +81,8 @@ namespace DALROTIX.Quick
 		#region ItemAddUpdate support routines
 
 		protected override void ItemAddUpdateRest(bool addIt, XmlDocument xdocRequest, XmlElement xelmRequest) {
-			localSession.AppendRequest(xdocRequest, xelmRequest, "ParentRef", fldParent);
-			localSession.AppendRequest(xdocRequest, xelmRequest, "SalesTaxCodeRef", fldSalesTaxCode);
+			Session.AppendRequest(xdocRequest, xelmRequest, "ParentRef", fldParent);
+			Session.AppendRequest(xdocRequest, xelmRequest, "SalesTaxCodeRef", fldSalesTaxCode);
 			// Items used for both sales and purchases are sent in a SalesAndPurchaseMod block. Any
 			// other item is sent in a SalesOrPurchaseMod block with a single price.
 			if (ItemUsedOrPurchased) {
@@ -93,14 +93,14 @@ namespace DALROTIX.Quick
 				// On a modify, account references are sent only when the session supports version
 				// 7.0 or later. Adds always include them.
 				if (addIt || localSession.SupportedVersionNo >= 7.0) {
-					localSession.AppendRequest(xdocRequest, xelmED, "IncomeAccountRef", fldIncomeAccount);
+					Session.AppendRequest(xdocRequest, xelmED, "IncomeAccountRef", fldIncomeAccount);
 				}
 				localSession.AppendRequest(xdocRequest, xelmED, "PurchaseDesc", fldPurchaseDescription);
 				localSession.AppendRequest(xdocRequest, xelmED, "PurchaseCost", CCRQConvert.Price(fldPurchaseCost));
 				if (addIt || localSession.SupportedVersionNo >= 7.0) {
-					localSession.AppendRequest(xdocRequest, xelmED, "ExpenseAccountRef", fldExpenseAccount);
+					Session.AppendRequest(xdocRequest, xelmED, "ExpenseAccountRef", fldExpenseAccount);
 				}
-				localSession.AppendRequest(xdocRequest, xelmED, "PrefVendorRef", fldPreferredVendorRef);
+				Session.AppendRequest(xdocRequest, xelmED, "PrefVendorRef", fldPreferredVendorRef);
 			} else {
 				XmlElement xelmSO = xdocRequest.CreateElement("SalesOrPurchaseMod");
 				xelmRequest.AppendChild(xelmSO);
@@ -111,7 +111,7 @@ namespace DALROTIX.Quick
 				else
 					localSession.AppendRequest(xdocRequest, xelmSO, "Price", CCRQConvert.Price(fldSalesPrice));
 				if (addIt || localSession.SupportedVersionNo >= 7.0) {
-					localSession.AppendRequest(xdocRequest, xelmSO, "AccountRef", fldIncomeAccount);
+					Session.AppendRequest(xdocRequest, xelmSO, "AccountRef", fldIncomeAccount);
 				}
 			}
 		}

@@ -69,6 +69,14 @@ namespace DALROTIX.Quick
             return BuildLimit(this.FullName, base.CurrentSession, reqDate, out result, out message);
         }
 
+        /// <summary>
+        /// How many units can be built as of today.
+        /// </summary>
+        public bool BuildLimit(out double result, out string message)
+        {
+            return BuildLimit(this.FullName, base.CurrentSession, DateTime.Today, out result, out message);
+        }
+
         protected override void Clear()
         {
             base.Clear();
@@ -320,6 +328,286 @@ namespace DALROTIX.Quick
                 }
             }
             base.Initialized = true;
+        }
+
+        /// <summary>
+        /// Walks the bill of materials for startQuantity units into dsTreeData (a new one when
+        /// null): this assembly as a MasterData row and each component, at every level with
+        /// fullLevel, as an AssyData row. startup (or no table yet) starts a new subassembly stock
+        /// table and is then cleared; reset restarts the item serials.
+        /// </summary>
+        public virtual DALROTIXAssy AssyWalk(bool reset, double startQuantity, bool fullLevel, DALROTIXAssy dsTreeData, ref bool startup)
+        {
+            int xLevel = 0;
+            // Startup is cleared after use so that later calls in the same run keep using the same
+            // stock balance.
+            if ((dsSubAssembly == null) || startup)
+            {
+                dsSubAssembly = new dtaSubAssembly();
+            }
+            startup = false;
+            DALROTIXInfo.CurrentLogger.logInfo("Start walking: " + this.FullName + ", " + startQuantity.ToString());
+            if (dsTreeData == null)
+            {
+                dsTreeData = new DALROTIXAssy();
+            }
+            DALROTIXAssy.MasterDataRow xMaster = dsTreeData.MasterData.NewMasterDataRow();
+            ParmletQValue[] customFields = GetCustomFieldMaps();
+            if (customFields != null)
+            {
+                foreach (ParmletQValue thisFld in customFields)
+                {
+                    try
+                    {
+                        if (thisFld.OptionType == enQParmUserType.enDataField)
+                        {
+                            string tmpFld = this.getField((FieldMap)thisFld.mapClassification());
+                            string newFld = thisFld.OptionValue;
+                            xMaster[newFld] = tmpFld;
+                        }
+                    }
+                    catch (Exception catchErr)
+                    {
+                        DALROTIXInfo.CurrentLogger.logError(catchErr.Message);
+                    }
+                }
+            }
+            xMaster.ItemID = this.FullName;
+            xMaster.Description = this.Description;
+            xMaster.SalesPrice = this.SalesPrice;
+            xMaster.AverageCost = this.AverageCost;
+            xMaster.PreferredVendor = this.PreferredVendorName;
+            xMaster.ItemCost = this.PurchaseCost;
+            xMaster.QuantityOnHand = this.QuantityOnHand;
+            xMaster.ReorderBuildPoint = this.ReorderBuildPoint;
+            xMaster.PurchaseDescription = this.PurchaseDescription;
+            xMaster.QuantityOnPO = this.QuantityOnOrder;
+            xMaster.QuantityOnSO = this.QuantityOnSaleOrder;
+            xMaster.IsActive = this.IsActive;
+            xMaster.ManPartNumber = this.ManufacturersPartNumber;
+            dsTreeData.MasterData.Rows.Add(xMaster);
+            // Resetting serials restarts the numbering used to link component rows to their parent
+            // rows.
+            if (reset)
+            {
+                Item.serialReset();
+            }
+            base.serialBump();
+            // This component object is built but not passed on to the walk.
+            BOMComponent thisComponent = new BOMComponent(this, startQuantity);
+            thisComponent.WorkingLevel = 0;
+            thisComponent.WorkingQuantity = startQuantity;
+            this.AssyExplode(this.FullName, this, xLevel, startQuantity, 1.0, dsTreeData, fullLevel);
+            return dsTreeData;
+        }
+
+        /// <summary>
+        /// The recursive step of AssyWalk. TopAssembly is only there to stop the walk when an item
+        /// uses itself as a component, directly or through a subassembly.
+        /// </summary>
+        protected void AssyExplode(string mainAssyName, Assembly TopAssembly, int level, double quantity, double singleQuantity, DALROTIXAssy dsTreeData, bool fullLevel)
+        {
+            if (this.componentList == null)
+            {
+                return;
+            }
+            if (this.componentList.Count < 1)
+            {
+                return;
+            }
+            // At the top level the per-unit multiplier always starts at one, whatever the caller
+            // passed.
+            if (level == 0)
+            {
+                singleQuantity = 1.0;
+            }
+            DALROTIXInfo.CurrentLogger.logInfo(this.FullName + ", " + quantity.ToString());
+            level++;
+            foreach (BOMComponent thisComponent in this.componentList)
+            {
+                Item compItem = new Item(base.CurrentSession);
+                compItem.serialBump();
+                // A component that cannot be found is logged and still listed, using an empty
+                // item. The component's ID is its ListID.
+                if (!compItem.Find(new Filter(enFilterType.ListID, thisComponent.ID), new Filter(new DALROTIXGuidCustom())))
+                {
+                    DALROTIXInfo.CurrentLogger.logError(string.Format("{0}, item not found in assembly explosion", thisComponent.ID));
+                }
+                thisComponent.ComponentItem = compItem;
+                // Extended quantity multiplies down the tree. Example: 10 top units, 2 per unit,
+                // gives 20 here; with 3 per unit below, 60 at the next level.
+                thisComponent.WorkingQuantity = quantity * thisComponent.Quantity;
+                thisComponent.SingleWorkingQuantity = singleQuantity * thisComponent.Quantity;
+                thisComponent.WorkingLevel = level;
+                if (fullLevel && (compItem.ObjectType() == enObjectType.Assembly))
+                {
+                    // It's an assembly, continue to walk
+                    double useQty = 0;
+                    double explQty = thisComponent.WorkingQuantity;
+                    if (this.UseSubAssembly)
+                    {
+                        string xFind = string.Format("FullName = '{0}'", DALROTIXConvert.SearchString(thisComponent.FullName));
+                        // The stock table is static, so remaining subassembly stock carries across
+                        // every branch of the walk and across later walks until startup is set
+                        // again; the same subassembly used twice draws down one shared balance.
+                        dtaSubAssembly.SubAssemblyRow[] xRow = (dtaSubAssembly.SubAssemblyRow[])dsSubAssembly.SubAssembly.Select(xFind);
+                        // First time this subassembly is seen, its starting stock is its quantity
+                        // on hand.
+                        if (xRow.Length < 1)
+                        {
+                            dtaSubAssembly.SubAssemblyRow newRow = dsSubAssembly.SubAssembly.NewSubAssemblyRow();
+                            newRow.FullName = thisComponent.FullName;
+                            newRow.QtyStart = thisComponent.ComponentItem.QuantityOnHand;
+                            double availableSubAssyQty = thisComponent.ComponentItem.QuantityOnHand;
+                            WalkQty(thisComponent.FullName, ref useQty, ref explQty, ref availableSubAssyQty);
+                            newRow.QtyRemain = availableSubAssyQty;
+                            dsSubAssembly.SubAssembly.Rows.Add(newRow);
+                            DALROTIXInfo.CurrentLogger.logInfo(string.Format("New row for {0}: QtyRemain {1}", thisComponent.FullName, availableSubAssyQty));
+                        }
+                        else
+                        {
+                            // Seen before, so only what earlier branches left over is available.
+                            double availableSubAssyQty = xRow[0].QtyRemain;
+                            DALROTIXInfo.CurrentLogger.logInfo(string.Format("Existing row for {0}: QtyRemain available {1}", thisComponent.FullName, availableSubAssyQty));
+                            WalkQty(thisComponent.FullName, ref useQty, ref explQty, ref availableSubAssyQty);
+                            xRow[0].QtyRemain = availableSubAssyQty;
+                            DALROTIXInfo.CurrentLogger.logInfo(string.Format("Existing row for {0}: QtyRemain after calc {1}", thisComponent.FullName, availableSubAssyQty));
+                        }
+                    }
+                    // A subassembly fully covered by stock is still listed, but marked lowest and
+                    // not walked further.
+                    if ((explQty > 0) || (useQty > 0))
+                    {
+                        if (explQty > 0)
+                        {
+                            thisComponent.WorkingLowest = false;
+                        }
+                        else
+                        {
+                            thisComponent.WorkingLowest = true;
+                        }
+                        this.AssyLevel(mainAssyName, thisComponent, useQty, explQty, dsTreeData, fullLevel, level);
+                        if (explQty > 0)
+                        {
+                            Assembly upLevelAssembly = this.AssyUpLevel(compItem, level);
+                            upLevelAssembly.UseSubAssembly = this.UseSubAssembly;
+                            // Stops the walk when a component is the top assembly itself, so a
+                            // self-referencing bill of materials does not recurse forever; deeper
+                            // cycles that do not pass through the top item are not caught here.
+                            if (TopAssembly.FullName != upLevelAssembly.FullName)
+                            {
+                                // The child is walked with only the quantity that still must be
+                                // built, so its components are scaled by explQty rather than the
+                                // full requirement.
+                                upLevelAssembly.AssyExplode(mainAssyName, TopAssembly, level, explQty, thisComponent.SingleWorkingQuantity, dsTreeData, fullLevel);
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    thisComponent.WorkingLowest = true;
+                    this.AssyLevel(mainAssyName, thisComponent, thisComponent.WorkingQuantity, 0, dsTreeData, fullLevel, level);
+                }
+            }
+            base.Initialized = true;
+        }
+
+        protected virtual Assembly AssyUpLevel(Item compItem, int level)
+        {
+            Assembly upLevelAssembly = new Assembly(compItem);
+            return upLevelAssembly;
+        }
+
+        /// <summary>
+        /// Adds the component's AssyData row under this assembly.
+        /// </summary>
+        protected virtual void AssyLevel(string mainAssyName, BOMComponent comp, double QtyRequired, double QtyToBuild, DALROTIXAssy dsTreeData, bool fullLevel, int level)
+        {
+            DALROTIXAssy.AssyDataRow xMaster = dsTreeData.AssyData.NewAssyDataRow();
+            ParmletQValue[] customFields = GetCustomFieldMaps();
+            if (customFields != null)
+            {
+                foreach (ParmletQValue thisFld in customFields)
+                {
+                    try
+                    {
+                        if (thisFld.OptionType == enQParmUserType.enDataField)
+                        {
+                            string tmpFld = comp.ComponentItem.getField((FieldMap)thisFld.mapClassification());
+                            string newFld = thisFld.OptionValue;
+                            xMaster[newFld] = tmpFld;
+                        }
+                    }
+                    catch (Exception catchErr)
+                    {
+                        DALROTIXInfo.CurrentLogger.logError(catchErr.Message);
+                    }
+                }
+            }
+            xMaster.MasterItemID = mainAssyName;
+            xMaster.ItemID = comp.ComponentItem.FullName;
+            xMaster.ParentID = this.FullName;
+            xMaster.ItemSerial = comp.ComponentItem.Serial.ToString();
+            xMaster.ParentSerial = this.Serial.ToString();
+            xMaster.Level = comp.WorkingLevel;
+            xMaster.Quantity = comp.Quantity;
+            xMaster.QuantityExtended = QtyRequired;
+            xMaster.Description = comp.ComponentItem.Description;
+            xMaster.Type = comp.ComponentType().ToString();
+            xMaster.AverageCost = comp.ComponentItem.AverageCost;
+            xMaster.SalesPrice = comp.ComponentItem.SalesPrice;
+            xMaster.ItemCost = comp.ComponentItem.PurchaseCost;
+            xMaster.PreferredVendor = comp.ComponentItem.PreferredVendorName;
+            xMaster.QuantityOnHand = comp.ComponentItem.QuantityOnHand;
+            xMaster.ManPartNumber = comp.ComponentItem.ManufacturersPartNumber;
+            xMaster.ReorderBuildPoint = comp.ComponentItem.ReorderBuildPoint;
+            xMaster.PurchaseDescription = comp.ComponentItem.PurchaseDescription;
+            xMaster.QuantityOnPO = comp.ComponentItem.QuantityOnOrder;
+            xMaster.QuantityOnSO = comp.ComponentItem.QuantityOnSaleOrder;
+            xMaster.IsActive = comp.ComponentItem.IsActive;
+            // The level text is padded with dots to indent by depth. Example: level 3 gives
+            // "...3"; from level 10 a "+" prefix is added, as in "..........+12".
+            if (comp.WorkingLevel < 10)
+            {
+                xMaster.LevelText = comp.WorkingLevel.ToString().PadLeft(comp.WorkingLevel + 1, '.');
+            }
+            else
+            {
+                xMaster.LevelText = ("+" + comp.WorkingLevel.ToString()).PadLeft(comp.WorkingLevel + 1, '.');
+            }
+            dsTreeData.AssyData.Rows.Add(xMaster);
+            DALROTIXInfo.CurrentLogger.logInfo(comp.ComponentItem.FullName + " Require: " + QtyRequired.ToString());
+        }
+
+        /// <summary>
+        /// CalcQty of AssyWalk, which writes to the log rather than to ExplodeResults. Example:
+        /// needs 5, stock 2 gives explode 3, use 2, remaining 0; a negative stock counts as zero
+        /// used.
+        /// </summary>
+        private static void WalkQty(string itemName, ref double useQty, ref double explQty, ref double availableSubAssyQty)
+        {
+            DALROTIXInfo.CurrentLogger.logInfo(itemName + ": Available " + availableSubAssyQty.ToString() + ", Needs " + explQty.ToString());
+            if (explQty > availableSubAssyQty)
+            {
+                explQty = explQty - availableSubAssyQty;
+                if (availableSubAssyQty < 0.0)
+                {
+                    useQty = 0.0;
+                }
+                else
+                {
+                    useQty = availableSubAssyQty;
+                }
+                availableSubAssyQty = 0.0;
+            }
+            else
+            {
+                useQty = explQty;
+                availableSubAssyQty = availableSubAssyQty - useQty;
+                explQty = 0.0;
+            }
+            DALROTIXInfo.CurrentLogger.logInfo("Explode: " + explQty.ToString() + ", Use: " + useQty.ToString() + ", remaining available: " + availableSubAssyQty.ToString());
         }
 
         /// <summary>

@@ -60,7 +60,7 @@ namespace DALROTIX.Quick
         public static double QuantityRound(double inValue)
         {
             // Rounds to 5 decimal places, which is the same precision Quantity prints.
-            return DALROTIXConvert.Rounding(enRoundingType.Round, 5, inValue);
+            return DALROTIXConvert.Rounding(enRoundingType.Nearest, 5, inValue);
         }
 
         /// <summary>

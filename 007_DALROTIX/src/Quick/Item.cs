@@ -218,7 +218,7 @@ namespace DALROTIX.Quick
                         TransferSalesPurchase(node);
                         break;
                     case "DataExtRet":
-                        dataExtensions.Add(new DataExt(node));
+                        dataExtensions.Add(new DataExtList(node, ObjectType(), ID));
                         break;
                 }
                 TransferRest(node);
@@ -448,6 +448,43 @@ namespace DALROTIX.Quick
         public DALROTIXQuickItem DataList(params Filter[] qryFilter)
         {
             return AllDataLists(null, true, true, qryFilter).Data;
+        }
+
+        /// <summary>
+        /// The items the filters select, each kept only as the XML of its Ret element, keyed by
+        /// full name: a smaller list than SortList. SortedListItemSummaryFind makes the item again.
+        /// </summary>
+        public SortedList<string, string> SortedListItemSummary(params Filter[] qryFilter)
+        {
+            SortedList<string, string> retList = new SortedList<string, string>();
+            XmlNodeList list = Query(qryFilter);
+            if (list != null)
+            {
+                foreach (XmlNode node in list)
+                {
+                    XmlNode fullName = node["FullName"];
+                    if (fullName != null && !retList.ContainsKey(fullName.InnerText))
+                    {
+                        retList.Add(fullName.InnerText, node.OuterXml);
+                    }
+                }
+            }
+            return retList;
+        }
+
+        /// <summary>
+        /// The item with this name in a SortedListItemSummary list, or null.
+        /// </summary>
+        public static Item SortedListItemSummaryFind(SortedList<string, string> inList, string inFullName, Session inSession)
+        {
+            string retXml;
+            if (inFullName == null || inList == null || !inList.TryGetValue(inFullName, out retXml))
+            {
+                return null;
+            }
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(retXml);
+            return new Item(doc.DocumentElement, inSession);
         }
 
         /// <summary>

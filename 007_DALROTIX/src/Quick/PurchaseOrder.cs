@@ -398,6 +398,14 @@ namespace DALROTIX.Quick
             return Update(false, out message);
         }
 
+        /// <summary>
+        /// The detail lines as an array, in their current order.
+        /// </summary>
+        public PurchaseOrderDetail[] Lines()
+        {
+            return (PurchaseOrderDetail[])detailLines.ToArray(typeof(PurchaseOrderDetail));
+        }
+
         /// <param name="orderNumber">If Null, then return an error if Name="". Otherwise use whatever is passed</param>
         public override bool Add(string orderNumber, out string message)
         {
