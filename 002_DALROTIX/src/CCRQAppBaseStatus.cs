@@ -35,10 +35,10 @@ namespace DALROTIX
     /// current session and preferences of the passed parameter, and lists of item, customer and
     /// vendor names.
     /// </summary>
-    public class CCRQAppBaseStatus : DALROTIXDev.BaseDialog
+    public class CCRQAppBaseStatus : BaseDialog
     {
         #region Global data
-        private DALROTIXDev.CCRQParmUser localParm ;
+        private CCRQParmUser localParm ;
         /// <summary>
         /// The grid uses a single-record view with editing turned off. It only displays values, and
         /// nothing is written back to the session or its preferences.
@@ -154,11 +154,11 @@ namespace DALROTIX
       private DevExpress.XtraVerticalGrid.Rows.CategoryRow categoryRowVers;
       private DevExpress.XtraVerticalGrid.Rows.CategoryRow categoryCustom;
       private System.ComponentModel.IContainer components;
-      public System.Collections.Generic.SortedList<int, DALROTIXDev.ParmletScreenCustom> ItemOption;
+      public System.Collections.Generic.SortedList<int, ParmletScreenCustom> ItemOption;
         #endregion
         // -----------------------------------------------------------------------------------------
         #region Constructor / Destructor and InitializeComponent() 
-        public CCRQAppBaseStatus(DALROTIXDev.CCRQParmUser inParm)
+        public CCRQAppBaseStatus(CCRQParmUser inParm)
         {
             // The controls are built before the parameter is stored. Nothing reads localParm until
             // Load, so it only has to be set by then.
@@ -1068,9 +1068,9 @@ namespace DALROTIX
         {
             // The registration values come from the static DALROTIXInfo.CurrentInfo, not from the
             // parameter passed in.
-            rowCompany.Properties.Value = DALROTIXDev.DALROTIXInfo.CurrentInfo.OrganizationName;
-            rowUser.Properties.Value = DALROTIXDev.DALROTIXInfo.CurrentInfo.UserName;
-            rowRegistration.Properties.Value = DALROTIXDev.DALROTIXInfo.CurrentInfo.SerialName;
+            rowCompany.Properties.Value = DALROTIXInfo.CurrentInfo.OrganizationName;
+            rowUser.Properties.Value = DALROTIXInfo.CurrentInfo.UserName;
+            rowRegistration.Properties.Value = DALROTIXInfo.CurrentInfo.SerialName;
             // From here on, localParm and its CurrentSession and Preferences are dereferenced
             // without checks, so all of them must be non-null when the form loads.
             rowCompanyName.Properties.Value = localParm.CurrentSession.CompanyName;
@@ -1087,7 +1087,7 @@ namespace DALROTIX
             rowSupportedVersion.Properties.Value = localParm.CurrentSession.SupportedVersionNo.ToString();
             // The local path comes from the static DALROTIXInfo, while the common path comes from
             // the parameter.
-            rowLocalPath.Properties.Value = DALROTIXDev.DALROTIXInfo.LocalParmPath;
+            rowLocalPath.Properties.Value = DALROTIXInfo.LocalParmPath;
             rowCommonPath.Properties.Value = localParm.CommonLocation;
             rowIsUsingAccountNumber.Properties.Value = localParm.CurrentSession.Preferences.IsUsingAccountNumbers;
             rowIsRequiringAccount.Properties.Value = localParm.CurrentSession.Preferences.IsRequiringAccounts;

@@ -3,11 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DALROTIX.Quick;
 
-using DALROTIXLib;
-using DALROTIXLib.Quick;
-using DALROTIXLib.Report;
-using DALROTIXLib.Txns;
-
 namespace DALROTIX
 {
     public partial class DALROTIXReportCustomFields : BaseDialogAdv

@@ -51,6 +51,12 @@ namespace DALROTIX
             }
         }
 
+        /// <summary>The reports given and those on disk, as Express reports</summary>
+        public DALROTIXReportExpress[] List(out string[] nameList, params DALROTIXReportExpress[] inReports) {
+            DALROTIXReportBase[] reports = base.List(out nameList, inReports);
+            return reports == null ? null : Array.ConvertAll(reports, report => (DALROTIXReportExpress)report);
+        }
+
         protected override DALROTIXReportBase GetReport(string inprefix, DALROTIXParmBase inparm) {
             DALROTIXReportExpress answer = new DALROTIXReportExpress(inprefix, inparm);
             return answer;

@@ -1,13 +1,16 @@
 namespace DALROTIX {
    /// <summary>
-   /// How a report is printed. Quick opens the template editor (Design); ImmediatePrint and
-   /// DirectPrintNoPreview print at once (Print); the others print to the preview.
+   /// How a report is printed. Quick opens the template editor (Design); ImmediatePrint prints at
+   /// once (Print); the others print to the preview. Under Mono, ToString of a value with two names
+   /// depends on where they stand: keep Print and Design the names these values print as.
    /// </summary>
    public enum enReportPrint {
-      Print,
+      ImmediatePrint,
+      Print = ImmediatePrint,
       PrintDialog,
       PrintPreview,
-      Design,
+      Quick,
+      Design = Quick,
       PrintPDF,
       Email,
       Label,
@@ -19,8 +22,6 @@ namespace DALROTIX {
       Expression,
       Package,
       barLabelAll,
-      Quick = Design,
-      ImmediatePrint = Print,
-      DirectPrintNoPreview = Print
+      DirectPrintNoPreview
    }
 }

@@ -9,7 +9,7 @@ namespace DALROTIX
 {
 	public enum enAppearance { XP, Flat, UltraFlat, Style3D, Office2003, Skin }
 
-	public enum enErrorNotes { Nothing, DisplayOneLevel }
+	public enum enErrorNotes { Nothing, DisplayOneLevel, HtmlFormat }
 
 	public enum enResultStatus { Information, Success = 1, Successful = 1, Completed, Skipped, Deleted, Warning, Failure = 6, Failed = 6, Error, StartupError = Error }
 

@@ -115,17 +115,15 @@ namespace DevExpress.XtraEditors.Repository
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
         public SearchMode SearchMode { get; set; }
 
-        /// <summary>Index in the data source of the row whose value member equals the value, or -1.</summary>
-        public int GetDataSourceRowIndex(object value)
+        /// <summary>Index in the data source of the row whose field equals the value, or -1.</summary>
+        public int GetDataSourceRowIndex(string fieldName, object value)
         {
             IList list = ListBindingHelper.GetList(dataSource) as IList;
             if (list == null)
                 return -1;
             for (int i = 0; i < list.Count; i++)
             {
-                object rowValue = string.IsNullOrEmpty(valueMember)
-                    ? list[i]
-                    : TypeDescriptor.GetProperties(list[i])[valueMember]?.GetValue(list[i]);
+                object rowValue = TypeDescriptor.GetProperties(list[i])[fieldName]?.GetValue(list[i]);
                 if (Equals(rowValue, value))
                     return i;
             }
