@@ -11,11 +11,13 @@ namespace DALROTIX
     using DevExpress.XtraGrid.Repository;
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid;
+    using Microsoft.VisualBasic.FileIO;
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Data;
-    using System.Data.Odbc;
     using System.IO;
+    using System.Linq;
     using System.Windows.Forms;
 
     public partial class Import : BaseIIForm
@@ -90,7 +92,7 @@ namespace DALROTIX
         }
 
         /// <summary>
-        /// Binds the text file as a table through the ODBC text driver and shows it in the grid.
+        /// Reads the text file into a table, as the ODBC text driver did, and shows it in the grid.
         /// Errors are shown in a message box and an empty or partly filled DataSet is still
         /// returned; the process buttons are only enabled when the load succeeds.
         /// </summary>
@@ -99,16 +101,34 @@ namespace DALROTIX
             DataSet dataSet = new System.Data.DataSet();
             try
             {
-                // The directory is the database and each file in it is a table; the driver reads
-                // schema.ini from that same directory, so writeSchema must run first.
-                string connectionString = string.Format("Driver={{Microsoft Text Driver (*.txt; *.csv)}};Dbq={0};Extensions=asc,csv,tab,txt;Persist Security Info=False", pathName);
-                OdbcConnection connection = new OdbcConnection(connectionString.Trim());
-                connection.Open();
-                // A closing bracket in the file name is doubled so it cannot end the bracketed
-                // table name early.
-                string selectCommandText = string.Format("select * from [{0}]", fileName.Replace("]", "]]"));
-                OdbcDataAdapter dataAdapter = new OdbcDataAdapter(selectCommandText, connection);
-                dataAdapter.Fill(dataSet);
+                // The Windows ODBC text driver cannot be had here, so the framework's CSV reader
+                // fills the table with what schema.ini tells the driver: the header row, comma or
+                // tab, and each column typed from its first 25 values (integer, double, date or
+                // text; a value that is not of the type, or empty, is null).
+                DataTable table = dataSet.Tables.Add(fileName);
+                List<string[]> lines = new List<string[]>();
+                using (TextFieldParser parser = new TextFieldParser(Path.Combine(pathName, fileName)))
+                {
+                    parser.SetDelimiters((bool)this.rgFormat.EditValue ? "," : "\t");
+                    while (!parser.EndOfData) lines.Add(parser.ReadFields());
+                }
+                string[] header = this.chkHeader.Checked && lines.Count > 0 ? lines[0] : new string[0];
+                lines = lines.Skip(this.chkHeader.Checked ? 1 : 0).ToList();
+                for (int c = 0; c < lines.Concat(new[] { header }).Max(l => l.Length); c++)
+                {
+                    List<string> scan = lines.Take(25).Where(l => c < l.Length && l[c] != "").Select(l => l[c]).ToList();
+                    Type type = scan.Count == 0 ? typeof(string) : scan.All(v => int.TryParse(v, out _)) ? typeof(int)
+                        : scan.All(v => double.TryParse(v, out _)) ? typeof(double) : scan.All(v => DateTime.TryParse(v, out _)) ? typeof(DateTime) : typeof(string);
+                    table.Columns.Add(c < header.Length ? header[c] : "F" + (c + 1), type);
+                }
+                foreach (string[] line in lines)
+                {
+                    table.Rows.Add(table.Columns.Cast<DataColumn>().Select(col =>
+                    {
+                        try { return col.Ordinal < line.Length && line[col.Ordinal] != "" ? Convert.ChangeType(line[col.Ordinal], col.DataType) : DBNull.Value; }
+                        catch (Exception) { return DBNull.Value; }
+                    }).ToArray());
+                }
                 if (this.checkDebug.Checked)
                 {
                     string xmlSchema = dataSet.GetXmlSchema();
@@ -126,7 +146,6 @@ namespace DALROTIX
                     view.RowFilter = this.filterString;
                 }
                 this.dgData.DataSource = view;
-                connection.Close();
                 this.btnProcessAll.Enabled = true;
                 this.btnProcessSelected.Enabled = true;
             }

@@ -8,7 +8,7 @@ using DevExpress.XtraReports.Parameters;
 
 namespace DALROTIX
 {
-    public class DALROTIXReportExpress : DALROTIXReportBase
+    public class DALROTIXReportExpress : DALROTIXReportBase, IDisposable
     {
         public DALROTIXReportExpress(String inPrefix, String inTitle, DALROTIXParmBase inParm, XtraReport inReportDef)
             : base(inPrefix, inTitle, inParm, inReportDef) {
@@ -44,6 +44,16 @@ namespace DALROTIX
 
         public email emailMapi { get; set; }                    // MAPI Opens up default mail application, if blank no email attachment
         public email emailSMTP { get; set; }                    // SMTP semd email via settings in report engine.  (if not prompting for email needs to be in report).
+
+        /// <summary>
+        /// Disposes the report layout in use, so a caller can hold the report in a using block.
+        /// </summary>
+        public void Dispose() {
+            IDisposable layout = reportDef as IDisposable;
+            if (layout != null) {
+                layout.Dispose();
+            }
+        }
 
         public static string ExpressFileExtension {
             get {

@@ -87,6 +87,14 @@ namespace DALROTIX
             get { return _inventoryValuationDateFilter; }
         }
 
+        /// <summary>
+        /// The valuation date, read through a data set: the same for every item data set.
+        /// </summary>
+        public DateTime DateFilter
+        {
+            get { return _inventoryValuationDateFilter; }
+        }
+
         public static SortedList<string, ItemReportInfoValuation> Valuation { get; set; }
 
         public static DALROTIXDatasetItem MasterDataSet { get; set; }

@@ -1,6 +1,4 @@
 using DALROTIX;
-using DALROTIX.MelsaFen;
-using DALROTIX.DALROTIXLibForm;
 using DALROTIX.Quick;
 using DevExpress.XtraEditors;
 using System;
@@ -534,11 +532,11 @@ namespace DALROTIX
         private void btnBuild_Click(object sender, System.EventArgs e)
         {
             string internalResult;
-            DALROTIXResult result = new DALROTIX.MelsaFen.DALROTIXResult("Build Results", "CCRQRequirementBuild", companyParm.ApplicationParm);
+            DALROTIXResult result = new DALROTIXResult("Build Results", "CCRQRequirementBuild", companyParm.ApplicationParm);
             MELMELIABuild assemblyBuild = new MELMELIABuild(companyParm, assy, result);
             // On failure the warning shows internalResult. Either way the result window is shown
             // and this form closes.
-            if (!assemblyBuild.Build(this, fullLevel, buildQuantity, false, out internalResult))
+            if (!assemblyBuild.Build(this, fullLevel, buildQuantity, DateTime.Today, "", "", false, null, null, out internalResult))
             {
                 DALROTIXError.Warning("Build error: " + internalResult);
             }
@@ -565,7 +563,7 @@ namespace DALROTIX
                     if (quantity > 0)
                     {
                         DALROTIX.Quick.BuildAssembly buildObject = new DALROTIX.Quick.BuildAssembly(companyParm.CurrentSession);
-                        if (buildObject.Build(buildAssy, quantity, false, out status, out buildResult))
+                        if (buildObject.Build(buildAssy, quantity, DateTime.Today, false, "", "", out status, out buildResult))
                         {
                             base.StatusMessage("Building " + assyName);
                             // listBuilt is keyed by assembly name. A name already present makes
@@ -628,8 +626,8 @@ namespace DALROTIX
             }
 
             rptRequirements rpt = new rptRequirements();
-            DALROTIXReportExpress reportDefinition = new DALROTIXReportExpress(companyParm.PrefixRequirements, companyParm.RepNameRequirements, companyParm, rpt); 
-            using (DALROTIXReportExpressEdit reportGo = new DALROTIXReportExpressEdit(companyParm.PrefixRequirements,
+            DALROTIXReportExpress reportDefinition = new DALROTIXReportExpress(MELMELIAParmCommon.PrefixRequirements, MELMELIAParmCommon.RepNameRequirements, companyParm, rpt); 
+            using (DALROTIXReportExpressEdit reportGo = new DALROTIXReportExpressEdit(MELMELIAParmCommon.PrefixRequirements,
                         enReportPrint.Expression, reportMasterData, companyParm, reportDefinition))
             {
                 Dictionary<string, string> parameters = new Dictionary<string, string>();

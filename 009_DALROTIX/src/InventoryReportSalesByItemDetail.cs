@@ -149,7 +149,7 @@ namespace DALROTIX
         private void InitializeComponent()
         {
             this.dgItemList.BeginInit();
-            this.itemDataBindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.itemDataBindingSource).BeginInit();
             this.groupControl1.BeginInit();
             this.groupControl1.SuspendLayout();
             this.dateEnd.Properties.VistaTimeProperties.BeginInit();
@@ -183,7 +183,7 @@ namespace DALROTIX
             this.Text = "Sales By Item Detail";
             base.Load += new System.EventHandler(this.InventoryReportSalesByItemDetail_Load);
             this.dgItemList.EndInit();
-            this.itemDataBindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.itemDataBindingSource).EndInit();
             this.groupControl1.EndInit();
             this.groupControl1.ResumeLayout(false);
             this.groupControl1.PerformLayout();

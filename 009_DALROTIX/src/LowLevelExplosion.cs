@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DALROTIX.Quick;
-using DALROTIXLib.Form;
-using DALROTIXLib.QXML6;
 namespace DALROTIX
 {
   public class LowLevelExplosion: Assembly

@@ -101,9 +101,16 @@ namespace DALROTIX
                 }
             }
 
-            MELMELIAMultIssue2 proc = new MELMELIAMultIssue2(companyParm, lAssemblies);
-            // This must be set before Show so the build window sees it from the start.
-            proc.SkipCanBuild = chkSkipCanBuild.Checked;
+            // The build window lists the company's assemblies; the selected ones come in as its
+            // requirement list, one of each, and the skip switch as the company setting it reads
+            // when it is made.
+            RequiredList selected = new RequiredList();
+            foreach (Quick.DALROTIXQuickItem.ItemDataRow row in lAssemblies)
+            {
+                selected.AddRequirement(row.FullName, 1);
+            }
+            companyParm.SkipCanBuild.Enabled = chkSkipCanBuild.Checked;
+            MELMELIAMultIssue2 proc = new MELMELIAMultIssue2(companyParm, DALROTIXDatasetItem.MasterDataSet, selected);
             proc.Show();        
         }
 
@@ -195,9 +202,9 @@ namespace DALROTIX
 
                 rptMultiLevelBOM rep = new rptMultiLevelBOM();
 
-                DALROTIXReportExpress expRep = new DALROTIXReportExpress(companyParm.PrefixBOM, companyParm.RepNameBOM, companyParm, rep);
+                DALROTIXReportExpress expRep = new DALROTIXReportExpress(Quick.MELMELIAParmCommon.PrefixBOM, Quick.MELMELIAParmCommon.RepNameBOM, companyParm, rep);
 
-                using (DALROTIXReportExpressEdit expEd = new DALROTIXReportExpressEdit(companyParm.PrefixBOM, enReportPrint.Package, treeTestDocument, companyParm, new DALROTIXReportExpress[] { expRep }))
+                using (DALROTIXReportExpressEdit expEd = new DALROTIXReportExpressEdit(Quick.MELMELIAParmCommon.PrefixBOM, enReportPrint.Package, treeTestDocument, companyParm, new DALROTIXReportExpress[] { expRep }))
                     expEd.ShowDialog();
             }
             catch (Exception exc)

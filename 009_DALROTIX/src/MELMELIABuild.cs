@@ -121,7 +121,7 @@ namespace DALROTIX
                         {
                             double yieldValue = assy.getFieldDouble(DALROTIX.Quick.Assembly.YieldParm.mapClassification());
                             if (yieldValue <= 0) { yieldValue = 1;  }
-                            yieldAdjustment = DALROTIXConvert.Rounding(enRoundingType.Nearest, DALROTIX.Quick.Assembly.YieldRounding, yieldAdjustment / yieldValue);
+                            yieldAdjustment = DALROTIXConvert.Rounding(Quick.enRoundingType.Nearest, DALROTIX.Quick.Assembly.YieldRounding, yieldAdjustment / yieldValue);
                         }
 
                         partNo = assy.FullName;
@@ -249,7 +249,7 @@ namespace DALROTIX
                                     // built at yield 1.25 gives 100 − 80 = 20 to add. A yield of 1
                                     // or less gives zero or less, and no adjustment is made.
                                     double yieldQuantity = lessBadAssy.getFieldDouble(companyParm.YieldCustomField.mapClassification());
-                                    double adjustQuantity = DALROTIXConvert.Rounding(enRoundingType.Nearest, 
+                                    double adjustQuantity = DALROTIXConvert.Rounding(Quick.enRoundingType.Nearest, 
                                         DALROTIX.Quick.Assembly.YieldRounding, 
                                         (yieldQuantity * quantity) - quantity);
                                     // When quantity on hand is negative, the yield adjustment is

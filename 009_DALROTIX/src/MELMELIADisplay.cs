@@ -405,11 +405,14 @@ namespace DALROTIX
             {
                 Text = string.Format("Bill of Materials: {0}", ShowAssembly.FullName);
 
-                // Fills dsExplosion, which the tree is bound to through ItemSerial/ParentSerial,
-                // so rows appear only after this call. Starts at level 1; fullLevel picks a
-                // one-level or full multi-level explosion, and firstRecord is passed by ref so the
-                // explosion can track the first row across its recursion.
+                // Fills dsExplosion with the rows Print prints, then walks the same bill into its
+                // AssyData, which the tree is bound to through ItemSerial/ParentSerial, so rows
+                // appear only after these calls. Starts at level 1; fullLevel picks a one-level or
+                // full multi-level explosion, and firstRecord is passed by ref so the explosion can
+                // track the first row across its recursion.
                 ShowAssembly.Explode(true, 1, fullLevel, ref firstRecord);
+                firstRecord = true;
+                ShowAssembly.AssyWalk(true, 1, fullLevel, dsExplosion, ref firstRecord);
                 // Expanded so a quick print, which prints the tree as shown, includes every level
                 // rather than only the top nodes.
                 tlDisplay.ExpandAll();

@@ -6,10 +6,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 
-using DALROTIXLibQXML6;
-using DALROTIXLibApp;
-using DALROTIXLibForm;
-
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraVerticalGrid;
@@ -163,8 +159,8 @@ namespace DALROTIX
             // together with the master grid.
             ParmletGridAdv[] parmlets = new ParmletGridAdv[] {
                 parmReq = new ParmletGridAdv("MELMELIAMultReqDisplay", companyParm.ApplicationParm, dgRequirement, this, gridViewDetail),
-                parmAgg = new ParmletGridAdv("MELMELIAMultReqDisplayAgg", companyParm.ApplicationParm, dgAggregate),
-                parmRes = new ParmletGridAdv("MELMELIAMultReqDisplayRes", companyParm.ApplicationParm, dgResult)
+                parmAgg = new ParmletGridAdv("MELMELIAMultReqDisplayAgg", companyParm.ApplicationParm, dgAggregate, this),
+                parmRes = new ParmletGridAdv("MELMELIAMultReqDisplayRes", companyParm.ApplicationParm, dgResult, this)
             };
 
             parmReq.ExcelFileName = "BOMRequirement.xls";

@@ -154,7 +154,7 @@ public class MELMELIAOrder : DALROTIX.BaseIIForm
 		this.btnLoad = new DevExpress.XtraEditors.SimpleButton();
 		this.btnProcessAll = new DevExpress.XtraEditors.SimpleButton();
 		this.dgOrders = new DevExpress.XtraGrid.GridControl();
-		this.dsOrders = new DALROTIX.Quick.DALROTIXQuickInvoice();
+		this.dsOrders = new DALROTIX.DALROTIXQuickInvoice();
 		this.gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
 		this.colRefNumber = new DevExpress.XtraGrid.Columns.GridColumn();
 		this.colTransDate = new DevExpress.XtraGrid.Columns.GridColumn();

@@ -53,8 +53,7 @@ namespace DALROTIX
 
            try
            {
-               string currentOrderId = (string)workRow["OrderID"];
-                if (! getOrders(currentOrderId) )
+                if (! getOrders(nextRefNumbr) )
                 {
                     result.Post(ENLogRequest.Normal, nextRefNumbr, enResultStatus.Error, "Cannot find this order");
                     return;

@@ -10,9 +10,8 @@ namespace DALROTIX {
 	public partial class MELMELIARoot : CCRQAppBase {
 		public MELMELIARoot(string[] args) : base(args) {
 			InitializeComponent();
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(MELMELIARoot));
-            Icon icon = (Icon)resources.GetObject("$this.Icon");
-            DALROTIXFormControl.SetIcon(icon);
+            // The program's icon is not in the sources: the base form's blank placeholder stands in.
+            DALROTIXFormControl.SetIcon(this.Icon);
 		}
         /// <summary>
         /// Enables or disables every feature menu together, so that nothing but setup is usable
@@ -82,7 +81,7 @@ namespace DALROTIX {
                             companyItemData.SubscribeEvent(ItemRefreshing);
                             // Valuation starts at the current moment. ItemRefreshing then shows
                             // the dataset's date filter in the status bar.
-                            companyItemData.SetInventoryValuation(DateTime.Now);
+                            companyItemData.InventoryValuationEnable(DateTime.Now);
                         }
                 } else {
                     DALROTIXInfo.CurrentLogger.logAlways("Trial mode");

@@ -94,11 +94,11 @@ namespace DALROTIX
 				return;
 			}
 
-			// Converting either detail field lists orders with a False filter; a header-only run
-			// uses True.
+			// Converting either detail field lists orders with their line items; a header-only run
+			// lists them without.
 			Filter filter;
-			if (convOther1 || convOther2) { filter = new Filter(enFilterType.False); }
-			else { filter = new Filter(enFilterType.True); }
+			if (convOther1 || convOther2) { filter = new Filter(enFilterType.IncludeLineItems); }
+			else { filter = new Filter(enFilterType.NoSelection); }
 
 			Cursor.Current = Cursors.WaitCursor;
 			try

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 
-using DALROTIX.Misc;
-
 namespace DALROTIX
     {
     public partial class ImportTELBEBEX : BaseDialogAdv

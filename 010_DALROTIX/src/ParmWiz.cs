@@ -7,7 +7,7 @@ namespace DALROTIX
     /// First check-import wizard page. Only an OK result ("Enable") turns on the customer
     /// cross-check. Any other result, including "Skip", leaves it off.
     /// </summary>
-    public class ParmWiz : DALROTIXWinForm.BaseWizard
+    public class ParmWiz : BaseWizard
     {
         private System.ComponentModel.IContainer components;
             

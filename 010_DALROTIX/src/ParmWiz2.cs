@@ -7,7 +7,7 @@ namespace DALROTIX
     /// Second check-import wizard page. Only an OK result ("Enable") turns on record aggregation by
     /// customer/check number. Any other result leaves it off.
     /// </summary>
-    public class ParmWiz2 : DALROTIXWinForm.BaseWizard
+    public class ParmWiz2 : BaseWizard
     {
         private System.ComponentModel.IContainer components;
 

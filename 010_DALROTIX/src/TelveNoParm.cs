@@ -1,5 +1,4 @@
 using DALROTIX.Quick;
-using DALROTIXLibMisc;
 
 namespace DALROTIX
 {	

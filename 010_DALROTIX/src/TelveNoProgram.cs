@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DALROTIX;
 using DALROTIX.Quick;
-using DALROTIXWinForm;
 
 namespace DALROTIX
 {

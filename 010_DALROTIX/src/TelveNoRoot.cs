@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DALROTIXWinControl;
 using DALROTIX.Quick;
-using DALROTIXWinForm;
 
 namespace DALROTIX
 {
@@ -33,9 +31,8 @@ namespace DALROTIX
         {
             InitializeComponent();
 
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(TelveNoRoot));
-            System.Drawing.Icon icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            DALROTIXWinForm.DALROTIXFormControl.SetIcon(icon);
+            // The program's icon is not in the sources: the base form's blank placeholder stands in.
+            DALROTIXFormControl.SetIcon(this.Icon);
         }
 
         #region dispose
@@ -222,7 +219,6 @@ namespace DALROTIX
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.ClientSize = new System.Drawing.Size(704, 560);
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "TelveNoRoot";
             this.helpBaseForm.SetShowHelp(this, true);
             this.Text = "TelveNo";

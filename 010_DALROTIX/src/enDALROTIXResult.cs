@@ -1,6 +1,4 @@
 using DALROTIX.Quick;
-using DALROTIX.TelveNoObjects;
-using DALROTIX.Import;
 
 namespace DALROTIX
 {

@@ -13,8 +13,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Linq;
 using DALROTIX.Quick;
-using DALROTIXLibReportExpress;
-using DALROTIXLibMisc;
 
 namespace DALROTIX
 {

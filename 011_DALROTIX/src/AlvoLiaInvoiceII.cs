@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Repository;

@@ -18,14 +18,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using DALROTIXLibMisc;
-using DALROTIXLibApp;
-using DALROTIXLibOrderForm;
-using DALROTIXLibForm;
-using DALROTIXFormDesign;
-using CRKOrder;
 using DALROTIX.Quick;
-using DALROTIXItem;
 
 namespace DALROTIX
 {
@@ -732,7 +725,7 @@ namespace DALROTIX
             }
             catch (Exception E)
             {
-                ((DALROTIXLibApp.BaseLogger)DALROTIXInfo.CurrentLogger).logError(E.Message);
+                ((DALROTIX.BaseLogger)DALROTIXInfo.CurrentLogger).logError(E.Message);
                 howMany = 0;
             }
             // A count of zero or less means no labels for this item. This covers an empty or zero

@@ -1,5 +1,3 @@
-using DALROTIXGridView;
-
 namespace DALROTIX
 {
     partial class AlvoLiaPreferences : BaseDialog

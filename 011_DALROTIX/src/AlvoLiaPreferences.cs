@@ -34,7 +34,7 @@ namespace DALROTIX
                 }
                 else {
                     // With no saved option, the system-date choice is shown as the default.
-                    enableInvoiceDate.Properties.Value = Quick.DALROTIXDate.Name(Quick.enDateOption.dalrotixSystemDate);
+                    enableInvoiceDate.Properties.Value = Quick.DALROTIXDate.Name(Quick.enDateOption.Today);
                 }
                 cbSelectDate.Items.AddRange(Quick.DALROTIXDate.DisplayNames);
 

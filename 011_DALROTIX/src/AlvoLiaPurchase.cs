@@ -868,10 +868,10 @@ public class AlvoLiaPurchase : BaseIIForm
             if (dType == enDateOption.Custom)
                 workingFilter = new Filter(dtDateBegin.DateTime, dtDateEnd.DateTime);
             else
-                workingFilter = new Filter(enFilterType.DateRange, dType);
+                workingFilter = new Filter(enFilterType.Date, dType);
 
             // Each load replaces the order set and rebinds the grid to a new DataView over it.
-            dsOrders = workingOrder.DataList(workingFilter);
+            dsOrders = PurchaseOrder.DataList(workingFilter);
             dvOrderView = new DataView(dsOrders.PurchaseData);
 
             dgOrders.DataSource = dvOrderView;
@@ -963,22 +963,22 @@ public class AlvoLiaPurchase : BaseIIForm
         if (dsPickBar.LabelData.Count > 0)
         {
             rptLaserPO5160 rpt5160 = new rptLaserPO5160();
-            DALROTIXReportExpress myLaser5160 = new DALROTIXReportExpress(companyParm.PrefixPO , companyParm.RepNamePOLaser5160, companyParm, rpt5160 );
+            DALROTIXReportExpress myLaser5160 = new DALROTIXReportExpress(AlvoLiaParmCommon.PrefixPO , AlvoLiaParmCommon.RepNamePOLaser5160, companyParm, rpt5160 );
 
             rptLabelLaserPO rpt5162 = new rptLabelLaserPO();
-            DALROTIXReportExpress myLaser5162 = new DALROTIXReportExpress(companyParm.PrefixPO , companyParm.RepNamePOLaser5162, companyParm, rpt5162);
+            DALROTIXReportExpress myLaser5162 = new DALROTIXReportExpress(AlvoLiaParmCommon.PrefixPO , AlvoLiaParmCommon.RepNamePOLaser5162, companyParm, rpt5162);
 
             rptLaserPO5167 rpt5167 = new rptLaserPO5167();
-            DALROTIXReportExpress myLaser5167 = new DALROTIXReportExpress(companyParm.PrefixPO , companyParm.RepNamePOLaser5167, companyParm, rpt5167);
+            DALROTIXReportExpress myLaser5167 = new DALROTIXReportExpress(AlvoLiaParmCommon.PrefixPO , AlvoLiaParmCommon.RepNamePOLaser5167, companyParm, rpt5167);
 
             rptLabelZebra4X2PO rpt4X2 = new rptLabelZebra4X2PO();
-            DALROTIXReportExpress myZebra4X2 = new DALROTIXReportExpress(companyParm.PrefixPO , companyParm.RepNamePOZebra4X2, companyParm, rpt4X2);
+            DALROTIXReportExpress myZebra4X2 = new DALROTIXReportExpress(AlvoLiaParmCommon.PrefixPO , AlvoLiaParmCommon.RepNamePOZebra4X2, companyParm, rpt4X2);
 
             LabelZebraPO2X1 rpt2X1 = new LabelZebraPO2X1();
-            DALROTIXReportExpress myZebra2X1 = new DALROTIXReportExpress(companyParm.PrefixPO , companyParm.RepNamePOZebra2X1, companyParm, rpt2X1);
+            DALROTIXReportExpress myZebra2X1 = new DALROTIXReportExpress(AlvoLiaParmCommon.PrefixPO , AlvoLiaParmCommon.RepNamePOZebra2X1, companyParm, rpt2X1);
 
             // Only the four report layouts passed here are offered in the print dialog.
-            DALROTIXReportExpressEdit rEdit = new DALROTIXReportExpressEdit(companyParm.PrefixPO, enReportPrint.Label, dsPickBar, companyParm, 
+            DALROTIXReportExpressEdit rEdit = new DALROTIXReportExpressEdit(AlvoLiaParmCommon.PrefixPO, enReportPrint.Label, dsPickBar, companyParm, 
                 myLaser5160, myLaser5162, myLaser5167, myZebra4X2);
 
             try
@@ -1017,8 +1017,8 @@ public class AlvoLiaPurchase : BaseIIForm
             workingOrder = new Quick.PurchaseOrder(productSession);
             // Each grid row is looked up again by RefNumber to get its lines. If the order is not
             // found, it adds no labels and shows no message.
-            if (workingOrder.Find(new Filter(enFilterType.Name, RefNo), 
-                new Filter(enFilterType.None), new Filter((DALROTIXGuid) new DALROTIXGuidCustom()) ) )
+            if (workingOrder.Find(new Filter(enFilterType.RefNumber, RefNo), 
+                new Filter(enFilterType.ShowDetail), new Filter((DALROTIXGuid) new DALROTIXGuidCustom()) ) )
             {
                 // lineNo and casecount both start at 1 and advance together, one per detail line.
                 int i = 1, cCount = 0;

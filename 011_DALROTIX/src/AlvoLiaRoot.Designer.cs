@@ -10,15 +10,6 @@ using DevExpress.XtraReports.UI;
 using DALROTIX;
 using DALROTIX.Quick;
 
-using DALROTIXExecutable;
-using DALROTIXExecutable.Misc;
-using DALROTIXExecutable.App;
-using DALROTIXExecutable.CustomControl;
-using DALROTIXExecutable.FormBase;
-using DALROTIXExecutable.FormApp;
-using DALROTIXExecutable.FormPref;
-using DALROTIXExecutable.FormOrder;
-
 
 namespace DALROTIX
 {
@@ -53,9 +44,8 @@ namespace DALROTIX
 			//
 			InitializeComponent();
 
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(AlvoLiaRoot));
-            System.Drawing.Icon icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            DALROTIXFormControl.SetIcon(icon);
+            // The program's icon is not in the sources: the base form's blank placeholder stands in.
+            DALROTIXFormControl.SetIcon(this.Icon);
         }
 
 		/// <summary>
@@ -150,6 +140,7 @@ namespace DALROTIX
             new DevExpress.XtraBars.LinkPersistInfo(this.mnuPreference),
             new DevExpress.XtraBars.LinkPersistInfo(this.mnuForms),
             new DevExpress.XtraBars.LinkPersistInfo(this.mnuInvoice),
+            new DevExpress.XtraBars.LinkPersistInfo(this.mnuPurchase),
             new DevExpress.XtraBars.LinkPersistInfo(this.mnuItems)});
             this.AppBar.Offset = 276;
             this.AppBar.OptionsBar.AllowQuickCustomization = false;
@@ -163,6 +154,7 @@ namespace DALROTIX
             this.mnuForms.Id = 50;
             this.mnuForms.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
             new DevExpress.XtraBars.LinkPersistInfo(this.mnuFormInvoice),
+            new DevExpress.XtraBars.LinkPersistInfo(this.mnuFormPurchaseOrder),
             new DevExpress.XtraBars.LinkPersistInfo(this.mnuFormItem)});
             this.mnuForms.Name = "mnuForms";
             // 
@@ -199,12 +191,14 @@ namespace DALROTIX
             this.mnuFormPurchaseOrder.Caption = "Purchase Order";
             this.mnuFormPurchaseOrder.Id = 52;
             this.mnuFormPurchaseOrder.Name = "mnuFormPurchaseOrder";
+            this.mnuFormPurchaseOrder.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuFormPurchaseOrder_ItemClick);
             // 
             // mnuPurchase
             // 
             this.mnuPurchase.Caption = "Purchase &Order ";
             this.mnuPurchase.Id = 48;
             this.mnuPurchase.Name = "mnuPurchase";
+            this.mnuPurchase.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuPurchase_ItemClick);
             // 
             // mnuRefreshItemList
             // 
@@ -217,7 +211,6 @@ namespace DALROTIX
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.ClientSize = new System.Drawing.Size(704, 560);
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "AlvoLiaRoot";
             this.helpBaseForm.SetShowHelp(this, true);
             this.Text = "AlvoLia";
@@ -385,6 +378,13 @@ namespace DALROTIX
             AlvoLiaItemII frm = new AlvoLiaItemII(companyParm, companyItemData);
             frm.Show();
         }
+
+
+        private void mnuPurchase_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            AlvoLiaPurchase frm = new AlvoLiaPurchase(companyParm);
+            frm.Show();
+        }
         #endregion
 
 
@@ -420,6 +420,40 @@ namespace DALROTIX
 
             // create editor instance
             using (DALROTIXReportEdit reportEdit = new DALROTIXReportEdit(AlvoLiaParmCommon.PrefixSAL, enReportPrint.Label, new dtaOrder(), companyParm, reportLaser5160, reportLaser5162, reportLaser5167, reportLaser6490, reportZebra2X4))
+            {
+                reportEdit.ShowDialog();
+            }
+        }
+        #endregion
+
+
+        #region purchase order label editor
+        private void mnuFormPurchaseOrder_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            // reports that can be edited, the ones the purchase order labels print
+            DALROTIXReportExpress reportLaser5160 = new DALROTIXReportExpress(
+                AlvoLiaParmCommon.PrefixPO,
+                AlvoLiaParmCommon.RepNamePOLaser5160,
+                companyParm,
+                new rptLaserPO5160());
+            DALROTIXReportExpress reportLaser5162 = new DALROTIXReportExpress(
+                AlvoLiaParmCommon.PrefixPO,
+                AlvoLiaParmCommon.RepNamePOLaser5162,
+                companyParm,
+                new rptLabelLaserPO());
+            DALROTIXReportExpress reportLaser5167 = new DALROTIXReportExpress(
+                AlvoLiaParmCommon.PrefixPO,
+                AlvoLiaParmCommon.RepNamePOLaser5167,
+                companyParm,
+                new rptLaserPO5167());
+            DALROTIXReportExpress reportZebra4X2 = new DALROTIXReportExpress(
+                AlvoLiaParmCommon.PrefixPO,
+                AlvoLiaParmCommon.RepNamePOZebra4X2,
+                companyParm,
+                new rptLabelZebra4X2PO());
+
+            // create editor instance
+            using (DALROTIXReportEdit reportEdit = new DALROTIXReportEdit(AlvoLiaParmCommon.PrefixPO, enReportPrint.Label, new DataLabelPO(), companyParm, reportLaser5160, reportLaser5162, reportLaser5167, reportZebra4X2))
             {
                 reportEdit.ShowDialog();
             }

@@ -1396,9 +1396,9 @@ namespace DALROTIX
 								// In serial mode each serial number gets its own grid row with a
 								// count of 1. A line with no serial numbers gets no rows and so
 								// prints nothing.
-								serialList		= DALROTIX.Quick.SerialNumber.List(detailOrder.SerialNumber);
+								serialList		= DALROTIX.SerialNumber.List(detailOrder.SerialNumber);
 
-								foreach (KeyValuePair<string, DALROTIX.Quick.SerialNumber> snEntry in serialList)
+								foreach (KeyValuePair<string, DALROTIX.SerialNumber> snEntry in serialList)
 								{
 									dtaOrder.DetailDataRow	detailSerial = OrderManage.DetailRow(this.dsDisplayOrder, 
 										detailOrder, detailIndex + 1);

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Xheo.Licensing;
 using System.Data;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Data;
@@ -562,20 +561,20 @@ namespace DALROTIX
       if (this.dsPickBar.ItemData.Count > 0)
       {
         rptLaserItem5160 myReport5160 = new rptLaserItem5160();
-        DALROTIXReportExpress myRepEx5160 = new DALROTIXReportExpress(companyParm.PrefixItem, companyParm.RepNameItemLaser5160, companyParm, myReport5160);
+        DALROTIXReportExpress myRepEx5160 = new DALROTIXReportExpress(AlvoLiaParmCommon.PrefixItem, AlvoLiaParmCommon.RepNameItemLaser5160, companyParm, myReport5160);
 
         rptLaserItem5162 myReport5162 = new rptLaserItem5162();
-        DALROTIXReportExpress myRepEx5162 = new DALROTIXReportExpress(companyParm.PrefixItem, companyParm.RepNameItemLaser5162, companyParm, myReport5162);
+        DALROTIXReportExpress myRepEx5162 = new DALROTIXReportExpress(AlvoLiaParmCommon.PrefixItem, AlvoLiaParmCommon.RepNameItemLaser5162, companyParm, myReport5162);
 
         rptLaserItem5167 myReport5167 = new rptLaserItem5167();
-        DALROTIXReportExpress myRepEx5167 = new DALROTIXReportExpress(companyParm.PrefixItem, companyParm.RepNameItemLaser5167, companyParm, myReport5167);
+        DALROTIXReportExpress myRepEx5167 = new DALROTIXReportExpress(AlvoLiaParmCommon.PrefixItem, AlvoLiaParmCommon.RepNameItemLaser5167, companyParm, myReport5167);
 
         rptItemZebra4X2 myReportZebra4X2 = new rptItemZebra4X2();
-        DALROTIXReportExpress myRepExZebra4X2 = new DALROTIXReportExpress(companyParm.PrefixItem, companyParm.RepNameItemZebra4X2, companyParm, myReportZebra4X2);
+        DALROTIXReportExpress myRepExZebra4X2 = new DALROTIXReportExpress(AlvoLiaParmCommon.PrefixItem, AlvoLiaParmCommon.RepNameItemZebra4X2, companyParm, myReportZebra4X2);
 
         // All four layouts are handed to the editor so the user chooses between the laser sheet
         // and thermal formats there.
-        using (DALROTIXReportExpressEdit myReportExpressEdit = new DALROTIXReportExpressEdit(companyParm.PrefixItem, enReportPrint.barLabelAll, (object)dsPickBar, companyParm, myRepEx5160, myRepEx5162, myRepEx5167, myRepExZebra4X2))
+        using (DALROTIXReportExpressEdit myReportExpressEdit = new DALROTIXReportExpressEdit(AlvoLiaParmCommon.PrefixItem, enReportPrint.barLabelAll, (object)dsPickBar, companyParm, myRepEx5160, myRepEx5162, myRepEx5167, myRepExZebra4X2))
         {
           myReportExpressEdit.ShowDialog();
         }

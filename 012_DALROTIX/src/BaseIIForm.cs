@@ -815,6 +815,13 @@ namespace DALROTIX
             Init(message);
         }
 
+        public Waiting(string message, string helpFileName)
+            : base(helpFileName)
+        {
+            InitializeComponent();
+            Init(message);
+        }
+
         private void Init(string message)
         {
             // Only a non-null message sets the wait cursor and the title, so an empty string still

@@ -34,6 +34,17 @@ namespace DALROTIX
             Init(inMessage, null, args);
         }
 
+        public DALROTIXError(String inMessage, Exception e, string helpFileName)
+            : base(helpFileName)
+        {
+            Init(inMessage, e);
+        }
+        public DALROTIXError(Exception e, string helpFileName)
+            : base(helpFileName)
+        {
+            Init("", e);
+        }
+
         /// <summary>
         /// Shared by all constructors. Only DisplayOneLevel is acted on; other notes are ignored,
         /// and an empty list leaves the defaults.

@@ -11,7 +11,7 @@ namespace DALROTIX
 
 	public enum enErrorNotes { Nothing, DisplayOneLevel, HtmlFormat }
 
-	public enum enResultStatus { Information, Success = 1, Successful = 1, Completed, Skipped, Deleted, Warning, Failure = 6, Failed = 6, Error, StartupError = Error }
+	public enum enResultStatus { info = 0, Info = 0, Notice = 0, Information = 0, Success = 1, enSuccess = 1, pass = 1, Successful = 1, success = 1, OK = 1, Updated = 2, Completed = 2, Unchanged = 3, Skipped = 3, Deleted = 4, Warning = 5, Alert = 5, warning = 5, Failure = 6, Fail = 6, NotFound = 6, fail = 6, invalid = 6, Failed = 6, failure = 6, StartupError = 7, Fatal = 7, Error = 7, Exception = 7, enError = 7, error = 7 }
 
 	public class DALROTIXParmUser : DALROTIXParmBase
 	{

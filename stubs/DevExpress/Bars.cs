@@ -462,7 +462,7 @@ namespace DevExpress.XtraBars
                     box.TextChanged += (sender, e) => TakeValue(box.SelectedIndex >= 0 ? box.SelectedItem : box.Text);
                     return box;
                 default:
-                    var text = new ToolStripTextBox();
+                    var text = new ToolStripTextBox { AutoSize = false };
                     text.TextChanged += (sender, e) => TakeValue(text.Text);
                     return text;
             }

@@ -61,6 +61,15 @@ namespace DevExpress.XtraEditors
 
         public SuperToolTip SuperTip { get => superTip; set { superTip = value; ToolTips.Set(this, value?.ToString()); } }
         public string ToolTip { get => toolTip; set { toolTip = value; ToolTips.Set(this, value); } }
+
+        /// <summary>Mono's button draws no text under 23 pixels high; the caption is drawn here then.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (ClientSize.Height < 23)
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+        }
     }
 
     public class LabelControl : Label
@@ -412,9 +421,14 @@ namespace DevExpress.XtraEditors
         {
             if (Controls.Count == 0)
                 return;
-            int height = Math.Max(ClientSize.Height / Controls.Count, 1);
+            // As DevExpress, items too low for their text (under 17 pixels) go side by side.
+            int fit = Math.Max(ClientSize.Height / 17, 1);
+            int columns = (Controls.Count + fit - 1) / fit;
+            int rows = (Controls.Count + columns - 1) / columns;
+            int height = Math.Max(ClientSize.Height / rows, 1);
+            int width = Math.Max((ClientSize.Width - 8) / columns, 1);
             for (int i = 0; i < Controls.Count; i++)
-                Controls[i].SetBounds(6, i * height, Math.Max(ClientSize.Width - 8, 1), height);
+                Controls[i].SetBounds(6 + i % columns * width, i / columns * height, width, height);
         }
 
         private void SetToolTips()

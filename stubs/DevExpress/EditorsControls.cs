@@ -38,7 +38,14 @@ namespace DevExpress.XtraEditors.Controls
 
     public class RadioGroupItemCollection : NotifyingCollection<RadioGroupItem> { }
 
-    public class ComboBoxItemCollection : NotifyingCollection<object> { }
+    public class ComboBoxItemCollection : NotifyingCollection<object>
+    {
+        /// <summary>Adds the items of any collection, an ArrayList of names as well as an array.</summary>
+        public void AddRange(System.Collections.ICollection items)
+        {
+            AddRange(System.Linq.Enumerable.Cast<object>(items));
+        }
+    }
 
     public class LookUpColumnInfo
     {

@@ -50,7 +50,7 @@ namespace DevExpress.XtraWizard
     /// Shows one page at a time under a title, with Back, Next (Finish on the last page) and Cancel.
     /// Finish closes the form with OK, Cancel closes it with Cancel.
     /// </summary>
-    public class WizardControl : ContainerControl
+    public class WizardControl : ContainerControl, ISupportInitialize
     {
         private const int HeaderHeight = 48;
         private const int ButtonBarHeight = 44;
@@ -61,8 +61,14 @@ namespace DevExpress.XtraWizard
         private readonly Button cancel = new Button { Text = "Cancel" };
         private int current;
 
+        public void BeginInit() { }
+
+        public void EndInit() { }
+
         public WizardControl()
         {
+            // Fills its form, as DevExpress's does (the designer does not write the default Dock).
+            Dock = DockStyle.Fill;
             buttonBar.Controls.AddRange(new Control[] { back, next, cancel });
             Controls.Add(title);
             Controls.Add(buttonBar);

@@ -177,6 +177,14 @@ namespace DALROTIX.Quick
             fldBalanceRemaining = 0;
         }
         /// <summary>
+        /// The open amount of an invoice is its balance, taken from the BalanceRemaining element
+        /// (the one a payment import asks for), and is 0 until one is read.
+        /// </summary>
+        public override double AmountOpen
+        {
+            get { return fldBalanceRemaining; }
+        }
+        /// <summary>
         /// Does current version in localSession pass the minimum version level required?
         /// </summary>
         /// <returns>True if pass; false if not</returns>

@@ -269,7 +269,9 @@ namespace DALROTIX.Quick
                     {
                         Session.AppendRequest(xdocRequest, xelmNext, "ClassRef", this.fldClass);
                     }
-                    if (LineItemType != enObjectType.Subtotal)
+                    // A line given only a rate sends no amount, so QuickBooks works it out from the
+                    // quantity and rate instead of taking 0.
+                    if (LineItemType != enObjectType.Subtotal && !(RateType == enOrderRate.Rate && this.Amount == 0))
                     {
                         localSession.AppendRequest(xdocRequest, xelmNext, "Amount", CCRQConvert.Amount(this.Amount));
                     }

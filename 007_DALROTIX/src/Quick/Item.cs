@@ -597,6 +597,11 @@ namespace DALROTIX.Quick
             CustomFieldDefinitions = ParmletQValue.ReportParmList(inParm, enQParmUserType.Item);
         }
 
+        public static void SetCustomFieldDefinitions(List<ParmletQValue> inList)
+        {
+            CustomFieldDefinitions = inList;
+        }
+
         public static new ParmletQValue[] GetCustomFieldMaps()
         {
             return CustomFieldDefinitions == null ? new ParmletQValue[0] : CustomFieldDefinitions.ToArray();
