@@ -976,7 +976,7 @@ namespace DALROTIX
         }
 
         /// <summary>
-        /// Deletes only files matching DALROTIXForm*.xml in the local parameter folder. Errors are
+        /// Deletes only files matching DALROTIXForm*.XML in the local parameter folder. Errors are
         /// logged, and "Cleared" is reported even if some deletions failed.
         /// </summary>
         private void mnuClearGridLayout_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -985,7 +985,7 @@ namespace DALROTIX
             {
                 try
                 {
-                    string[] files = System.IO.Directory.GetFiles(DALROTIXInfo.LocalParmPath, "DALROTIXForm*.xml");
+                    string[] files = System.IO.Directory.GetFiles(DALROTIXInfo.LocalParmPath, "DALROTIXForm*.XML");
                     if (files != null && files.Length > 0)
                     {
                         foreach (string file in files)
@@ -1107,8 +1107,8 @@ namespace DALROTIX
                         }
                     }
                     // we always restore CCRQ.XML
-                    newFilePath = string.Format("{0}{1}{2}", fd.SelectedPath, System.IO.Path.DirectorySeparatorChar, "CCRQ.XML");
-                    existingFilePath = string.Format("{0}{1}{2}", parmApplication.CommonLocation, System.IO.Path.DirectorySeparatorChar, "CCRQ.XML");
+                    newFilePath = string.Format("{0}{1}{2}", fd.SelectedPath, System.IO.Path.DirectorySeparatorChar, "CCRQ.xml");
+                    existingFilePath = string.Format("{0}{1}{2}", parmApplication.CommonLocation, System.IO.Path.DirectorySeparatorChar, "CCRQ.xml");
 
                     System.IO.File.Copy(newFilePath, existingFilePath, true);
                         

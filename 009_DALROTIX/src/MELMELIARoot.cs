@@ -85,9 +85,12 @@ namespace DALROTIX {
                         }
                 } else {
                     DALROTIXInfo.CurrentLogger.logAlways("Trial mode");
+                    // The Forms menu is not licensed and hands companyParm to the report editor.
+                    makeCompanyAnyway();
                 }
 			} catch (NoLicenseException) {
                 DALROTIXInfo.CurrentLogger.logAlways("Trial mode");
+                makeCompanyAnyway();
 			} catch (DALROTIXPermissionException e) {
 				displayPermissionError(e);
 			} finally {

@@ -276,12 +276,15 @@ namespace DALROTIX
                 else
                 {
                     DALROTIXInfo.CurrentLogger.logAlways("Trial mode");
+                    // the Templates menu is not licensed and hands companyParm to the report editor
+                    makeCompanyAnyway();
                 }
 
             }
             catch (DeployLX.Licensing.v5.NoLicenseException)
             {
                 DALROTIXInfo.CurrentLogger.logAlways("Trial mode");
+                makeCompanyAnyway();
             }
 			finally
 			{
@@ -419,7 +422,7 @@ namespace DALROTIX
                 new lblSalesZebra2X4());
 
             // create editor instance
-            using (DALROTIXReportEdit reportEdit = new DALROTIXReportEdit(AlvoLiaParmCommon.PrefixSAL, enReportPrint.Label, new dtaOrder(), companyParm, reportLaser5160, reportLaser5162, reportLaser5167, reportLaser6490, reportZebra2X4))
+            using (DALROTIXReportEdit reportEdit = new DALROTIXReportEdit(AlvoLiaParmCommon.PrefixSAL, enReportPrint.Quick, new dtaOrder(), companyParm, reportLaser5160, reportLaser5162, reportLaser5167, reportLaser6490, reportZebra2X4))
             {
                 reportEdit.ShowDialog();
             }
@@ -453,7 +456,7 @@ namespace DALROTIX
                 new rptLabelZebra4X2PO());
 
             // create editor instance
-            using (DALROTIXReportEdit reportEdit = new DALROTIXReportEdit(AlvoLiaParmCommon.PrefixPO, enReportPrint.Label, new DataLabelPO(), companyParm, reportLaser5160, reportLaser5162, reportLaser5167, reportZebra4X2))
+            using (DALROTIXReportEdit reportEdit = new DALROTIXReportEdit(AlvoLiaParmCommon.PrefixPO, enReportPrint.Quick, new DataLabelPO(), companyParm, reportLaser5160, reportLaser5162, reportLaser5167, reportZebra4X2))
             {
                 reportEdit.ShowDialog();
             }
@@ -497,7 +500,7 @@ namespace DALROTIX
                 new rptItem() );
             
             // create editor instance
-            using (DALROTIXReportEdit reportEdit = new DALROTIXReportEdit(AlvoLiaParmCommon.PrefixItem, enReportPrint.Label, new DALROTIXQuickItem(), companyParm, reportLaser5160, reportLaser5162, reportLaser5167, reportLaser6490, reportZebra2X4, reportTest))
+            using (DALROTIXReportEdit reportEdit = new DALROTIXReportEdit(AlvoLiaParmCommon.PrefixItem, enReportPrint.Quick, new DALROTIXQuickItem(), companyParm, reportLaser5160, reportLaser5162, reportLaser5167, reportLaser6490, reportZebra2X4, reportTest))
             {
                 reportEdit.ShowDialog();
             }

@@ -460,6 +460,8 @@ namespace DevExpress.XtraBars
                     box.DropDownStyle = combo.TextEditStyle == XtraEditors.Controls.TextEditStyles.Standard
                         ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
                     box.TextChanged += (sender, e) => TakeValue(box.SelectedIndex >= 0 ? box.SelectedItem : box.Text);
+                    // Mono raises no TextChanged when an item of a drop-down list is picked.
+                    box.SelectedIndexChanged += (sender, e) => { if (box.SelectedIndex >= 0) TakeValue(box.SelectedItem); };
                     return box;
                 default:
                     var text = new ToolStripTextBox { AutoSize = false };

@@ -33,6 +33,26 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
+        /// <summary>Turning MDI off disposes the open MDI children first, as WinForms does on Windows (Mono fails on them).</summary>
+        public new bool IsMdiContainer
+        {
+            get => base.IsMdiContainer;
+            set
+            {
+                if (!value)
+                    foreach (Form child in MdiChildren)
+                        child.Dispose();
+                base.IsMdiContainer = value;
+            }
+        }
+
+        /// <summary>Closes the form even while a modal dialog disables it, as WinForms does on Windows (Mono ignores it then).</summary>
+        public new void Close()
+        {
+            Enabled = true;
+            base.Close();
+        }
+
         private void ApplyAppearance()
         {
             if (Appearance.Options.UseBackColor)
@@ -476,6 +496,9 @@ namespace DevExpress.XtraEditors
 
     public class ListBoxControl : ListBox, ISupportInitialize
     {
+        /// <summary>Without a data source an item is its own value.</summary>
+        public new object SelectedValue { get => DataSource == null ? SelectedItem : base.SelectedValue; set => base.SelectedValue = value; }
+
         public void BeginInit() { }
 
         public void EndInit() { }

@@ -47,7 +47,11 @@ namespace DevExpress.Skins
     {
         public static SkinManager Default { get; } = new SkinManager();
 
-        public List<SkinContainer> Skins { get; } = new List<SkinContainer>();
+        public List<SkinContainer> Skins { get; } = new List<SkinContainer>
+        {
+            new SkinContainer("Caramel"), new SkinContainer("Money Twins"), new SkinContainer("Lilian"),
+            new SkinContainer("The Asphalt World"), new SkinContainer("iMaginary"), new SkinContainer("Black"), new SkinContainer("Blue")
+        };
 
         public static void EnableFormSkins() { }
 
@@ -59,6 +63,12 @@ namespace DevExpress.UserSkins
 {
     public static class BonusSkins
     {
-        public static void Register() { }
+        /// <summary>Adds the bonus skins' names to the skin list.</summary>
+        public static void Register()
+        {
+            foreach (string name in new[] { "Coffee", "Liquid Sky", "London Liquid Sky", "Glass Oceans", "Stardust" })
+                if (!DevExpress.Skins.SkinManager.Default.Skins.Exists(s => s.SkinName == name))
+                    DevExpress.Skins.SkinManager.Default.Skins.Add(new DevExpress.Skins.SkinContainer(name));
+        }
     }
 }

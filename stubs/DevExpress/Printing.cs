@@ -85,15 +85,10 @@ namespace DevExpress.XtraPrinting
     {
         public static void ShowPreview(IPrintableTable source, PageHeaderFooter headerFooter, bool modal)
         {
-            var document = new TableDocument(source.GetPrintTable(), headerFooter ?? new PageHeaderFooter());
-            var dialog = new PrintPreviewDialog { Document = document, Width = 900, Height = 700 };
-            if (modal)
-                dialog.ShowDialog();
-            else
-                dialog.Show();
+            new TableDocument(source.GetPrintTable(), headerFooter ?? new PageHeaderFooter()).ShowPreview(modal);
         }
 
-        private class TableDocument : PrintDocument
+        private class TableDocument : Preview.PreviewDocument
         {
             private readonly PrintTable table;
             private readonly PageHeaderFooter headerFooter;
@@ -242,5 +237,3 @@ namespace DevExpress.XtraPrinting
                 .Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)");
     }
 }
-
-namespace DevExpress.XtraPrinting.Preview { internal static class NamespaceHolder { } }

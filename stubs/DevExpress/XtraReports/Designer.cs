@@ -1,6 +1,7 @@
 // Stand-in for DevExpress XtraReports/XtraPrinting, written for this project.
-// The report designer is a plain form that lists the report's controls and saves through the
-// command handlers (or the Save/Save As menu commands) that the caller installs.
+// The report designer is a plain form that lists the report's controls, edits the selected one's
+// properties, previews the report and saves through the command handlers (or the Save/Save As
+// menu commands) that the caller installs.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -43,7 +44,7 @@ namespace DevExpress.XtraReports.UserDesigner
         public XRDesignFormEx()
         {
             Text = "Report Designer";
-            Size = new Size(760, 480);
+            Size = new Size(960, 560);
             StartPosition = FormStartPosition.CenterParent;
             DesignPanel = new XRDesignPanel { Dock = DockStyle.Fill };
             Controls.Add(DesignPanel);
@@ -55,7 +56,8 @@ namespace DevExpress.XtraReports.UserDesigner
     public class XRDesignPanel : UserControl
     {
         private readonly List<ICommandHandler> handlers = new List<ICommandHandler>();
-        private readonly ListView list = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true };
+        private readonly ListView list = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, HideSelection = false };
+        private readonly PropertyGrid properties = new PropertyGrid { Dock = DockStyle.Right, Width = 280, HelpVisible = false, ToolbarVisible = false };
         private DesignSurface surface;
 
         public XRDesignPanel()
@@ -65,10 +67,16 @@ namespace DevExpress.XtraReports.UserDesigner
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
             var saveAs = new Button { Text = "Save As...", AutoSize = true };
             var save = new Button { Text = "Save", AutoSize = true };
+            var preview = new Button { Text = "Preview", AutoSize = true };
             saveAs.Click += (s, e) => ExecCommand(ReportCommand.SaveFileAs);
             save.Click += (s, e) => ExecCommand(ReportCommand.SaveFile);
-            buttons.Controls.AddRange(new Control[] { saveAs, save });
+            preview.Click += (s, e) => Report?.ShowPreviewDialog();
+            buttons.Controls.AddRange(new Control[] { saveAs, save, preview });
+            list.SelectedIndexChanged += (s, e) =>
+                properties.SelectedObject = list.SelectedItems.Count == 0 ? null : list.SelectedItems[0].Tag;
+            properties.PropertyValueChanged += (s, e) => ShowChange();
             Controls.Add(list);
+            Controls.Add(properties);
             Controls.Add(buttons);
         }
 
@@ -107,6 +115,7 @@ namespace DevExpress.XtraReports.UserDesigner
             surface = null;
             Report = null;
             list.Items.Clear();
+            properties.SelectedObject = null;
             ReportState = ReportState.None;
         }
 
@@ -116,9 +125,21 @@ namespace DevExpress.XtraReports.UserDesigner
             {
                 XRBinding binding = control.DataBindings.FirstOrDefault();
                 list.Items.Add(new ListViewItem(new[] { band, control.Name, control.GetType().Name, control.Text,
-                    binding == null ? "" : binding.PropertyName + ": " + binding.DataMember }));
+                    binding == null ? "" : binding.PropertyName + ": " + binding.DataMember }) { Tag = control });
                 AddRows(band, control.Controls);
             }
+        }
+
+        /// <summary>After a property is edited: the row shows the control's new name and text, and the report is changed.</summary>
+        private void ShowChange()
+        {
+            foreach (ListViewItem row in list.SelectedItems)
+            {
+                var control = (XRControl)row.Tag;
+                row.SubItems[1].Text = control.Name;
+                row.SubItems[3].Text = control.Text;
+            }
+            ReportState = ReportState.Changed;
         }
 
         /// <summary>The handlers added last are asked first; one that clears useNextHandler ends the

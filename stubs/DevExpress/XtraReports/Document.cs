@@ -165,7 +165,7 @@ namespace DevExpress.XtraReports.UI
     }
 
     /// <summary>Prints the pages the report built; StartPrint is raised for a real print job, not a preview.</summary>
-    internal class ReportPrintDocument : PrintDocument
+    internal class ReportPrintDocument : XtraPrinting.Preview.PreviewDocument
     {
         private readonly XtraReport report;
         private int pageIndex;
@@ -180,7 +180,7 @@ namespace DevExpress.XtraReports.UI
 
         protected override void OnBeginPrint(PrintEventArgs e)
         {
-            preview = e.PrintAction == PrintAction.PrintToPreview || PrintController.IsPreview;
+            preview = Previewing || e.PrintAction == PrintAction.PrintToPreview || PrintController.IsPreview;
             if (!preview)
                 report.PrintingSystem.OnStartPrint(this);
             pageIndex = 0;

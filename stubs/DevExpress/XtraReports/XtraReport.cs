@@ -38,18 +38,14 @@ namespace DevExpress.XtraReports.UI
 
         public void CreateDocument() => Pages = ReportLayout.Build(this);
 
-        public void ShowPreview() => CreatePreview().Show();
+        public void ShowPreview() => ShowPreview(false);
 
-        public void ShowPreviewDialog()
-        {
-            using (PrintPreviewDialog dialog = CreatePreview())
-                dialog.ShowDialog();
-        }
+        public void ShowPreviewDialog() => ShowPreview(true);
 
-        private PrintPreviewDialog CreatePreview()
+        private void ShowPreview(bool modal)
         {
             CreateDocument();
-            return new PrintPreviewDialog { Document = new ReportPrintDocument(this), Width = 900, Height = 750 };
+            new ReportPrintDocument(this).ShowPreview(modal);
         }
 
         public void Print()
