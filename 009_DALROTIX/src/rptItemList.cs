@@ -15,16 +15,16 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            MELMELIAReportLayout.List(this, "ItemData", "Item List",
-                new MELMELIAReportLayout.ListColumn("Item", "FullName", 130F),
-                new MELMELIAReportLayout.ListColumn("Description", "SalesDescription", 170F),
-                new MELMELIAReportLayout.ListColumn("On Hand", "QuantityOnHand", 65F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("On PO", "QuantityOnOrder", 65F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("On SO", "QuantityOnSalesOrder", 65F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Sold", "QuantitySold", 65F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Purchased", "QuantityPurchased", 70F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Avg Cost", "AverageCost", 70F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Price", "SalesPrice", 50F, "{0:n2}"));
+            ReportListLayout.List(this, "ItemData", "Item List",
+                new ReportListLayout.ListColumn("Item", "FullName", 130F),
+                new ReportListLayout.ListColumn("Description", "SalesDescription", 170F),
+                new ReportListLayout.ListColumn("On Hand", "QuantityOnHand", 65F, "{0:n2}"),
+                new ReportListLayout.ListColumn("On PO", "QuantityOnOrder", 65F, "{0:n2}"),
+                new ReportListLayout.ListColumn("On SO", "QuantityOnSalesOrder", 65F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Sold", "QuantitySold", 65F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Purchased", "QuantityPurchased", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Avg Cost", "AverageCost", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Price", "SalesPrice", 50F, "{0:n2}"));
         }
     }
 }

@@ -15,14 +15,14 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            MELMELIAReportLayout.List(this, "_ComponentData_DoNotUse_", "Bill of Materials",
-                new MELMELIAReportLayout.ListColumn("Assembly", "AssemblyItemFullName", 140F),
-                new MELMELIAReportLayout.ListColumn("Level", "ComponentLevelText", 50F),
-                new MELMELIAReportLayout.ListColumn("Item", "ItemFullName", 130F),
-                new MELMELIAReportLayout.ListColumn("Description", "ItemSalesDescription", 190F),
-                new MELMELIAReportLayout.ListColumn("Qty", "ComponentQuantity", 75F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Ext. Qty", "ComponentQuantityExtended", 85F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("On Hand", "ItemQuantityOnHand", 80F, "{0:n2}"));
+            ReportListLayout.List(this, "_ComponentData_DoNotUse_", "Bill of Materials",
+                new ReportListLayout.ListColumn("Assembly", "AssemblyItemFullName", 140F),
+                new ReportListLayout.ListColumn("Level", "ComponentLevelText", 50F),
+                new ReportListLayout.ListColumn("Item", "ItemFullName", 130F),
+                new ReportListLayout.ListColumn("Description", "ItemSalesDescription", 190F),
+                new ReportListLayout.ListColumn("Qty", "ComponentQuantity", 75F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Ext. Qty", "ComponentQuantityExtended", 85F, "{0:n2}"),
+                new ReportListLayout.ListColumn("On Hand", "ItemQuantityOnHand", 80F, "{0:n2}"));
         }
     }
 }

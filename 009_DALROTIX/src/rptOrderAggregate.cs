@@ -15,15 +15,15 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            MELMELIAReportLayout.List(this, "RequiredData", "Aggregate Requirements",
-                new MELMELIAReportLayout.ListColumn("Item", "ItemID", 140F),
-                new MELMELIAReportLayout.ListColumn("Description", "Description", 180F),
-                new MELMELIAReportLayout.ListColumn("Type", "Type", 60F),
-                new MELMELIAReportLayout.ListColumn("Required", "Quantity", 70F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Available", "Available", 70F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Shortage", "Shortage", 70F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Net Buy", "NetBuy", 70F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Vendor", "PreferredVendor", 90F));
+            ReportListLayout.List(this, "RequiredData", "Aggregate Requirements",
+                new ReportListLayout.ListColumn("Item", "ItemID", 140F),
+                new ReportListLayout.ListColumn("Description", "Description", 180F),
+                new ReportListLayout.ListColumn("Type", "Type", 60F),
+                new ReportListLayout.ListColumn("Required", "Quantity", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Available", "Available", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Shortage", "Shortage", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Net Buy", "NetBuy", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Vendor", "PreferredVendor", 90F));
         }
     }
 }

@@ -15,14 +15,14 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            MELMELIAReportLayout.List(this, "MasterData", "Assemblies Required",
-                new MELMELIAReportLayout.ListColumn("Assembly", "ItemID", 150F),
-                new MELMELIAReportLayout.ListColumn("Description", "Description", 210F),
-                new MELMELIAReportLayout.ListColumn("Required", "Quantity", 75F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Available", "Available", 75F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Shortage", "Shortage", 75F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("On SO", "QuantityOnSO", 80F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("On PO", "QuantityOnPO", 80F, "{0:n2}"));
+            ReportListLayout.List(this, "MasterData", "Assemblies Required",
+                new ReportListLayout.ListColumn("Assembly", "ItemID", 150F),
+                new ReportListLayout.ListColumn("Description", "Description", 210F),
+                new ReportListLayout.ListColumn("Required", "Quantity", 75F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Available", "Available", 75F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Shortage", "Shortage", 75F, "{0:n2}"),
+                new ReportListLayout.ListColumn("On SO", "QuantityOnSO", 80F, "{0:n2}"),
+                new ReportListLayout.ListColumn("On PO", "QuantityOnPO", 80F, "{0:n2}"));
         }
     }
 }

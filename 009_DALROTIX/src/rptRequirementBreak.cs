@@ -15,14 +15,14 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            MELMELIAReportLayout.List(this, "RequiredData", "Requirements by Assembly",
-                new MELMELIAReportLayout.ListColumn("Assembly", "MasterItemID", 130F),
-                new MELMELIAReportLayout.ListColumn("Item", "ItemID", 130F),
-                new MELMELIAReportLayout.ListColumn("Description", "Description", 160F),
-                new MELMELIAReportLayout.ListColumn("Required", "Quantity", 70F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Shortage", "Shortage", 70F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("On PO", "QuantityOnPO", 70F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Vendor", "PreferredVendor", 120F));
+            ReportListLayout.List(this, "RequiredData", "Requirements by Assembly",
+                new ReportListLayout.ListColumn("Assembly", "MasterItemID", 130F),
+                new ReportListLayout.ListColumn("Item", "ItemID", 130F),
+                new ReportListLayout.ListColumn("Description", "Description", 160F),
+                new ReportListLayout.ListColumn("Required", "Quantity", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Shortage", "Shortage", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("On PO", "QuantityOnPO", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Vendor", "PreferredVendor", 120F));
         }
     }
 }

@@ -15,15 +15,15 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            MELMELIAReportLayout.List(this, "RequiredData", "Requirements",
-                new MELMELIAReportLayout.ListColumn("Assembly", "MasterItemID", 130F),
-                new MELMELIAReportLayout.ListColumn("Item", "ItemID", 130F),
-                new MELMELIAReportLayout.ListColumn("Description", "Description", 170F),
-                new MELMELIAReportLayout.ListColumn("Level", "LowLevel", 40F),
-                new MELMELIAReportLayout.ListColumn("Required", "Quantity", 70F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Available", "Available", 70F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Shortage", "Shortage", 70F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Build", "Build", 70F, "{0:n2}"));
+            ReportListLayout.List(this, "RequiredData", "Requirements",
+                new ReportListLayout.ListColumn("Assembly", "MasterItemID", 130F),
+                new ReportListLayout.ListColumn("Item", "ItemID", 130F),
+                new ReportListLayout.ListColumn("Description", "Description", 170F),
+                new ReportListLayout.ListColumn("Level", "LowLevel", 40F),
+                new ReportListLayout.ListColumn("Required", "Quantity", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Available", "Available", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Shortage", "Shortage", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Build", "Build", 70F, "{0:n2}"));
         }
     }
 }

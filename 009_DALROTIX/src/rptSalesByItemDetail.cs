@@ -15,16 +15,16 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            MELMELIAReportLayout.List(this, "SalesByItemData", "Sales by Item Detail",
-                new MELMELIAReportLayout.ListColumn("Item", "FullName", 120F),
-                new MELMELIAReportLayout.ListColumn("Type", "Type", 60F),
-                new MELMELIAReportLayout.ListColumn("Date", "Date", 65F, "{0:d}"),
-                new MELMELIAReportLayout.ListColumn("Ref.", "Reference", 60F),
-                new MELMELIAReportLayout.ListColumn("Name", "Name", 125F),
-                new MELMELIAReportLayout.ListColumn("Qty", "Quantity", 60F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Price", "SalesPrice", 75F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Amount", "Amount", 90F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Balance", "Balance", 95F, "{0:n2}"));
+            ReportListLayout.List(this, "SalesByItemData", "Sales by Item Detail",
+                new ReportListLayout.ListColumn("Item", "FullName", 120F),
+                new ReportListLayout.ListColumn("Type", "Type", 60F),
+                new ReportListLayout.ListColumn("Date", "Date", 65F, "{0:d}"),
+                new ReportListLayout.ListColumn("Ref.", "Reference", 60F),
+                new ReportListLayout.ListColumn("Name", "Name", 125F),
+                new ReportListLayout.ListColumn("Qty", "Quantity", 60F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Price", "SalesPrice", 75F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Amount", "Amount", 90F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Balance", "Balance", 95F, "{0:n2}"));
         }
     }
 }

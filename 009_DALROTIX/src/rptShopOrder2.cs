@@ -15,14 +15,14 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            MELMELIAReportLayout.List(this, "ComponentTable", "Shop Order",
-                new MELMELIAReportLayout.ListColumn("Build", "BuildRefNumber", 130F),
-                new MELMELIAReportLayout.ListColumn("#", "BuildSequence", 30F),
-                new MELMELIAReportLayout.ListColumn("Item", "ItemID", 150F),
-                new MELMELIAReportLayout.ListColumn("Description", "Description", 220F),
-                new MELMELIAReportLayout.ListColumn("Needed", "QuantityNeeded", 80F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("On Hand", "QuantityOnHand", 80F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Type", "Type", 60F));
+            ReportListLayout.List(this, "ComponentTable", "Shop Order",
+                new ReportListLayout.ListColumn("Build", "BuildRefNumber", 130F),
+                new ReportListLayout.ListColumn("#", "BuildSequence", 30F),
+                new ReportListLayout.ListColumn("Item", "ItemID", 150F),
+                new ReportListLayout.ListColumn("Description", "Description", 220F),
+                new ReportListLayout.ListColumn("Needed", "QuantityNeeded", 80F, "{0:n2}"),
+                new ReportListLayout.ListColumn("On Hand", "QuantityOnHand", 80F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Type", "Type", 60F));
         }
     }
 }

@@ -15,13 +15,13 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            MELMELIAReportLayout.List(this, "AssemblyData", "Where Used",
-                new MELMELIAReportLayout.ListColumn("Component", "ComponentFullName", 160F),
-                new MELMELIAReportLayout.ListColumn("Used in", "AssemblyFullName", 160F),
-                new MELMELIAReportLayout.ListColumn("Qty", "QuantityUsedInAssembly", 70F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Description", "SalesDescription", 200F),
-                new MELMELIAReportLayout.ListColumn("On Hand", "QuantityOnHand", 80F, "{0:n2}"),
-                new MELMELIAReportLayout.ListColumn("Active", "IsActive", 80F));
+            ReportListLayout.List(this, "AssemblyData", "Where Used",
+                new ReportListLayout.ListColumn("Component", "ComponentFullName", 160F),
+                new ReportListLayout.ListColumn("Used in", "AssemblyFullName", 160F),
+                new ReportListLayout.ListColumn("Qty", "QuantityUsedInAssembly", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Description", "SalesDescription", 200F),
+                new ReportListLayout.ListColumn("On Hand", "QuantityOnHand", 80F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Active", "IsActive", 80F));
         }
     }
 }

@@ -1,4 +1,4 @@
-// Builder of AlvoLia's plain label and list layouts, written from their callers' data.
+// Builder of AlvoLia's plain label layouts, written from their callers' data.
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -9,10 +9,9 @@ using DevExpress.XtraReports.UI;
 namespace DALROTIX
 {
     /// <summary>
-    /// Builds the bands of AlvoLia's plain layouts; sizes are in hundredths of an inch. A label
-    /// layout prints one label a data row, across then down: a panel the size of the label with
-    /// one line a bound column, the first line in bold. A list layout has a report header with
-    /// the title and the column captions, and a detail band with one bound label a column.
+    /// Builds the bands of AlvoLia's plain label layouts; sizes are in hundredths of an inch. A
+    /// label layout prints one label a data row, across then down: a panel the size of the label
+    /// with one line a bound column, the first line in bold. List layouts use ReportListLayout.
     /// </summary>
     internal static class AlvoLiaReportLayout
     {
@@ -48,23 +47,6 @@ namespace DALROTIX
             public static readonly LabelStock Zebra4By2 = new LabelStock(400F, 200F, 0F, 0, 0, 1);
             /// <summary>Zebra roll, 2" wide x 1" high, one label a row.</summary>
             public static readonly LabelStock Zebra2By1 = new LabelStock(200F, 100F, 0F, 0, 0, 1);
-        }
-
-        /// <summary>One list column: caption, bound column, width and format ("" prints the value as it is).</summary>
-        internal struct ListColumn
-        {
-            public ListColumn(string caption, string column, float width, string format = "")
-            {
-                Caption = caption;
-                Column = column;
-                Width = width;
-                Format = format;
-            }
-
-            public string Caption { get; }
-            public string Column { get; }
-            public float Width { get; }
-            public string Format { get; }
         }
 
         /// <summary>
@@ -117,57 +99,6 @@ namespace DALROTIX
             report.DataMember = dataMember;
             report.Margins = new Margins(stock.Left, 0, stock.Top, 0);
             report.ReportPrintOptions.DetailCountOnEmptyDataSource = stock.PerPage;
-            report.Version = "12.2";
-        }
-
-        /// <summary>A list layout on dataMember, titled title, with the given columns.</summary>
-        public static void List(XtraReport report, string dataMember, string title, params ListColumn[] columns)
-        {
-            const float rowHeight = 20F;
-            var header = new ReportHeaderBand { Name = "ReportHeader", HeightF = 60F };
-            var detail = new DetailBand { Name = "Detail", HeightF = rowHeight };
-            header.Controls.Add(new XRLabel
-            {
-                Name = "lblTitle",
-                Text = title,
-                LocationFloat = new PointFloat(0F, 0F),
-                SizeF = new SizeF(750F, 30F),
-                Font = new Font("Arial", 14F, FontStyle.Bold)
-            });
-            float x = 0F;
-            foreach (ListColumn column in columns)
-            {
-                header.Controls.Add(new XRLabel
-                {
-                    Name = "lblCaption" + column.Column,
-                    Text = column.Caption,
-                    LocationFloat = new PointFloat(x, 38F),
-                    SizeF = new SizeF(column.Width, rowHeight),
-                    Borders = BorderSide.Bottom,
-                    Padding = new PaddingInfo(2, 2, 0, 0, 100F),
-                    Font = new Font("Arial", 8F, FontStyle.Bold)
-                });
-                var cell = new XRLabel
-                {
-                    Name = "lbl" + column.Column,
-                    CanGrow = false,
-                    LocationFloat = new PointFloat(x, 0F),
-                    SizeF = new SizeF(column.Width, rowHeight),
-                    Padding = new PaddingInfo(2, 2, 0, 0, 100F),
-                    Font = new Font("Arial", 8F)
-                };
-                cell.DataBindings.Add(new XRBinding("Text", null, dataMember + "." + column.Column, column.Format));
-                detail.Controls.Add(cell);
-                x += column.Width;
-            }
-
-            report.Bands.AddRange(new Band[] {
-                header,
-                detail,
-                new TopMarginBand { Name = "topMarginBand1", HeightF = 50F },
-                new BottomMarginBand { Name = "bottomMarginBand1", HeightF = 50F } });
-            report.DataMember = dataMember;
-            report.Margins = new Margins(50, 50, 50, 50);
             report.Version = "12.2";
         }
     }

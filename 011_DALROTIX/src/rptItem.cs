@@ -15,14 +15,14 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            AlvoLiaReportLayout.List(this, "ItemData", "Items",
-                new AlvoLiaReportLayout.ListColumn("Item", "FullName", 150F),
-                new AlvoLiaReportLayout.ListColumn("Description", "SalesDescription", 220F),
-                new AlvoLiaReportLayout.ListColumn("Mfr. Part", "ManPartNumber", 100F),
-                new AlvoLiaReportLayout.ListColumn("On Hand", "QuantityOnHand", 70F, "{0:n2}"),
-                new AlvoLiaReportLayout.ListColumn("Price", "SalesPrice", 70F, "{0:n2}"),
-                new AlvoLiaReportLayout.ListColumn("Avg Cost", "AverageCost", 70F, "{0:n2}"),
-                new AlvoLiaReportLayout.ListColumn("Active", "IsActive", 50F));
+            ReportListLayout.List(this, "ItemData", "Items",
+                new ReportListLayout.ListColumn("Item", "FullName", 150F),
+                new ReportListLayout.ListColumn("Description", "SalesDescription", 220F),
+                new ReportListLayout.ListColumn("Mfr. Part", "ManPartNumber", 100F),
+                new ReportListLayout.ListColumn("On Hand", "QuantityOnHand", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Price", "SalesPrice", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Avg Cost", "AverageCost", 70F, "{0:n2}"),
+                new ReportListLayout.ListColumn("Active", "IsActive", 50F));
         }
     }
 }

@@ -1,4 +1,4 @@
-// Builder of MELMELIA's plain report layouts, written from their callers' data.
+// Builder of the programs' plain list layouts, written from their callers' data.
 using System.Drawing;
 using System.Drawing.Printing;
 using DevExpress.Utils;
@@ -8,14 +8,14 @@ using DevExpress.XtraReports.UI;
 namespace DALROTIX
 {
     /// <summary>
-    /// Builds the bands of MELMELIA's plain report layouts; sizes are in hundredths of an inch.
+    /// Builds the bands of the programs' plain list layouts; sizes are in hundredths of an inch.
     /// A report header holds the title and the column captions, and a detail band one bound
     /// label a column.
     /// </summary>
-    internal static class MELMELIAReportLayout
+    public static class ReportListLayout
     {
         /// <summary>One list column: caption, bound column, width and format ("" prints the value as it is).</summary>
-        internal struct ListColumn
+        public struct ListColumn
         {
             public ListColumn(string caption, string column, float width, string format = "")
             {
