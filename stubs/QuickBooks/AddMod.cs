@@ -31,6 +31,8 @@ namespace DALROTIX.Quick.Interop.QBXMLRP2
             var add = Child(rq, table + "Add") ?? Elements(rq).FirstOrDefault();
             if (add == null) throw new StatusError(3000, "The request has no " + table + "Add element.");
             var ret = NewRet(table, add);
+            if (table == "ReceivePayment") ApplyPayment(ret, 1);
+            else if (table == "InventoryAdjustment") AdjustInventory(ret);
             store.DocumentElement.AppendChild(ret);
             company.MarkChanged();
             return new List<XmlElement> { Copy(ret) };
@@ -232,7 +234,7 @@ namespace DALROTIX.Quick.Interop.QBXMLRP2
             AddLinked(other, ret);
         }
 
-        private void AddLinked(XmlElement to, XmlElement other)
+        private XmlElement AddLinked(XmlElement to, XmlElement other)
         {
             var l = store.CreateElement("LinkedTxn");
             Add(l, "TxnID", Text(other, "TxnID"));
@@ -243,6 +245,99 @@ namespace DALROTIX.Quick.Interop.QBXMLRP2
             Add(l, "Amount", Amount(Num(other, "Subtotal")));
             var firstLine = Elements(to).FirstOrDefault(IsLine);
             if (firstLine != null) to.InsertBefore(l, firstLine); else to.AppendChild(l);
+            return l;
+        }
+
+        // ---- payments -----------------------------------------------------------------------
+
+        /// <summary>
+        /// The transactions a payment's AppliedToTxnRet elements name; a name not in the file is
+        /// status 3120 when <paramref name="strict"/>, else skipped.
+        /// </summary>
+        private List<KeyValuePair<XmlElement, XmlElement>> AppliedTargets(XmlElement payment, bool strict)
+        {
+            var list = new List<KeyValuePair<XmlElement, XmlElement>>();
+            foreach (var a in Children(payment, "AppliedToTxnRet"))
+            {
+                var t = company.FindTxn(Text(a, "TxnID"));
+                if (t != null && Child(t, "BalanceRemaining") != null) list.Add(new KeyValuePair<XmlElement, XmlElement>(a, t));
+                else if (strict) throw new StatusError(3120, string.Format("Object \"{0}\" specified in the request cannot be found.", Text(a, "TxnID")));
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// Applies a payment (sign 1) to the transactions it names, or takes it back (-1): each
+        /// one's BalanceRemaining (and AppliedAmount) moves by the amount and discount, IsPaid
+        /// follows, and a LinkedTxn ties it to the payment. On applying, the AppliedToTxnRet
+        /// elements take their answer form and the payment its UnusedPayment; IsAutoApply with
+        /// nothing named pays the customer's oldest open invoices.
+        /// </summary>
+        private void ApplyPayment(XmlElement payment, int sign)
+        {
+            if (sign > 0)
+            {
+                var auto = Child(payment, "IsAutoApply");
+                if (auto != null) payment.RemoveChild(auto);
+                if (auto != null && auto.InnerText == "true" && Child(payment, "AppliedToTxnRet") == null)
+                {
+                    double left = Num(payment, "TotalAmount");
+                    var open = company.Table("Invoice").Where(i => MatchRef(Child(i, "CustomerRef"), Child(payment, "CustomerRef")) && Num(i, "BalanceRemaining") > 0)
+                        .OrderBy(i => Text(i, "TxnDate")).ToList();
+                    foreach (var inv in open)
+                    {
+                        if (left < 0.005) break;
+                        double pay = Math.Min(left, Num(inv, "BalanceRemaining"));
+                        var a = store.CreateElement("AppliedToTxnRet");
+                        Add(a, "TxnID", Text(inv, "TxnID"));
+                        Add(a, "Amount", Amount(pay));
+                        payment.InsertBefore(a, Child(payment, "DataExtRet"));
+                        left -= pay;
+                    }
+                }
+            }
+            double applied = 0;
+            foreach (var p in AppliedTargets(payment, sign > 0))
+            {
+                XmlElement a = p.Key, t = p.Value;
+                if (sign > 0) ShapeApplied(a, t);
+                double amount = Num(a, "Amount");
+                double paid = sign * (amount + Num(a, "DiscountAmount"));
+                applied += amount;
+                if (Child(t, "AppliedAmount") != null) Set(t, "AppliedAmount", Amount(Num(t, "AppliedAmount") - paid));
+                double balance = Num(t, "BalanceRemaining") - paid;
+                Set(t, "BalanceRemaining", Amount(balance));
+                if (Child(t, "IsPaid") != null) Set(t, "IsPaid", Math.Abs(balance) < 0.005 ? "true" : "false");
+                foreach (var l in Children(t, "LinkedTxn").Where(l => Text(l, "TxnID") == Text(payment, "TxnID"))) t.RemoveChild(l);
+                if (sign > 0)
+                {
+                    var link = AddLinked(t, payment);
+                    Set(link, "LinkType", "AMTTYPE");
+                    Set(link, "Amount", Amount(-paid));
+                    Set(a, "BalanceRemaining", Amount(balance), Child(a, "Amount"));
+                }
+            }
+            if (sign > 0)
+            {
+                var before = Elements(payment).FirstOrDefault(e => e.Name == "AppliedToTxnRet" || e.Name == "DataExtRet");
+                Set(payment, "UnusedPayment", Amount(Num(payment, "TotalAmount") - applied), before);
+                if (Child(payment, "UnusedCredits") == null) Set(payment, "UnusedCredits", "0.00", before);
+            }
+        }
+
+        /// <summary>An AppliedToTxnRet in its answer form: TxnID, TxnType, TxnDate, RefNumber, Amount (from PaymentAmount), discount.</summary>
+        private void ShapeApplied(XmlElement a, XmlElement target)
+        {
+            string amount = Text(a, "PaymentAmount") ?? Text(a, "Amount");
+            var header = new[] { "TxnID", "TxnType", "TxnDate", "RefNumber", "BalanceRemaining", "Amount", "PaymentAmount" };
+            var rest = Elements(a).Where(e => !header.Contains(e.Name)).ToList();
+            a.RemoveAll();
+            Add(a, "TxnID", Text(target, "TxnID"));
+            Add(a, "TxnType", TableOf(target));
+            Add(a, "TxnDate", Text(target, "TxnDate"));
+            if (Text(target, "RefNumber") != null) Add(a, "RefNumber", Text(target, "RefNumber"));
+            Add(a, "Amount", Amount(Num(amount)));
+            foreach (var e in rest) a.AppendChild(e);
         }
 
         // ---- Mod ----------------------------------------------------------------------------
@@ -307,6 +402,7 @@ namespace DALROTIX.Quick.Interop.QBXMLRP2
             Set(work, "TimeModified", Now());
             Set(work, "EditSequence", NewEditSequence(Text(ret, "EditSequence")));
             if (txn) Recalc(work);
+            if (table == "ReceivePayment") { AppliedTargets(work, true); ApplyPayment(ret, -1); ApplyPayment(work, 1); }
             ret.ParentNode.ReplaceChild(work, ret);
             company.MarkChanged();
             return new List<XmlElement> { Copy(work) };
@@ -369,6 +465,8 @@ namespace DALROTIX.Quick.Interop.QBXMLRP2
         private void Recalc(XmlElement ret)
         {
             string table = TableOf(ret);
+            // Adjustment lines carry quantities and values, not amounts.
+            if (table == "InventoryAdjustment") return;
             bool purchase = PurchaseTables.Contains(table);
             var state = new Running();
             double total = 0, taxable = 0;

@@ -1,6 +1,7 @@
 // Plain stand-in for the QuickBooks Desktop request processor (QBXMLRP2), written for this project.
 // Inventory figures derived from the stored records: quantities on order / on sales order,
 // assemblies that can be built, and BuildAssemblyAdd moving quantities on hand.
+// InventoryAdjustmentAdd moves them too; deleting a build or adjustment moves them back.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -150,6 +151,70 @@ namespace DALROTIX.Quick.Interop.QBXMLRP2
             store.DocumentElement.AppendChild(ret);
             company.MarkChanged();
             return new List<XmlElement> { Copy(ret) };
+        }
+
+        /// <summary>
+        /// Posts an inventory adjustment: each line's QuantityAdjustment (NewQuantity or
+        /// QuantityDifference) sets the item's quantity on hand at its average cost, a
+        /// ValueAdjustment (a new quantity or difference, and NewValue) also sets its value. The line
+        /// keeps what moved as QuantityDifference and ValueDifference.
+        /// </summary>
+        private void AdjustInventory(XmlElement ret)
+        {
+            var lines = Children(ret, "InventoryAdjustmentLineRet")
+                .Select(l => new { Line = l, Item = company.FindByRef("ItemInventoryRef", Child(l, "ItemRef")) }).ToList();
+            var bad = lines.FirstOrDefault(x => x.Item == null);
+            if (bad != null)
+                throw new StatusError(3140, string.Format("There is an invalid reference to QuickBooks ItemInventory \"{0}\" in the InventoryAdjustment.", Text(Child(bad.Line, "ItemRef"), "FullName") ?? Text(Child(bad.Line, "ItemRef"), "ListID")));
+            foreach (var x in lines)
+            {
+                var adj = Child(x.Line, "QuantityAdjustment") ?? Child(x.Line, "ValueAdjustment");
+                double oldQty = Num(x.Item, "QuantityOnHand"), avg = Num(x.Item, "AverageCost");
+                double newQty = adj == null ? oldQty : Child(adj, "NewQuantity") != null ? Num(adj, "NewQuantity") : oldQty + Num(adj, "QuantityDifference");
+                bool value = adj != null && Child(adj, "NewValue") != null;
+                double newValue = value ? Num(adj, "NewValue") : newQty * avg;
+                Set(x.Item, "QuantityOnHand", Qty(newQty));
+                if (value && newQty != 0) Set(x.Item, "AverageCost", Amount(newValue / newQty));
+                if (adj != null) x.Line.RemoveChild(adj);
+                var before = Child(x.Line, "DataExtRet");
+                Set(x.Line, "QuantityDifference", Qty(newQty - oldQty), before);
+                Set(x.Line, "ValueDifference", Amount(newValue - oldQty * avg), before);
+            }
+        }
+
+        /// <summary>Takes back a deleted adjustment's QuantityDifference and ValueDifference.</summary>
+        private void UndoAdjustment(XmlElement txn)
+        {
+            foreach (var l in Children(txn, "InventoryAdjustmentLineRet"))
+            {
+                var item = Child(l, "ItemRef") == null ? null : company.FindByRef("ItemInventoryRef", Child(l, "ItemRef"));
+                if (item == null) continue;
+                double qty = Num(item, "QuantityOnHand"), avg = Num(item, "AverageCost");
+                double newQty = qty - Num(l, "QuantityDifference"), newValue = qty * avg - Num(l, "ValueDifference");
+                Set(item, "QuantityOnHand", Qty(newQty));
+                if (newQty != 0 && Math.Abs(newValue - newQty * avg) >= 0.005) Set(item, "AverageCost", Amount(newValue / newQty));
+            }
+        }
+
+        /// <summary>Takes back a deleted build that was not pending: components up, the assembly down (and its cost).</summary>
+        private void UndoBuild(XmlElement build)
+        {
+            if (Text(build, "IsPending") == "true") return;
+            double cost = 0;
+            foreach (var c in Children(build, "ComponentItemLineRet"))
+            {
+                var comp = company.FindByRef("ItemInventoryRef", Child(c, "ItemRef"));
+                if (comp == null) continue;
+                double used = Num(c, "QuantityNeeded");
+                cost += used * Num(comp, "AverageCost");
+                Set(comp, "QuantityOnHand", Qty(Num(comp, "QuantityOnHand") + used));
+            }
+            var assy = company.FindByRef("ItemInventoryAssemblyRef", Child(build, "ItemInventoryAssemblyRef"));
+            if (assy == null) return;
+            double oldQty = Num(assy, "QuantityOnHand"), newQty = oldQty - Num(build, "QuantityToBuild");
+            double newValue = oldQty * Num(assy, "AverageCost") - cost;
+            if (newQty > 0 && newValue >= 0) Set(assy, "AverageCost", Amount(newValue / newQty));
+            Set(assy, "QuantityOnHand", Qty(newQty));
         }
     }
 }

@@ -227,6 +227,10 @@ namespace DALROTIX.Quick.Interop.QBXMLRP2
             string type = Text(rq, "TxnDelType"), id = Text(rq, "TxnID");
             var txn = company.Table(type ?? "").FirstOrDefault(r => Text(r, "TxnID") == id);
             if (txn == null) throw new StatusError(3120, string.Format("Object \"{0}\" specified in the request cannot be found.", id));
+            // What the transaction moved in other records goes back.
+            if (type == "ReceivePayment") ApplyPayment(txn, -1);
+            else if (type == "BuildAssembly") UndoBuild(txn);
+            else if (type == "InventoryAdjustment") UndoAdjustment(txn);
             txn.ParentNode.RemoveChild(txn);
             company.MarkChanged();
             var result = new List<XmlElement>();

@@ -185,6 +185,8 @@ namespace DALROTIX.Tests
                     Assert.True(Find<CheckEdit>(form, "chkYield").Checked);
                     ClosingDialogs(() => Click(form, "btnBuild"));
                 }
+                Assert.True(kit.Find("Frame Kit"));
+                Assert.Equal(15.0, kit.QuantityOnHand);
             }
 
             // 4 built at a yield of 1.25 make 5: the 14 on hand after the build go to 15.
@@ -192,7 +194,7 @@ namespace DALROTIX.Tests
             file.Load(companyFile);
             XmlNode line = file.SelectSingleNode("//InventoryAdjustmentRet/InventoryAdjustmentLineRet");
             Assert.Equal("Frame Kit", line.SelectSingleNode("ItemRef/FullName").InnerText);
-            Assert.Equal(15.0, double.Parse(line.SelectSingleNode("QuantityAdjustment/NewQuantity").InnerText));
+            Assert.Equal(1.0, double.Parse(line.SelectSingleNode("QuantityDifference").InnerText));
         }
 
         [Fact]
@@ -213,6 +215,9 @@ namespace DALROTIX.Tests
                 Assert.Contains("Warning", dialogs);
                 Assert.Equal(2, comments.Count(c => c == "Deleting Build"));
                 Assert.Equal(new[] { "Frame Kit 5" }, Builds(parm.CurrentSession));
+                Inventory bracket = new Inventory(parm.CurrentSession);
+                Assert.True(bracket.Find("Steel Bracket"));
+                Assert.Equal(120.0, bracket.QuantityOnHand);
             }
         }
 

@@ -176,7 +176,10 @@ namespace DALROTIX.Tests
                 Assert.Equal("CHK-77", payment.FullName);
                 Assert.Equal(new DateTime(2024, 3, 20), payment.TxnDate);
                 Assert.Equal(100.0, payment.TotalAMount);
-                Assert.Equal("1001-1700000000", Assert.Single(payment.DetailList).ID);
+                Assert.Equal(new object[] { "1001-1700000000", 100.0 }, payment.DetailList.SelectMany(d => new object[] { d.ID, d.Amount }));
+                Invoice invoice = new Invoice(parm.CurrentSession);
+                Assert.True(invoice.Find("1001"));
+                Assert.Equal(352.44, invoice.AmountOpen);
                 Assert.Contains("Failed: Cannot find invoice", results["Error List"]);
             }
             finally
