@@ -88,6 +88,8 @@ namespace DevExpress.XtraPrinting
             new TableDocument(source.GetPrintTable(), headerFooter ?? new PageHeaderFooter()).ShowPreview(modal);
         }
 
+        public static List<Image> DrawPages(PrintTable table) => new TableDocument(table, new PageHeaderFooter()).DrawPages();
+
         private class TableDocument : Preview.PreviewDocument
         {
             private readonly PrintTable table;
@@ -175,65 +177,26 @@ namespace DevExpress.XtraPrinting
             File.WriteAllText(path, text.ToString(), Encoding.UTF8);
         }
 
-        /// <summary>Writes a plain PDF with one text line per row, columns separated by " | ".</summary>
+        /// <summary>Writes the pages the preview shows as a PDF (PDFsharp), one page image a page.</summary>
         public static void ToPdf(PrintTable table, string path)
         {
-            var lines = new List<string> { string.Join(" | ", table.Headers) };
-            lines.AddRange(table.Rows.Select(r => string.Join(" | ", r)));
-            const int linesPerPage = 60;
-            var pages = new List<List<string>>();
-            for (int i = 0; i < lines.Count; i += linesPerPage)
-                pages.Add(lines.Skip(i).Take(linesPerPage).ToList());
-            if (pages.Count == 0)
-                pages.Add(new List<string>());
-
-            var objects = new List<string>
+            using (var document = new PdfSharp.Pdf.PdfDocument())
             {
-                "<< /Type /Catalog /Pages 2 0 R >>",
-                null,
-                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>"
-            };
-            var pageRefs = new List<string>();
-            foreach (List<string> pageLines in pages)
-            {
-                var stream = new StringBuilder("BT /F1 9 Tf 11 TL 36 806 Td\n");
-                foreach (string line in pageLines)
-                    stream.Append('(').Append(PdfEscape(line)).Append(") '\n");
-                stream.Append("ET");
-                objects.Add("<< /Length " + stream.Length + " >>\nstream\n" + stream + "\nendstream");
-                int contentId = objects.Count;
-                objects.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 3 0 R >> >> /Contents "
-                    + contentId + " 0 R >>");
-                pageRefs.Add(objects.Count + " 0 R");
-            }
-            objects[1] = "<< /Type /Pages /Kids [" + string.Join(" ", pageRefs) + "] /Count " + pageRefs.Count + " >>";
-
-            Encoding latin = Encoding.GetEncoding(1252);
-            using (var output = new MemoryStream())
-            {
-                var offsets = new List<long>();
-                void Write(string s)
+                foreach (Image image in TablePrinter.DrawPages(table))
                 {
-                    byte[] bytes = latin.GetBytes(s);
-                    output.Write(bytes, 0, bytes.Length);
+                    PdfSharp.Pdf.PdfPage page = document.AddPage();
+                    page.Width = PdfSharp.Drawing.XUnit.FromInch(Preview.PreviewDocument.PageSize.Width / 100.0);
+                    page.Height = PdfSharp.Drawing.XUnit.FromInch(Preview.PreviewDocument.PageSize.Height / 100.0);
+                    using (var png = new MemoryStream())
+                    using (PdfSharp.Drawing.XGraphics g = PdfSharp.Drawing.XGraphics.FromPdfPage(page))
+                    {
+                        image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                        png.Position = 0;
+                        g.DrawImage(PdfSharp.Drawing.XImage.FromStream(png), 0, 0, page.Width.Point, page.Height.Point);
+                    }
                 }
-                Write("%PDF-1.4\n");
-                for (int i = 0; i < objects.Count; i++)
-                {
-                    offsets.Add(output.Position);
-                    Write((i + 1) + " 0 obj\n" + objects[i] + "\nendobj\n");
-                }
-                long xref = output.Position;
-                Write("xref\n0 " + (objects.Count + 1) + "\n0000000000 65535 f \n");
-                foreach (long offset in offsets)
-                    Write(offset.ToString("D10") + " 00000 n \n");
-                Write("trailer\n<< /Size " + (objects.Count + 1) + " /Root 1 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
-                File.WriteAllBytes(path, output.ToArray());
+                document.Save(path);
             }
         }
-
-        private static string PdfEscape(string text) =>
-            new string((text ?? "").Select(c => c < 32 ? ' ' : c).ToArray())
-                .Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)");
     }
 }
