@@ -417,8 +417,8 @@ namespace DALROTIX
         /// <param name="targetNode"></param>
         public void DeleteChildren(XmlNode targetNode)
         {
-            // RemoveAll also removes the attributes of targetNode, not only its children.
-            targetNode.RemoveAll();
+            while (targetNode.HasChildNodes)
+                targetNode.RemoveChild(targetNode.FirstChild);
             WriteSettings();
         }
 

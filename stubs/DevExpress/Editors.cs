@@ -499,6 +499,26 @@ namespace DevExpress.XtraEditors
         /// <summary>Without a data source an item is its own value.</summary>
         public new object SelectedValue { get => DataSource == null ? SelectedItem : base.SelectedValue; set => base.SelectedValue = value; }
 
+        /// <summary>The first item added is selected, as the list box does.</summary>
+        public new ItemCollection Items => (ItemCollection)base.Items;
+
+        protected override ObjectCollection CreateItemCollection() => new ItemCollection(this);
+
+        public class ItemCollection : ObjectCollection
+        {
+            private readonly ListBox owner;
+
+            public ItemCollection(ListBox owner) : base(owner) { this.owner = owner; }
+
+            public new int Add(object item)
+            {
+                int index = base.Add(item);
+                if (owner.SelectedIndex < 0)
+                    owner.SelectedIndex = 0;
+                return index;
+            }
+        }
+
         public void BeginInit() { }
 
         public void EndInit() { }

@@ -234,6 +234,28 @@ namespace DALROTIX.Tests
             CCRQParmUser user = new CCRQParmUser(null);
             Assert.Equal(enAppearance.Skin, user.Appearance);
             Assert.Equal("Glass Oceans", user.Skin);
+
+            // Opened again and closed with OK, nothing clicked: the skin listed first stays chosen
+            Click(form, new[] { "Help", "Appearance" });
+            Assert.Equal(enAppearance.Skin, new CCRQParmUser(null).Appearance);
+            Assert.Equal("Glass Oceans", new CCRQParmUser(null).Skin);
+        }
+
+        [Fact]
+        public void WindowSizeSavedAfterLayoutResetIsTheSizeOfTheNextStart()
+        {
+            MELMELIARoot form = Start(args => new MELMELIARoot(args));
+            Click(form, new[] { "Layout", "Save Layout" });
+            Click(form, new[] { "Layout", "Reset" });
+            form.Size = new System.Drawing.Size(640, 480);
+            Click(form, new[] { "Layout", "Save Layout" });
+            Dispose();
+
+            using (MELMELIARoot again = new MELMELIARoot(new[] { "-c" + company }))
+            {
+                again.Show();
+                Assert.Equal(new System.Drawing.Size(640, 480), again.Size);
+            }
         }
 
         [Fact]

@@ -296,7 +296,10 @@ namespace DALROTIX.Tests
             {
                 whereUsed.Show();
                 Application.DoEvents();
-                Find<ListBoxControl>(whereUsed, "lbComponents").SelectedItem = "Hex Bolt M8";
+                ListBoxControl components = Find<ListBoxControl>(whereUsed, "lbComponents");
+                // A click on a component selects it alone (the first one is selected at the start)
+                components.ClearSelected();
+                components.SelectedItem = "Hex Bolt M8";
                 Click(whereUsed, "btnShow");
 
                 var used = (dtaWhereUsed.AssemblyDataDataTable)Find<GridControl>(whereUsed, "dgWhereUsed").DataSource;
