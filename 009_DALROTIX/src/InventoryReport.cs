@@ -764,12 +764,12 @@ namespace DALROTIX
 			// date macro found by its display name.
 			if( DALROTIX.Quick.DALROTIXDate.IsCustomDate( (string)comboDate.EditValue ) )
 			{
-				f = new DALROTIX.Quick.Filter(enFilterType.DateRange);
+				f = new DALROTIX.Quick.Filter(enFilterType.ReportPeriod);
 				f.DateRangeBegin = dateBegin.DateTime;
 				f.DateRangeEnd = dateEnd.DateTime;
 			}
 			else
-				f = new DALROTIX.Quick.Filter(enFilterType.DateMacro, DALROTIX.Quick.DALROTIXDate.Search( comboDate.EditValue.ToString() ) );
+				f = new DALROTIX.Quick.Filter(enFilterType.ReportDateMacro, DALROTIX.Quick.DALROTIXDate.Search( comboDate.EditValue.ToString() ) );
 
 			return f;
 		}

@@ -307,13 +307,21 @@ namespace DALROTIX.Tests
             }
         }
 
-        /// <summary>Opens the report form, gets the list for all dates and prints it all: the report's data</summary>
-        private static dtaItemReport PrintAll(InventoryReport report)
+        /// <summary>
+        /// Opens the report form, gets the list for all dates (or for the custom range given) and
+        /// prints it all: the report's data
+        /// </summary>
+        private static dtaItemReport PrintAll(InventoryReport report, string from = null, string to = null)
         {
             dtaItemReport printed = null;
             report.Show();
             Application.DoEvents();
-            Find<ComboBoxEdit>(report, "comboDate").EditValue = "All";
+            Find<ComboBoxEdit>(report, "comboDate").EditValue = from == null ? "All" : "Custom";
+            if (from != null)
+            {
+                Find<DateEdit>(report, "dateBegin").DateTime = DateTime.Parse(from);
+                Find<DateEdit>(report, "dateEnd").DateTime = DateTime.Parse(to);
+            }
             Click(report, "btnRefreshItemList");
             ClosingDialogs(() => Click(report, "btnPrintALl"), dialog => printed = Field<dtaItemReport>(dialog, "repSource"));
             report.Close();
@@ -333,6 +341,10 @@ namespace DALROTIX.Tests
                 dtaItemReport.ItemDataRow foot = printed.ItemData.Single(r => r.FullName == "Rubber Foot");
                 Assert.Equal(new[] { 200, 8, 10.0 }, new[] { foot.QuantityOnHand, foot.QuantityOnSalesOrder, foot.QuantitySold });
                 Assert.Equal(200.0, printed.ItemData.Single(r => r.FullName == "Steel Bracket").QuantityOnOrder);
+
+                // 1-12 March: invoice 1001's 3 Frame Kits, not the 18 March receipt's Rubber Feet
+                printed = PrintAll(new InventoryReportItemList(parm), "2024-03-01", "2024-03-12");
+                Assert.Equal(new[] { 3, 0.0 }, new[] { "Frame Kit", "Rubber Foot" }.Select(n => printed.ItemData.Single(r => r.FullName == n).QuantitySold));
             }
         }
 
@@ -349,6 +361,10 @@ namespace DALROTIX.Tests
                 Assert.Equal(new[] { "Invoice 1001 Brightline Retail 3 29 87 87", "Credit Memo 5001 Brightline Retail -1 29 -29 58" },
                     printed.SalesByItemData.Where(r => r.FullName == "Frame Kit")
                         .Select(r => string.Join(" ", r.Type, r.Reference, r.Name, r.Quantity, r.SalesPrice, r.Amount, r.Balance)));
+
+                // 1-12 March: invoice 1001, not the 15 March credit memo
+                printed = PrintAll(new InventoryReportSalesByItemDetail(parm), "2024-03-01", "2024-03-12");
+                Assert.Equal(new[] { "Invoice 1001" }, printed.SalesByItemData.Where(r => r.FullName == "Frame Kit").Select(r => r.Type + " " + r.Reference));
             }
         }
 
