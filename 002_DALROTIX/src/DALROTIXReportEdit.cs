@@ -426,7 +426,7 @@ namespace DALROTIX {
 			btnExport.Size = new System.Drawing.Size(78, 28);
 			titleExport.Text = "Exporting Reports";
 			itemExport.LeftIndent = 6;
-			itemExport.Text = "This button will copy your report files from the folder where this program stores them to a folder you select.";
+			itemExport.Text = resources.GetString("toolTipItem3.Text");
 			superToolTipExport.Items.Add(titleExport);
 			superToolTipExport.Items.Add(itemExport);
 			btnExport.SuperTip = superToolTipExport;

@@ -147,7 +147,7 @@ namespace DALROTIX
             this.btnExport.Size = new System.Drawing.Size(78, 28);
             toolTipTitleItem1.Text = "Exporting Reports";
             toolTipItem1.LeftIndent = 6;
-            toolTipItem1.Text = "This button will copy your report files from the folder where this program stores them to a folder you select.";
+            toolTipItem1.Text = resources.GetString("toolTipItem1.Text");
             superToolTip1.Items.Add(toolTipTitleItem1);
             superToolTip1.Items.Add(toolTipItem1);
             this.btnExport.SuperTip = superToolTip1;

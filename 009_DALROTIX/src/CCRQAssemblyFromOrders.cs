@@ -607,7 +607,7 @@ namespace DALROTIX
             superToolTip1.AllowHtmlText = DevExpress.Utils.DefaultBoolean.True;
             toolTipTitleItem1.Text = "SubAssembly Balances";
             toolTipItem1.LeftIndent = 6;
-            toolTipItem1.Text = "Uses the subassemblies on hand before building more of them (full level only).";
+            toolTipItem1.Text = ((string)(resources.GetObject("toolTipItem1.Text")));
             superToolTip1.Items.Add(toolTipTitleItem1);
             superToolTip1.Items.Add(toolTipItem1);
             this.chkUseSubs.SuperTip = superToolTip1;

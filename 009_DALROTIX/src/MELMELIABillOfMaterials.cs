@@ -430,7 +430,7 @@ namespace DALROTIX
 			this.chkUseSubs.Size = new System.Drawing.Size(156, 19);
 			toolTipTitleItem1.Text = "SubAssembly Balances";
 			toolTipItem1.LeftIndent = 6;
-			toolTipItem1.Text = "Uses the subassemblies on hand before building more of them (full level only).";
+			toolTipItem1.Text = resources.GetString("toolTipItem1.Text");
 			superToolTip1.Items.Add(toolTipTitleItem1);
 			superToolTip1.Items.Add(toolTipItem1);
 			this.chkUseSubs.SuperTip = superToolTip1;

@@ -405,7 +405,7 @@ namespace DALROTIX
       this.labelControl2.Name         = "labelControl2";
       this.labelControl2.Size         = new System.Drawing.Size(439, 64);
       this.labelControl2.TabIndex     = 6;
-      this.labelControl2.Text         = "The assemblies are costed from the lowest level up, so a subassembly's new cost is used by the assemblies it goes into. The new cost is written to each assembly in QuickBooks.";
+      this.labelControl2.Text         = resources.GetString("labelControl2.Text");
       // 
       // labelControl3
       // 
@@ -570,7 +570,7 @@ namespace DALROTIX
       this.chkInactive.Size               = new System.Drawing.Size(145, 21);
       toolTipTitleItem2.Text              = "Skip Inactive Items";
       toolTipItem2.LeftIndent             = 6;
-      toolTipItem2.Text                   = "Inactive items are left out, so they add no cost to the assemblies that use them.";
+      toolTipItem2.Text                   = resources.GetString("toolTipItem2.Text");
       superToolTip2.Items.Add(toolTipTitleItem2);
       superToolTip2.Items.Add(toolTipItem2);
       this.chkInactive.SuperTip           = superToolTip2;
@@ -584,7 +584,7 @@ namespace DALROTIX
       this.chkSkipAssy.Size               = new System.Drawing.Size(155, 21);
       toolTipTitleItem1.Text              = "Skip Inactive Assemblies";
       toolTipItem1.LeftIndent             = 6;
-      toolTipItem1.Text                   = "Inactive assemblies are left out and keep their cost.";
+      toolTipItem1.Text                   = resources.GetString("toolTipItem1.Text");
       superToolTip1.Items.Add(toolTipTitleItem1);
       superToolTip1.Items.Add(toolTipItem1);
       this.chkSkipAssy.SuperTip           = superToolTip1;

@@ -604,7 +604,7 @@ namespace DALROTIX
             this.chkUseSubs.Size = new System.Drawing.Size(160, 19);
             toolTipTitleItem1.Text = "SubAssembly Balances";
             toolTipItem1.LeftIndent = 6;
-            toolTipItem1.Text = "Uses the subassemblies on hand before building more of them (full level only).";
+            toolTipItem1.Text = resources.GetString("toolTipItem1.Text");
             superToolTip1.Items.Add(toolTipTitleItem1);
             superToolTip1.Items.Add(toolTipItem1);
             this.chkUseSubs.SuperTip = superToolTip1;
@@ -618,7 +618,7 @@ namespace DALROTIX
             this.btnBuild.Size = new System.Drawing.Size(93, 19);
             toolTipTitleItem2.Text = "Build";
             toolTipItem2.LeftIndent = 6;
-            toolTipItem2.Text = "Builds the Required quantity of each assembly in QuickBooks.";
+            toolTipItem2.Text = resources.GetString("toolTipItem2.Text");
             superToolTip2.Items.Add(toolTipTitleItem2);
             superToolTip2.Items.Add(toolTipItem2);
             this.btnBuild.SuperTip = superToolTip2;
@@ -807,7 +807,7 @@ namespace DALROTIX
             this.chkIncludePending.Size = new System.Drawing.Size(160, 19);
             toolTipTitleItem11.Text = "Include  Pending Builds";
             toolTipItem11.LeftIndent = 6;
-            toolTipItem11.Text = "Adds the quantity already on pending builds to the quantity exploded.";
+            toolTipItem11.Text = resources.GetString("toolTipItem11.Text");
             toolTipTitleItem12.LeftIndent = 6;
             toolTipTitleItem12.Text = "Use this with caution";
             superToolTip10.Items.Add(toolTipTitleItem11);

@@ -10,8 +10,9 @@ namespace DALROTIX {
 	public partial class MELMELIARoot : CCRQAppBase {
 		public MELMELIARoot(string[] args) : base(args) {
 			InitializeComponent();
-            // The program's icon is not in the sources: the base form's blank placeholder stands in.
-            DALROTIXFormControl.SetIcon(this.Icon);
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(MELMELIARoot));
+            Icon icon = (Icon)resources.GetObject("$this.Icon");
+            DALROTIXFormControl.SetIcon(icon);
 		}
         /// <summary>
         /// Enables or disables every feature menu together, so that nothing but setup is usable

@@ -44,8 +44,9 @@ namespace DALROTIX
 			//
 			InitializeComponent();
 
-            // The program's icon is not in the sources: the base form's blank placeholder stands in.
-            DALROTIXFormControl.SetIcon(this.Icon);
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(AlvoLiaRoot));
+            System.Drawing.Icon icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            DALROTIXFormControl.SetIcon(icon);
         }
 
 		/// <summary>
@@ -211,6 +212,7 @@ namespace DALROTIX
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.ClientSize = new System.Drawing.Size(704, 560);
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "AlvoLiaRoot";
             this.helpBaseForm.SetShowHelp(this, true);
             this.Text = "AlvoLia";

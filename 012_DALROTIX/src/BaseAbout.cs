@@ -129,7 +129,7 @@ namespace DALROTIX
 			// 
 			// pictureBox1
 			// 
-			this.pictureBox1.Image = global::DALROTIX.Properties.Resources.BlankImage;
+			this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
 			this.pictureBox1.Location = new System.Drawing.Point(82, 163);
 			this.pictureBox1.Name = "pictureBox1";
 			this.pictureBox1.Size = new System.Drawing.Size(195, 156);

@@ -536,7 +536,7 @@ namespace DALROTIX
             // 
             // BaseFormImageList
             // 
-            this.BaseFormImageList.Images.AddRange(global::DALROTIX.Properties.Resources.BlankImages(12));
+            this.BaseFormImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("BaseFormImageList.ImageStream")));
             this.BaseFormImageList.TransparentColor = System.Drawing.Color.Transparent;
             this.BaseFormImageList.Images.SetKeyName(0, "New.ico");
             this.BaseFormImageList.Images.SetKeyName(1, "Print.ico");
@@ -598,9 +598,9 @@ namespace DALROTIX
             // basebarInfo
             // 
             this.basebarInfo.Caption = "basebarInfo";
-            this.basebarInfo.Glyph = global::DALROTIX.Properties.Resources.BlankImage;
+            this.basebarInfo.Glyph = ((System.Drawing.Image)(resources.GetObject("basebarInfo.Glyph")));
             this.basebarInfo.Id = 8;
-            this.basebarInfo.LargeGlyph = global::DALROTIX.Properties.Resources.BlankImage;
+            this.basebarInfo.LargeGlyph = ((System.Drawing.Image)(resources.GetObject("basebarInfo.LargeGlyph")));
             this.basebarInfo.Name = "basebarInfo";
             this.basebarInfo.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
             this.basebarInfo.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.basebarInfo_ItemClick);
@@ -747,7 +747,7 @@ namespace DALROTIX
             this.Controls.Add(this.barDockControlRight);
             this.Controls.Add(this.barDockControlBottom);
             this.Controls.Add(this.barDockControlTop);
-            this.Icon = global::DALROTIX.Properties.Resources.BlankIcon;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.KeyPreview = true;
             this.Name = "BaseIIForm";
             this.helpBaseForm.SetShowHelp(this, true);

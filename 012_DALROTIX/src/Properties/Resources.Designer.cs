@@ -44,39 +44,5 @@ namespace DALROTIX.Properties {
                 resourceCulture = value;
             }
         }
-        
-        private static global::System.Drawing.Icon blankIcon;
-        
-        /// <summary>
-        ///   A blank 16x16 icon, in place of the forms' icons, which are not in the sources.
-        /// </summary>
-        internal static global::System.Drawing.Icon BlankIcon {
-            get {
-                if (object.ReferenceEquals(blankIcon, null)) {
-                    blankIcon = global::System.Drawing.Icon.FromHandle(BlankImage.GetHicon());
-                }
-                return blankIcon;
-            }
-        }
-        
-        /// <summary>
-        ///   A blank 16x16 image, in place of the forms' pictures and glyphs, which are not in the sources.
-        /// </summary>
-        internal static global::System.Drawing.Bitmap BlankImage {
-            get {
-                return new global::System.Drawing.Bitmap(16, 16);
-            }
-        }
-        
-        /// <summary>
-        ///   count blank 16x16 images, in place of an image list's stream, which is not in the sources.
-        /// </summary>
-        internal static global::System.Drawing.Image[] BlankImages(int count) {
-            global::System.Drawing.Image[] images = new global::System.Drawing.Image[count];
-            for (int i = 0; i < count; i++) {
-                images[i] = BlankImage;
-            }
-            return images;
-        }
     }
 }
