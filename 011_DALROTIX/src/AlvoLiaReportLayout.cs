@@ -11,7 +11,8 @@ namespace DALROTIX
     /// <summary>
     /// Builds the bands of AlvoLia's plain label layouts; sizes are in hundredths of an inch. A
     /// label layout prints one label a data row, across then down: a panel the size of the label
-    /// with one line a bound column, the first line in bold. List layouts use ReportListLayout.
+    /// with one line a bound column, the first line in bold, and on some a barcode picture under
+    /// the lines. List layouts use ReportListLayout.
     /// </summary>
     internal static class AlvoLiaReportLayout
     {
@@ -55,8 +56,17 @@ namespace DALROTIX
         /// </summary>
         public static void Labels(XtraReport report, string dataMember, LabelStock stock, params string[] lines)
         {
+            BarCodeLabels(report, dataMember, stock, null, lines);
+        }
+
+        /// <summary>
+        /// A label layout as Labels, with a picture of the image column barCode under the lines,
+        /// across the label and two lines high (none when barCode is null).
+        /// </summary>
+        public static void BarCodeLabels(XtraReport report, string dataMember, LabelStock stock, string barCode, params string[] lines)
+        {
             const float pad = 5F, indent = 8F;
-            float lineHeight = Math.Min(25F, (stock.Height - 2 * pad) / lines.Length);
+            float lineHeight = Math.Min(25F, (stock.Height - 2 * pad) / (lines.Length + (barCode == null ? 0 : 2)));
             var panel = new XRPanel
             {
                 Name = "panelLabel",
@@ -80,6 +90,18 @@ namespace DALROTIX
                 };
                 label.DataBindings.Add(new XRBinding("Text", null, dataMember + "." + parts[0], parts.Length > 1 ? parts[1] : ""));
                 panel.Controls.Add(label);
+            }
+            if (barCode != null)
+            {
+                var picture = new XRPictureBox
+                {
+                    Name = "pic" + barCode,
+                    Sizing = ImageSizeMode.StretchImage,
+                    LocationFloat = new PointFloat(indent, pad + lines.Length * lineHeight),
+                    SizeF = new SizeF(stock.Width - 2 * indent, 2 * lineHeight)
+                };
+                picture.DataBindings.Add(new XRBinding("Image", null, dataMember + "." + barCode));
+                panel.Controls.Add(picture);
             }
 
             var detail = new DetailBand { Name = "Detail", HeightF = stock.Height, Padding = new PaddingInfo(0, 0, 0, 0, 100F) };

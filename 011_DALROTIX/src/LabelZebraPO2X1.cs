@@ -6,7 +6,7 @@ namespace DALROTIX
     public class LabelZebraPO2X1 : XtraReport
     {
         /// <summary>
-        /// One purchase order label per DataLabelPO.LabelData row, on a Zebra roll (2" x 1", one a row).
+        /// One purchase order label per DataLabelPO.LabelData row, with its barcode, on a Zebra roll (2" x 1", one a row).
         /// </summary>
         public LabelZebraPO2X1()
         {
@@ -15,7 +15,7 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            AlvoLiaReportLayout.Labels(this, "LabelData", AlvoLiaReportLayout.LabelStock.Zebra2By1,
+            AlvoLiaReportLayout.BarCodeLabels(this, "LabelData", AlvoLiaReportLayout.LabelStock.Zebra2By1, "BarCodeLabelID",
                 "ItemID",
                 "Description",
                 "RefNumber|PO {0}");

@@ -6,7 +6,7 @@ namespace DALROTIX
     public class rptLabelLaserPO : XtraReport
     {
         /// <summary>
-        /// One purchase order label per DataLabelPO.LabelData row, on Avery 5162 (2 across, 1-1/3" x 4").
+        /// One purchase order label per DataLabelPO.LabelData row, with its barcode, on Avery 5162 (2 across, 1-1/3" x 4").
         /// </summary>
         public rptLabelLaserPO()
         {
@@ -15,7 +15,7 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            AlvoLiaReportLayout.Labels(this, "LabelData", AlvoLiaReportLayout.LabelStock.Avery5162,
+            AlvoLiaReportLayout.BarCodeLabels(this, "LabelData", AlvoLiaReportLayout.LabelStock.Avery5162, "BarCodeLabelID",
                 "ItemID",
                 "Description",
                 "Quantity|Qty {0}",

@@ -6,7 +6,7 @@ namespace DALROTIX
     public class rptLabelZebra4X2PO : XtraReport
     {
         /// <summary>
-        /// One purchase order label per DataLabelPO.LabelData row, on a Zebra roll (4" x 2", one a row).
+        /// One purchase order label per DataLabelPO.LabelData row, with its barcode, on a Zebra roll (4" x 2", one a row).
         /// </summary>
         public rptLabelZebra4X2PO()
         {
@@ -15,7 +15,7 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            AlvoLiaReportLayout.Labels(this, "LabelData", AlvoLiaReportLayout.LabelStock.Zebra4By2,
+            AlvoLiaReportLayout.BarCodeLabels(this, "LabelData", AlvoLiaReportLayout.LabelStock.Zebra4By2, "BarCodeLabelID",
                 "Vendor",
                 "RefNumber|PO {0}",
                 "ExpectedDate|Expected {0:d}",

@@ -6,7 +6,7 @@ namespace DALROTIX
     public class rptLaserPO5160 : XtraReport
     {
         /// <summary>
-        /// One purchase order label per DataLabelPO.LabelData row, on Avery 5160 (3 across, 1" x 2-5/8").
+        /// One purchase order label per DataLabelPO.LabelData row, with its barcode, on Avery 5160 (3 across, 1" x 2-5/8").
         /// </summary>
         public rptLaserPO5160()
         {
@@ -15,7 +15,7 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            AlvoLiaReportLayout.Labels(this, "LabelData", AlvoLiaReportLayout.LabelStock.Avery5160,
+            AlvoLiaReportLayout.BarCodeLabels(this, "LabelData", AlvoLiaReportLayout.LabelStock.Avery5160, "BarCodeLabelID",
                 "ItemID",
                 "Description",
                 "RefNumber|PO {0}",

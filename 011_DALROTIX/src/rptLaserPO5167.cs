@@ -6,7 +6,7 @@ namespace DALROTIX
     public class rptLaserPO5167 : XtraReport
     {
         /// <summary>
-        /// One purchase order label per DataLabelPO.LabelData row, on Avery 5167 (4 across, 1/2" x 1-3/4").
+        /// One purchase order label per DataLabelPO.LabelData row, with its barcode, on Avery 5167 (4 across, 1/2" x 1-3/4").
         /// </summary>
         public rptLaserPO5167()
         {
@@ -15,7 +15,7 @@ namespace DALROTIX
 
         private void InitializeComponent()
         {
-            AlvoLiaReportLayout.Labels(this, "LabelData", AlvoLiaReportLayout.LabelStock.Avery5167,
+            AlvoLiaReportLayout.BarCodeLabels(this, "LabelData", AlvoLiaReportLayout.LabelStock.Avery5167, "BarCodeLabelID",
                 "ItemID",
                 "RefNumber|PO {0}");
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +10,7 @@ using DALROTIX.Quick;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraPrinting.Preview;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Rows;
 using Xunit;
@@ -60,9 +62,9 @@ namespace DALROTIX.Tests
 
         /// <summary>
         /// Runs an action that shows modal windows and closes each as it comes up (answering No
-        /// where asked); gives the titles of the windows shown.
+        /// where asked), after handing it to handle; gives the titles of the windows shown.
         /// </summary>
-        private static List<string> Modal(Action action)
+        private static List<string> Modal(Action action, Action<Form> handle = null)
         {
             List<string> shown = new List<string>();
             using (Timer timer = new Timer { Interval = 50 })
@@ -72,6 +74,7 @@ namespace DALROTIX.Tests
                     foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
                         shown.Add(dialog.Text);
+                        handle?.Invoke(dialog);
                         Button no = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "No");
                         if (no != null) no.PerformClick(); else dialog.Close();
                     }
@@ -200,11 +203,27 @@ namespace DALROTIX.Tests
                 Find<SimpleButton>(form, "btnLoad").PerformClick();
                 Assert.Equal(1, ((GridView)Find<GridControl>(form, "dgOrders").MainView).RowCount);
 
-                Assert.Equal("Just Checking...", Modal(() => Find<SimpleButton>(form, "btnPrintAll").PerformClick())[0]);
+                // Print Reports > Print shows the first layout's preview.
+                Bitmap page = null;
+                Assert.Equal("Just Checking...", Modal(() => Find<SimpleButton>(form, "btnPrintAll").PerformClick(), dialog =>
+                {
+                    if (dialog.Text == "Print Reports")
+                        Modal(() => Find<SimpleButton>(dialog, "btnEdit").PerformClick(), preview =>
+                        {
+                            if (preview is PrintPreviewFormEx pages)
+                                page = new Bitmap(pages.Pages[0]);
+                        });
+                })[0]);
                 DataLabelPO labels = Built<DataLabelPO>(form, "dsPickBar");
                 Assert.Equal(20, labels.LabelData.Count);
                 Assert.All(labels.LabelData, r => Assert.Equal("4001 Acme Components 2 Aluminum Panel 20", r.RefNumber + " " + r.Vendor + " " + r.Line + " " + r.ItemID + " " + r.Quantity));
                 Assert.NotEmpty(labels.LabelData[0].BarCodeLabelID);
+                // The item's barcode is on the labels: bars, columns of dark pixels taller than the letters.
+                int tallest = 0;
+                for (int x = 0; x < page.Width; x++)
+                    for (int y = 0, run = 0; y < page.Height; y++)
+                        tallest = Math.Max(tallest, run = page.GetPixel(x, y).GetBrightness() < 0.5F ? run + 1 : 0);
+                Assert.True(tallest >= 20, "Tallest dark column: " + tallest);
             }
         }
 

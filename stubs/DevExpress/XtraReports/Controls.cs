@@ -57,6 +57,12 @@ namespace DevExpress.XtraReports.UI
 
     public class XRPanel : XRControl { }
 
+    /// <summary>A picture: the image its "Image" binding gives for the row, drawn as Sizing says.</summary>
+    public class XRPictureBox : XRControl
+    {
+        public ImageSizeMode Sizing { get; set; }
+    }
+
     public class XRControlStylePriority
     {
         public bool UseBorders { get; set; } = true;
@@ -81,7 +87,7 @@ namespace DevExpress.XtraReports.UI
         }
     }
 
-    /// <summary>Binds a control property (only "Text" is filled) to a column: "Table.Column" or "Column".</summary>
+    /// <summary>Binds a control property ("Text", or a picture box's "Image") to a column: "Table.Column" or "Column".</summary>
     public class XRBinding
     {
         public XRBinding(string propertyName, object dataSource, string dataMember)

@@ -6,7 +6,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using DevExpress.XtraPrinting;
 
@@ -21,6 +23,9 @@ namespace DevExpress.XtraReports.UI
         public TextAlignment Alignment;
         public BorderSide Borders;
         public RectangleF TextBounds;
+        /// <summary>A picture box's image, drawn in ImageBounds and cut at Bounds.</summary>
+        public Image Image;
+        public RectangleF ImageBounds;
     }
 
     internal class ReportPage
@@ -124,7 +129,7 @@ namespace DevExpress.XtraReports.UI
                 var bounds = new RectangleF(x + control.LocationFloat.X, y + control.LocationFloat.Y, control.WidthF, control.HeightF);
                 PaddingInfo padding = control.Padding;
                 float scale = padding.Dpi > 0 ? 100F / padding.Dpi : 1F;
-                page.Items.Add(new PageItem
+                var item = new PageItem
                 {
                     Bounds = bounds,
                     Text = control is XRPanel ? "" : TextOf(control, row, dataMember),
@@ -133,7 +138,10 @@ namespace DevExpress.XtraReports.UI
                     Borders = control.Borders,
                     TextBounds = RectangleF.FromLTRB(bounds.Left + padding.Left * scale, bounds.Top + padding.Top * scale,
                         bounds.Right - padding.Right * scale, bounds.Bottom - padding.Bottom * scale)
-                });
+                };
+                if (control is XRPictureBox picture)
+                    PlaceImage(item, picture, row, dataMember);
+                page.Items.Add(item);
                 Place(page, control.Controls, row, dataMember, bounds.X, bounds.Y);
             }
         }
@@ -143,17 +151,36 @@ namespace DevExpress.XtraReports.UI
             XRBinding binding = control.DataBindings.FirstOrDefault(b => b.PropertyName == "Text");
             if (binding == null)
                 return control.Text;
-            if (row == null)
+            object value = ValueOf(binding, row, dataMember);
+            if (value == null)
                 return "";
+            return string.IsNullOrEmpty(binding.FormatString) ? Convert.ToString(value) : string.Format(binding.FormatString, value);
+        }
+
+        /// <summary>The image of the "Image" binding (an image or its bytes): stretched to the box, or at its own size from the top-left.</summary>
+        private static void PlaceImage(PageItem item, XRPictureBox picture, object row, string dataMember)
+        {
+            XRBinding binding = picture.DataBindings.FirstOrDefault(b => b.PropertyName == "Image");
+            object value = binding == null ? null : ValueOf(binding, row, dataMember);
+            item.Image = value is byte[] bytes ? Image.FromStream(new MemoryStream(bytes)) : value as Image;
+            if (item.Image == null)
+                return;
+            item.ImageBounds = picture.Sizing == ImageSizeMode.StretchImage ? item.Bounds : new RectangleF(item.Bounds.Location,
+                new SizeF(item.Image.Width * 100F / item.Image.HorizontalResolution, item.Image.Height * 100F / item.Image.VerticalResolution));
+        }
+
+        /// <summary>The value of the binding's column in the row; null for none or DBNull.</summary>
+        private static object ValueOf(XRBinding binding, object row, string dataMember)
+        {
+            if (row == null)
+                return null;
             string column = binding.DataMember ?? "";
             if (!string.IsNullOrEmpty(dataMember) && column.StartsWith(dataMember + "."))
                 column = column.Substring(dataMember.Length + 1);
             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(row);
             PropertyDescriptor property = properties[column] ?? properties[column.Substring(column.LastIndexOf('.') + 1)];
             object value = property?.GetValue(row);
-            if (value == null || value is DBNull)
-                return "";
-            return string.IsNullOrEmpty(binding.FormatString) ? Convert.ToString(value) : string.Format(binding.FormatString, value);
+            return value is DBNull ? null : value;
         }
 
         public static void GetAlignment(TextAlignment alignment, out StringAlignment horizontal, out StringAlignment vertical)
@@ -210,6 +237,14 @@ namespace DevExpress.XtraReports.UI
                 if ((item.Borders & BorderSide.Top) != 0) g.DrawLine(Pens.Black, b.Left, b.Top, b.Right, b.Top);
                 if ((item.Borders & BorderSide.Right) != 0) g.DrawLine(Pens.Black, b.Right, b.Top, b.Right, b.Bottom);
                 if ((item.Borders & BorderSide.Bottom) != 0) g.DrawLine(Pens.Black, b.Left, b.Bottom, b.Right, b.Bottom);
+                if (item.Image != null)
+                {
+                    // Nearest pixel, so the bars of a barcode stay sharp when scaled.
+                    g.InterpolationMode = InterpolationMode.NearestNeighbor;
+                    g.SetClip(b);
+                    g.DrawImage(item.Image, item.ImageBounds);
+                    g.ResetClip();
+                }
                 if (string.IsNullOrEmpty(item.Text))
                     continue;
                 ReportLayout.GetAlignment(item.Alignment, out StringAlignment horizontal, out StringAlignment vertical);

@@ -4,7 +4,8 @@
 //     <Parameter Name="" Value="" />
 //     <Band Type="DetailBand" Name="" Height="" ... ColumnMode="" ColumnLayout="" ColumnCount="" ColumnWidth="" ColumnSpacing="">
 //       <Control Type="XRLabel" Name="" X="" Y="" Width="" Height="" Text="" Font="" Borders="" Padding="" CanGrow="" TextAlignment="">
-//         <Binding Property="Text" Member="Table.Column" Format="" />
+//       <Control Type="XRPictureBox" ... Sizing="">
+//         <Binding Property="Text" Member="Table.Column" Format="" />   (a picture box's: Property="Image")
 //         <Control ...>   (children)
 using System;
 using System.Drawing;
@@ -54,6 +55,8 @@ namespace DevExpress.XtraReports.UI
                 element.Add(new XAttribute("Font", new FontConverter().ConvertToInvariantString(control.Font)));
             if (control.TextAlignmentSet)
                 element.Add(new XAttribute("TextAlignment", control.TextAlignment));
+            if (control is XRPictureBox picture)
+                element.Add(new XAttribute("Sizing", picture.Sizing));
             if (control is DetailBand detail)
             {
                 MultiColumn multi = detail.MultiColumn;
@@ -102,6 +105,8 @@ namespace DevExpress.XtraReports.UI
                 control.Font = (Font)new FontConverter().ConvertFromInvariantString((string)e.Attribute("Font"));
             if (Enum<TextAlignment>(e, "TextAlignment") is TextAlignment alignment)
                 control.TextAlignment = alignment;
+            if (control is XRPictureBox picture)
+                picture.Sizing = Enum<ImageSizeMode>(e, "Sizing") ?? ImageSizeMode.Normal;
             if (control is DetailBand detail)
             {
                 MultiColumn multi = detail.MultiColumn;
@@ -130,6 +135,7 @@ namespace DevExpress.XtraReports.UI
                 case nameof(ReportFooterBand): return new ReportFooterBand();
                 case nameof(XRPanel): return new XRPanel();
                 case nameof(XRLabel): return new XRLabel();
+                case nameof(XRPictureBox): return new XRPictureBox();
                 default: throw new FormatException("Unknown report control type: " + type);
             }
         }

@@ -2,6 +2,7 @@
 // Writes the report's pages as a PDF with PDFsharp; every font family is served as DejaVu Sans.
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using DevExpress.XtraPrinting;
@@ -25,7 +26,7 @@ namespace DevExpress.XtraReports.UI
                     page.Width = XUnit.FromInch(XtraReport.PageWidth / 100.0);
                     page.Height = XUnit.FromInch(XtraReport.PageHeight / 100.0);
                     // A page with nothing to draw gets no content stream at all.
-                    if (!reportPage.Items.Any(i => !string.IsNullOrEmpty(i.Text) || i.Borders != BorderSide.None))
+                    if (!reportPage.Items.Any(i => !string.IsNullOrEmpty(i.Text) || i.Borders != BorderSide.None || i.Image != null))
                         continue;
                     using (XGraphics g = XGraphics.FromPdfPage(page))
                     {
@@ -45,6 +46,19 @@ namespace DevExpress.XtraReports.UI
             if ((item.Borders & BorderSide.Top) != 0) g.DrawLine(XPens.Black, b.Left, b.Top, b.Right, b.Top);
             if ((item.Borders & BorderSide.Right) != 0) g.DrawLine(XPens.Black, b.Right, b.Top, b.Right, b.Bottom);
             if ((item.Borders & BorderSide.Bottom) != 0) g.DrawLine(XPens.Black, b.Left, b.Bottom, b.Right, b.Bottom);
+            if (item.Image != null)
+            {
+                var png = new MemoryStream();
+                item.Image.Save(png, ImageFormat.Png);
+                png.Position = 0;
+                XImage image = XImage.FromStream(png);
+                image.Interpolate = false;
+                XGraphicsState state = g.Save();
+                g.IntersectClip(new XRect(b.X, b.Y, b.Width, b.Height));
+                RectangleF r = item.ImageBounds;
+                g.DrawImage(image, new XRect(r.X, r.Y, r.Width, r.Height));
+                g.Restore(state);
+            }
             if (string.IsNullOrEmpty(item.Text))
                 return;
             ReportLayout.GetAlignment(item.Alignment, out StringAlignment horizontal, out StringAlignment vertical);
