@@ -48,10 +48,14 @@ namespace DevExpress.XtraReports.UI
             if ((item.Borders & BorderSide.Bottom) != 0) g.DrawLine(XPens.Black, b.Left, b.Bottom, b.Right, b.Bottom);
             if (item.Image != null)
             {
-                var png = new MemoryStream();
-                item.Image.Save(png, ImageFormat.Png);
-                png.Position = 0;
-                XImage image = XImage.FromStream(png);
+                XImage image;
+                using (var png = new MemoryStream())
+                {
+                    item.Image.Save(png, ImageFormat.Png);
+                    png.Position = 0;
+                    image = XImage.FromStream(png);
+                }
+                // Nearest pixel, so the bars of a barcode stay sharp when scaled.
                 image.Interpolate = false;
                 XGraphicsState state = g.Save();
                 g.IntersectClip(new XRect(b.X, b.Y, b.Width, b.Height));
