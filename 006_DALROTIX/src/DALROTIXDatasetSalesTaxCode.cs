@@ -20,8 +20,8 @@ namespace DALROTIX
 
 		#region Public methods
 		/// <summary>
-		/// Only the code TAX, compared without case, is taxable (the rule the order line rows
-		/// used before they asked here).
+		/// Only the code TAX, compared without case, is taxable, as 006's copy of OrderDetail
+		/// tests it in place.
 		/// </summary>
 		public static bool Taxable(string inCode)
 		{

@@ -31,7 +31,8 @@ namespace DALROTIX {
   
 		/// <summary>
 		/// Loads the license and company and builds the shared item dataset. A missing license or a
-		/// failed check is only logged as trial mode and the feature menus are left as they were.
+		/// failed check is logged as trial mode and makes the company parameters without the check
+		/// (makeCompanyAnyway); the feature menus are left as they were.
 		/// The wait form and the status message are closed in the finally block on every path.
 		/// </summary>
 		protected override void setupCompany(){

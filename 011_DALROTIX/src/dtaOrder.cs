@@ -24,8 +24,6 @@ namespace DALROTIX
             public OrderDataDataTable() : base("OrderData", b => new OrderDataRow(b)) { }
 
             public OrderDataRow NewOrderDataRow() => NewTypedRow();
-
-            public void AddOrderDataRow(OrderDataRow row) => Rows.Add(row);
         }
 
         public class OrderDataRow : TypedRow
@@ -47,8 +45,6 @@ namespace DALROTIX
             }
 
             public DetailDataRow NewDetailDataRow() => NewTypedRow();
-
-            public void AddDetailDataRow(DetailDataRow row) => Rows.Add(row);
         }
 
         public class DetailDataRow : TypedRow

@@ -12,12 +12,9 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButton
     {
-        public EditorButton() : this(ButtonPredefines.Ellipsis) { }
+        public EditorButton() { }
 
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
-
-        public ButtonPredefines Kind { get; set; }
-        public string Caption { get; set; } = "";
+        public EditorButton(ButtonPredefines kind) { }
     }
 
     public class EditorButtonCollection : NotifyingCollection<EditorButton> { }

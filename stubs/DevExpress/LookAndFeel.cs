@@ -12,13 +12,11 @@ namespace DevExpress.LookAndFeel
         public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
         public string SkinName { get; set; } = "Standard";
         public bool UseWindowsXPTheme { get; set; }
-        public bool UseDefaultLookAndFeel { get; set; } = true;
 
         public void SetStyle(LookAndFeelStyle style, bool useWindowsXPTheme, bool useDefaultLookAndFeel)
         {
             Style = style;
             UseWindowsXPTheme = useWindowsXPTheme;
-            UseDefaultLookAndFeel = useDefaultLookAndFeel;
         }
     }
 
@@ -47,11 +45,7 @@ namespace DevExpress.Skins
     {
         public static SkinManager Default { get; } = new SkinManager();
 
-        public List<SkinContainer> Skins { get; } = new List<SkinContainer>
-        {
-            new SkinContainer("Caramel"), new SkinContainer("Money Twins"), new SkinContainer("Lilian"),
-            new SkinContainer("The Asphalt World"), new SkinContainer("iMaginary"), new SkinContainer("Black"), new SkinContainer("Blue")
-        };
+        public List<SkinContainer> Skins { get; } = new List<SkinContainer>();
 
         public static void EnableFormSkins() { }
 
@@ -63,12 +57,11 @@ namespace DevExpress.UserSkins
 {
     public static class BonusSkins
     {
-        /// <summary>Adds the bonus skins' names to the skin list.</summary>
+        /// <summary>Adds to the skin list the one skin the code names (Appearance's "Glass Oceans").</summary>
         public static void Register()
         {
-            foreach (string name in new[] { "Coffee", "Liquid Sky", "London Liquid Sky", "Glass Oceans", "Stardust" })
-                if (!DevExpress.Skins.SkinManager.Default.Skins.Exists(s => s.SkinName == name))
-                    DevExpress.Skins.SkinManager.Default.Skins.Add(new DevExpress.Skins.SkinContainer(name));
+            if (!DevExpress.Skins.SkinManager.Default.Skins.Exists(s => s.SkinName == "Glass Oceans"))
+                DevExpress.Skins.SkinManager.Default.Skins.Add(new DevExpress.Skins.SkinContainer("Glass Oceans"));
         }
     }
 }

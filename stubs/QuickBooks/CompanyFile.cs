@@ -133,11 +133,6 @@ namespace DALROTIX.Quick.Interop.QBXMLRP2
             return null;
         }
 
-        public XmlElement FindListByID(string listID)
-        {
-            return Root.ChildNodes.OfType<XmlElement>().FirstOrDefault(e => Text(e, "ListID") == listID);
-        }
-
         public XmlElement FindTxn(string txnID)
         {
             return Root.ChildNodes.OfType<XmlElement>().FirstOrDefault(e => Text(e, "TxnID") == txnID);

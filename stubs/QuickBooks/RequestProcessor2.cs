@@ -39,8 +39,6 @@ namespace DALROTIX.Quick.Interop.QBXMLRP2
 
         public void PutUnattendedModePref(QBXMLRPUnattendedModePrefType pref) { UnattendedModePref = pref; }
         public void PutPersonalDataPref(QBXMLRPPersonalDataPrefType pref) { PersonalDataPref = pref; }
-        public QBXMLRPUnattendedModePrefType GetUnattendedModePref() { return UnattendedModePref; }
-        public QBXMLRPPersonalDataPrefType GetPersonalDataPref() { return PersonalDataPref; }
     }
 
     /// <summary>Stands for the COM indexed property QBXMLVersionsForSession[ticket].</summary>
@@ -70,11 +68,6 @@ namespace DALROTIX.Quick.Interop.QBXMLRP2
         public AuthPreferences AuthPreferences { get; private set; }
         public VersionsForSession QBXMLVersionsForSession { get; private set; }
         public string ApplicationName { get; private set; }
-
-        public void OpenConnection(string appID, string appName)
-        {
-            OpenConnection2(appID, appName, QBXMLRPConnectionType.localQBD);
-        }
 
         public void OpenConnection2(string appID, string appName, QBXMLRPConnectionType connType)
         {
@@ -125,16 +118,6 @@ namespace DALROTIX.Quick.Interop.QBXMLRP2
             {
                 return new RequestHandler(company).Process(inputRequest);
             }
-        }
-
-        public string ProcessSubscription(string inputRequest)
-        {
-            throw QBErrors.Make(QBErrors.ParseError, "Subscriptions are not supported by this stand-in.");
-        }
-
-        public string GetCurrentCompanyFileName(string ticket)
-        {
-            return Company(ticket).Path;
         }
 
         public void EndSession(string ticket)

@@ -68,7 +68,6 @@ namespace DALROTIX.Quick
         public string PurchaseDescription { get { return fldPurchaseDescription; } set { fldPurchaseDescription = value; } }
         public string ManufacturersPartNumber { get { return fldManufacturerPartNumber; } set { fldManufacturerPartNumber = value; } }
         public double SalesPrice { get { return fldSalesPrice; } set { fldSalesPrice = value; } }
-        public double SalesPricePercent { get { return fldSalesPricePercent; } set { fldSalesPricePercent = value; } }
         public double PurchaseCost { get { return fldPurchaseCost; } set { fldPurchaseCost = value; } }
         public double AverageCost { get; set; }
         public double QuantityOnHand { get; set; }
@@ -80,7 +79,6 @@ namespace DALROTIX.Quick
         public string SalesTaxCodeName { get { return fldSalesTaxCode.FullName; } set { fldSalesTaxCode = new FullNameListID(value); } }
         public string IncomeAccountName { get { return fldIncomeAccount.FullName; } set { fldIncomeAccount = new FullNameListID(value); } }
         public string COGSAccountName { get { return fldCOGSAccount.FullName; } set { fldCOGSAccount = new FullNameListID(value); } }
-        public string ExpenseAccountName { get { return fldExpenseAccount.FullName; } set { fldExpenseAccount = new FullNameListID(value); } }
         public string AssetAccountName { get { return fldAssetAccount.FullName; } set { fldAssetAccount = new FullNameListID(value); } }
         public FullNameListID AssetAccount { get { return fldAssetAccount; } set { fldAssetAccount = value ?? new FullNameListID(); } }
         public string PreferredVendorName { get { return fldPreferredVendorRef.FullName; } set { fldPreferredVendorRef = new FullNameListID(value); } }
