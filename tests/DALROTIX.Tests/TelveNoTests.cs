@@ -339,9 +339,6 @@ namespace DALROTIX.Tests
         public void TelbebexFileAddsItsCustomerAndInvoiceAndShowsTheResults()
         {
             TelveNoParm parm = OpenCompany();
-            // The terms and sales rep that the import gives a new customer
-            AddListEntry(parm.CurrentSession, "StandardTerms", "Name", "Due on Receipt");
-            AddListEntry(parm.CurrentSession, "SalesRep", "Initial", "TELBEBEX1");
             parm.CreditCard.Enabled = true;
             parm.SAFEID.Value = "Region";
             parm.TELBEBEXDevelopment.Value = "Ship Notes";
@@ -380,15 +377,6 @@ namespace DALROTIX.Tests
             Assert.Equal("Retail", invoice.Class);
             Assert.Equal(75.0, ((InvoiceDetail)invoice.DetailLines[0]).Amount);
             Assert.Equal("Lakeside", invoice.getField("Ship Notes"));
-        }
-
-        private static void AddListEntry(Session session, string list, string field, string name)
-        {
-            System.Xml.XmlElement add;
-            System.Xml.XmlDocument request = session.MakeRequest(list + "AddRq", list + "Add", out add);
-            session.AppendRequest(request, add, field, name);
-            string message;
-            Assert.True(session.Response(request, list + "AddRs", list, 1.0, out _, out _, out message), message);
         }
 
         /// <summary>A card number as the TELBEBEX files carry it: AES with the code's pass phrase and vector</summary>
