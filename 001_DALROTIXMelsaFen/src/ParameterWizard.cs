@@ -82,12 +82,13 @@ namespace DALROTIX.MelsaFen
 		/// </summary>
 		private void ParameterWizard_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			// Abort closes without consulting Closeup; every other close, including Cancel and the
-			// window's close button, must pass Closeup first.
+			// Abort closes without consulting Closeup; every other close with a chosen setting,
+			// including Cancel and the window's close button, must pass Closeup first.
 			if (DialogResult == DialogResult.Abort)
 				return;
-			// EditValue is unboxed to bool, so it must hold true or false here; a null value makes
-			// the cast throw.
+			// With no setting chosen there is nothing for Closeup to check, so the dialog closes.
+			if (rgEnabled.EditValue == null)
+				return;
 			if (!Closeup((bool)rgEnabled.EditValue))
 				e.Cancel = true;
 		}
