@@ -160,13 +160,13 @@ namespace DALROTIX
 			}
 			// Scaling moves the kept decimals left of the point, so 1.231 with "+2" becomes 123.1,
 			// ceils to 124 and returns 1.24; with "-2" it returns 1.23.
-			double total = roundValue * Math.Pow(10, precision);
+			decimal total = (decimal)roundValue * (decimal)Math.Pow(10, precision);
 			if (roundUp == "+") {
 				total = Math.Ceiling(total);
 			} else {
 				total = Math.Floor(total);
 			}
-			return total / Math.Pow(10, precision);
+			return (double)(total / (decimal)Math.Pow(10, precision));
 		}
 		static bool parseRoundingDetail(string rounding, out string roundUp, out int precision) {
 			roundUp = "*";
@@ -188,9 +188,10 @@ namespace DALROTIX
 			}
 			catch (Exception e) {
 				DALROTIXInfo.CurrentLogger.logError(e.Message);
+				return false;
 			}
-			// An exception is logged and still returns true, leaving the defaults "*" with
-			// precision 0.
+			// An exception is logged and returns false, so the caller falls back to the saved
+			// preference.
 			return true;
 		}
 	}
