@@ -447,7 +447,7 @@ namespace DALROTIX
             {
               // When several rows are selected, only the first one is used.
               selRows = view.GetSelectedRows();
-              if (selRows != null && selRows.Length > 0)
+              if (selRows != null && selRows.Length > 0 && view.GetDataRow(selRows[0]) != null)
               {
                 System.Data.DataRow row = view.GetDataRow(selRows[0]);
                 vendorName = (string)row["VendorName"];

@@ -597,7 +597,7 @@ namespace DALROTIX
 			if (grid != null)
 			{
 				rows = grid.GetSelectedRows();
-				if (rows != null && rows.Length > 0)
+				if (rows != null && rows.Length > 0 && grid.GetDataRow(rows[0]) != null)
 				{
 					// Only the first selected row is used, even when several are selected.
 					System.Data.DataRow dr = grid.GetDataRow(rows[0]);
