@@ -913,7 +913,11 @@ namespace DALROTIX.Quick {
 		/// <returns>An Item object</returns>
 		public Item ComponentItem {
 			get {return componentItem;}
-			set {componentItem = value;}
+			set {
+				componentItem = value;
+				if (value != null)
+					Initialized = true;
+			}
 		}
 		
 		/// <summary>
