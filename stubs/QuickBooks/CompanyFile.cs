@@ -23,7 +23,6 @@ namespace DALROTIX.Quick.Interop.QBXMLRP2
         /// <summary>Query request base name -> tables it reads, where it is not simply the same name.</summary>
         private static readonly Dictionary<string, string[]> QueryTables = new Dictionary<string, string[]> {
             { "Item", ItemTables },
-            { "ItemAsset", new[] { "ItemFixedAsset" } },
             { "Terms", new[] { "StandardTerms", "DateDrivenTerms" } },
             { "Entity", EntityTables },
             { "Preferences", new[] { "Preferences" } },

@@ -38,6 +38,7 @@ namespace DALROTIX.Quick
         public Asset(Item inItem)
             : base(inItem.CurrentSession)
         {
+            this.itemType = enObjectType.Asset;
             this.TransferIn(inItem.Data);
         }
 
@@ -57,12 +58,12 @@ namespace DALROTIX.Quick
 
         protected override string QueryRequest()
         {
-            return ("ItemAssetQueryRq");
+            return ("ItemFixedAssetQueryRq");
         }
 
         protected override string QueryResponse()
         {
-            return ("ItemAssetQueryRs");
+            return ("ItemFixedAssetQueryRs");
         }
 
         public override enObjectType ObjectType()

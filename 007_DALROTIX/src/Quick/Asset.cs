@@ -50,12 +50,12 @@ namespace DALROTIX.Quick
 
         protected override string QueryRequest()
         {
-            return "ItemAssetQueryRq";
+            return "ItemFixedAssetQueryRq";
         }
 
         protected override string QueryResponse()
         {
-            return "ItemAssetQueryRs";
+            return "ItemFixedAssetQueryRs";
         }
 
         public override enObjectType ObjectType()
