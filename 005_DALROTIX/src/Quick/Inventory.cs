@@ -16,12 +16,13 @@ namespace DALROTIX.Quick
 		}
 
 		/// <summary>
-		/// This constructor neither calls Clear nor sets itemType, so items loaded from a query
-		/// keep the base default type.
+		/// This constructor does not call Clear; it sets itemType so items loaded from a query
+		/// report the inventory type.
 		/// </summary>
 		private Inventory(XmlNode inData, Session inSession)
 		: base(inSession) {
 			TransferIn(inData);
+			itemType = enObjectType.itInventory;
 		}
 
 		//	Construct from an item that may be of any type
