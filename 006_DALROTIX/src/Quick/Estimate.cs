@@ -136,8 +136,7 @@ namespace DALROTIX.Quick
 			DALROTIXQuickInvoice.InvoiceDataRow row = base.OrderRow(dsOrder, loop);
 			// Specific estimate data
 			row.IsActive = this.fldIsActive;
-			// The base is called a second time here and that result is returned.
-			return base.OrderRow(dsOrder, loop);
+			return row;
 		}
 		
 		/// <summary>
