@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Globalization;
 
 namespace DALROTIX.Quick {
     /// <summary>
@@ -165,11 +166,11 @@ namespace DALROTIX.Quick {
                         fldIsFinanceCharge = false;
                     }
                 } else if (xnodeRet.Name.Equals("AppliedAmount")) {
-                    // Double.Parse uses the current culture, so where the decimal separator is a
-                    // comma a value like "12.50" may fail or be read wrongly.
-                    fldAppliedAmount = Double.Parse(xnodeRet.InnerText);
+                    // Double.Parse uses the invariant culture, so a value like "12.50" reads the
+                    // same whatever the decimal separator of the current culture.
+                    fldAppliedAmount = Double.Parse(xnodeRet.InnerText, CultureInfo.InvariantCulture);
                 } else if (xnodeRet.Name.Equals("BalanceRemaining")) {
-                    fldBalanceRemaining =  Double.Parse(xnodeRet.InnerText);
+                    fldBalanceRemaining =  Double.Parse(xnodeRet.InnerText, CultureInfo.InvariantCulture);
                 } else if (xnodeRet.Name.Equals("IsPaid")) {
                     if (xnodeRet.InnerText == "true") {
                         fldIsPaid = true;
@@ -177,7 +178,7 @@ namespace DALROTIX.Quick {
                         fldIsPaid = false;
                     }
                 } else if (xnodeRet.Name.Equals("SuggestedDiscountAmount")) {
-                    fldSuggestedDiscountAmount = Double.Parse(xnodeRet.InnerText);
+                    fldSuggestedDiscountAmount = Double.Parse(xnodeRet.InnerText, CultureInfo.InvariantCulture);
                 } else if (xnodeRet.Name.Equals("SuggestedDiscountDate")) {
                     fldSuggestedDiscountDate = xmlToDateTime(xnodeRet.InnerText);
                 } else if (xnodeRet.Name.Equals("InvoiceLineGroupRet")) {
