@@ -189,6 +189,10 @@ namespace DALROTIX.Quick
 						{fldDescription = xnode1.InnerText;} 
 					else if(xnode1.Name.Equals("Quantity")) 			
 						{fldQuantity = xmlToDouble(xnode1.InnerText);} 
+					else if(xnode1.Name.Equals("CustomerRef"))
+						{fldCustomer = new FullNameListID(xnode1);}
+					else if(xnode1.Name.Equals("BillableStatus"))
+						{fldBillableStatus = !xnode1.InnerText.Equals("NotBillable");}
 					else if(xnode1.Name.Equals("Cost"))
 						{fldCost = xmlToDouble(xnode1.InnerText);} 
 					else if(xnode1.Name.Equals("ClassRef")) 				
