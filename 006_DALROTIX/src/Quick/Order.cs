@@ -1003,8 +1003,8 @@ namespace DALROTIX.Quick
         }        
 
         /// <summary>
-        /// A group line gets only its converted child lines, while a plain line is copied field by
-        /// field. Returns null after logging if anything throws.
+        /// A group line gets its own fields copied and then its converted child lines, while a
+        /// plain line is copied field by field. Returns null after logging if anything throws.
         /// </summary>
         public static InvoiceDetail SalesOrderToInvoiceDetail(SalesOrderDetail soDetail, Session inSession)
         {
@@ -1013,6 +1013,7 @@ namespace DALROTIX.Quick
                 InvoiceDetail ivDetail = new InvoiceDetail(inSession);
                 if (soDetail.IsGroup)
                 {
+                    DetailToDetail((OrderDetail)soDetail, ivDetail);
                     if (soDetail.GroupLines != null)
                     {
                         foreach (SalesOrderDetail child in soDetail.GroupLines)
