@@ -64,6 +64,7 @@ namespace DALROTIX.Quick
         public OrderDetail(DALROTIXQuickInvoice.DetailDataRow workRow, enOrderRate ratetype, Session inSession)
             : base(" ", inSession)
         {
+            this.Clear();
             try
             {
                 OrderID = workRow.OrderID;
