@@ -314,9 +314,11 @@ namespace DALROTIX.Quick
 						PriceLevelDetail method = kpr.Value;
 						if(method.FullName==inItem)
 						{
-							// The stored value is returned as is, even when IsPercentage marks it
-							// as a percent rather than a price.
-							newRate = method.CustomPrice;
+							// A percent detail marks up the original rate by that percent, as the
+							// fixed percentage does; a price detail is returned as is.
+							if(method.IsPercentage)
+							{ newRate = Math.Round(inRate + (inRate * (method.CustomPrice / 100.00)),2); }
+							else { newRate = method.CustomPrice; }
 							return true;
 						}
 					}
@@ -461,6 +463,7 @@ namespace DALROTIX.Quick
 				msgElements = "PriceLevelRet";
 			}
 			XmlNodeList	nlSearch;
+			List<string>	dlLister = new List<string>();
 			try
 			{
 				XmlDocument	doc;
@@ -490,7 +493,6 @@ namespace DALROTIX.Quick
 				}
 				else
 				{ 
-					List<string>	dlLister = new List<string>();
 					foreach(KeyValuePair<string,PriceLevelDetail> kpDet in detailList)
 					{
 						PriceLevelDetail	detail = kpDet.Value;
@@ -518,16 +520,16 @@ namespace DALROTIX.Quick
 							localSession.AppendRequest(doc,pnDetail,"CustomPrice",CCRQConvert.Price(detail.CustomPrice));
 						}
 					}
-					// Removal happens after the loop because a SortedList cannot be changed while
-					// it is being enumerated.
-					foreach(string strRemove in dlLister)
-					{
-						detailList.Remove(strRemove);
-					}
 				}
 				// On a rejected request the method returns false with the message from Response,
-				// and ID, EditSequence and status stay as they were.
+				// and ID, EditSequence, details and status stay as they were.
 				if(!localSession.Response(doc,msgResponse,FullName,minLevel,out doc,out nlSearch,out message)){ return false; }
+				// Removal happens only once the request was accepted, and after the loop because
+				// a SortedList cannot be changed while it is being enumerated.
+				foreach(string strRemove in dlLister)
+				{
+					detailList.Remove(strRemove);
+				}
 			}
 			catch(Exception ex)
 			{
