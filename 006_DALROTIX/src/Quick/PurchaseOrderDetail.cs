@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Xml;
 using DALROTIX;
 
@@ -384,25 +385,25 @@ namespace DALROTIX.Quick
 					else if (item.Name.Equals ("Desc"))			// Desc
 						fldDescription = item.InnerText;
 					else if (item.Name.Equals ("Quantity"))				// Quantity
-						fldQuantity = double.Parse(item.InnerText);
+						fldQuantity = double.Parse(item.InnerText, CultureInfo.InvariantCulture);
 					else if (item.Name.Equals ("UnitOfMeasure"))			// UnitOfMeasure
 						fldUnitOfMeasure = item.InnerText;
 					else if (item.Name.Equals ("OverrideUOMSetRef"))			// UOMSet
 						fldUOMSet = new FullNameListID(item);
 					else if (item.Name.Equals ("Rate"))					// Rate
-						fldRate = double.Parse(item.InnerText);
+						fldRate = double.Parse(item.InnerText, CultureInfo.InvariantCulture);
 					else if (item.Name.Equals ("ClassRef"))					// ClassRef
 						fldClass = new FullNameListID(item);
 					else if (item.Name.Equals ("Amount"))				// Amount
-						fldAmount = double.Parse(item.InnerText);
+						fldAmount = double.Parse(item.InnerText, CultureInfo.InvariantCulture);
 					else if (item.Name.Equals ("TotalAmount"))			// TotalAmount, used in lieu of Amount for groups.
-						fldAmount = double.Parse(item.InnerText);
+						fldAmount = double.Parse(item.InnerText, CultureInfo.InvariantCulture);
 					else if (item.Name.Equals ("CustomerRef"))		// CustomerRef
 						fldCustomer = new FullNameListID(item);
 					else if (item.Name.Equals ("ServiceDate"))				// ServicDate
 						fldServiceDate = xmlToDateTime(item.InnerText);
 					else if (item.Name.Equals ("ReceivedQuantity"))					// ReceivedQuantity
-						fldReceivedQuantity = double.Parse(item.InnerText);
+						fldReceivedQuantity = double.Parse(item.InnerText, CultureInfo.InvariantCulture);
 					else if (item.Name.Equals ("IsManuallyClosed"))		// IsManuallyClosed
 					{
 						// Only the exact text "true" counts as true. "1" or "True" reads as false.
@@ -492,6 +493,7 @@ namespace DALROTIX.Quick
 				// assume quantity of 1 for group if none specified
 				if (this.Quantity==0.0)
 					this.Quantity =1;
+				localSession.AppendRequest (xdocRequest, xelmAdd, "Quantity", CCRQConvert.Quantity(Quantity));
 
 				if (AllowAddDataExt)
 				{
