@@ -163,14 +163,18 @@ namespace DALROTIX
 				{
 					work.Save();
 				}
-				// This reset is skipped if a parmlet throws, leaving HoldOffOnWriting set to true
-				// after the logged failure.
+				// Writing is released before the common file is written; the finally block also
+				// releases it if a parmlet throws.
 				DALROTIXParmBase.HoldOffOnWriting = false;
 	            base.WriteSettings();    //write to the common file;
 			}
 			catch (Exception ex)
 			{
 				DALROTIXInfo.CurrentLogger.logCritical(ex.Message);
+			}
+			finally
+			{
+				DALROTIXParmBase.HoldOffOnWriting = false;
 			}
         }
 
