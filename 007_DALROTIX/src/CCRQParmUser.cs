@@ -94,8 +94,8 @@ namespace DALROTIX
 
         /// <summary>
         /// Repeats the wizard until it returns OK; a cancel leaves the loop only when allowAbort is
-        /// true. An exception is swallowed and the wizard shows again, even when aborting is
-        /// allowed.
+        /// true. An exception is reported and the user may retry; otherwise the loop ends, or the
+        /// exception propagates when aborting is not allowed.
         /// </summary>
         private void getLocation(Boolean allowAbort, Boolean reset)
         {
@@ -131,9 +131,20 @@ namespace DALROTIX
                         break;
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    DialogResult r = XtraMessageBox.Show(ex.Message,
+                        "Common location",
+                        MessageBoxButtons.RetryCancel,
+                        MessageBoxIcon.Error);
+                    if (r != DialogResult.Retry)
+                    {
+                        if (allowAbort)
+                        {
+                            break;
+                        }
+                        throw;
+                    }
                 }
 
             }
