@@ -49,11 +49,11 @@ namespace DALROTIX
         }
 
         /// <summary>
-        /// Defaults to the detail request type with "SalesByItemSummary" as the report name.
+        /// Defaults to the summary request type with "SalesByItemSummary" as the report name.
         /// </summary>
         public XmlDocument Find()
         {
-            return Query(false, "SalesByItemSummary");
+            return Query(true, "SalesByItemSummary");
         }
 
         public XmlDocument Find(bool summary, string reportName)
