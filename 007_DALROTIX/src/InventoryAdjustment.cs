@@ -597,13 +597,13 @@ namespace DALROTIX
                         }
                         else if (XMLnd.Name.Equals("QuantityDifference"))
                         {
-                            // double.Parse uses the current culture, so the decimal separator must
-                            // match it. A parse failure is logged and the field stays at 0.
-                            Quantity = double.Parse(XMLnd.InnerText);
+                            // double.Parse uses the invariant culture, so the decimal separator is
+                            // a dot. A parse failure is logged and the field stays at 0.
+                            Quantity = double.Parse(XMLnd.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else if (XMLnd.Name.Equals("ValueDifference"))
                         {
-                            Value = double.Parse(XMLnd.InnerText);
+                            Value = double.Parse(XMLnd.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                         }
                     }
                     catch (Exception Exp)
