@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Globalization;
 
 namespace DALROTIX.Quick
 {
@@ -141,9 +142,9 @@ namespace DALROTIX.Quick
                     else if (child.Name.Equals("Desc"))
                         Description = child.InnerText;
                     else if (child.Name.Equals("QuantityOnHand"))
-                        QuantityOnHand = double.Parse(child.InnerText);
+                        QuantityOnHand = double.Parse(child.InnerText, CultureInfo.InvariantCulture);
                     else if (child.Name.Equals("QuantityNeeded"))
-                        QuantityNeeded = double.Parse(child.InnerText);
+                        QuantityNeeded = double.Parse(child.InnerText, CultureInfo.InvariantCulture);
                 }
                 catch (Exception e)
                 {
