@@ -103,9 +103,9 @@ namespace DALROTIX.Quick
                 }
                 else if (xnodeRet.Name.Equals("CreditRemaining"))
                 {
-                    // double.Parse uses the current culture, so the value depends on the decimal
-                    // separator of the machine it runs on.
-                    fldCreditRemaining = double.Parse(xnodeRet.InnerText);
+                    // double.Parse uses the invariant culture, so the value does not depend on the
+                    // decimal separator of the machine it runs on.
+                    fldCreditRemaining = double.Parse(xnodeRet.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (xnodeRet.Name.Equals("CreditMemoLineGroupRet"))
                 {
