@@ -1167,6 +1167,9 @@ namespace DALROTIX.Quick
 			JobProjectedEndDate = new DateTime(0);
 			JobEndDate = new DateTime(0);
 			JobDesc = "";
+			_ClassRef = new FullNameListID();
+			_Currency = new FullNameListID();
+			_JobTypeRef = new FullNameListID();
 		}
 
 		public void ClearCreditLimit()
