@@ -95,8 +95,8 @@ namespace DALROTIX.Quick
 					xElmItem.AppendChild(xDoc.CreateElement("TxnLineID")).InnerText = transactionID;
 				}
 
-				// A value of exactly one space leaves out DataExtValue.
-				if (ExtFieldValue != " ")
+				// A value of exactly one space, or a delete request, leaves out DataExtValue.
+				if (ExtFieldValue != " " && !DALROTIXConvert.IsBlank(ExtFieldValue))
 					xElmItem.AppendChild(xDoc.CreateElement("DataExtValue")).InnerText = ExtFieldValue;
 				if (!localSession.Response(xDoc, strResponse, FullName, 2.0, out xDocRet, out xErrorRets, out message))
 					return false;
