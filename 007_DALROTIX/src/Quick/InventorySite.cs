@@ -307,15 +307,17 @@ namespace DALROTIX.Quick {
                 if (SiteList == null)
                 {
                     InventorySite cust = new InventorySite(Session.ActiveSession);
-                    // Only the first call's includeBin affects the cache; later calls return the
-                    // cached list whatever flag they pass, and ListFind may have built it with
-                    // bins already.
-                    SiteList = cust.SortList(includeBin);
+                    // The cache is always built with bins; with includeBin false only top-level
+                    // sites are listed from it.
+                    SiteList = cust.SortList(true);
                 }
 
-                foreach (String key in SiteList.Keys)
+                foreach (KeyValuePair<String, InventorySite> entry in SiteList)
                 {
-                    outputList.Add(key);
+                    if (includeBin || DALROTIXConvert.IsBlank(entry.Value.ParentSite.FullName))
+                    {
+                        outputList.Add(entry.Key);
+                    }
                 }
             }
             catch
