@@ -130,11 +130,11 @@ namespace DALROTIX.Quick
                 }
                 else if (xnodeRet.Name.Equals("AppliedAmount"))
                 {
-                    fldAppliedAmount = Double.Parse(xnodeRet.InnerText);
+                    fldAppliedAmount = Double.Parse(xnodeRet.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (xnodeRet.Name.Equals("BalanceRemaining"))
                 {
-                    fldBalanceRemaining = Double.Parse(xnodeRet.InnerText);
+                    fldBalanceRemaining = Double.Parse(xnodeRet.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (xnodeRet.Name.Equals("IsPaid"))
                 {
@@ -145,7 +145,7 @@ namespace DALROTIX.Quick
                 }
                 else if (xnodeRet.Name.Equals("SuggestedDiscountAmount"))
                 {
-                    SuggestedDiscountAmount = Double.Parse(xnodeRet.InnerText);
+                    SuggestedDiscountAmount = Double.Parse(xnodeRet.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (xnodeRet.Name.Equals("SuggestedDiscountDate"))
                 {
