@@ -203,6 +203,10 @@ namespace DALROTIX.Quick
 						fldQuantity = xmlToDouble(node.InnerText);
 					else if ( node.Name.Equals("Cost") )
 						fldCost = xmlToDouble(node.InnerText);
+					else if ( node.Name.Equals("CustomerRef") )
+						fldCustomer = new FullNameListID(node);
+					else if ( node.Name.Equals("BillableStatus") )
+						fldBillableStatus = !node.InnerText.Equals("NotBillable");
 					else if ( node.Name.Equals("ClassRef") )
 						fldClass = new FullNameListID(node);
 					else if ( node.Name.Equals("Amount") )
