@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using DALROTIX.Quick;
 using Xunit;
@@ -75,26 +76,36 @@ namespace DALROTIX.Tests
         [Fact]
         public void InvoiceIsAddedWithLinesAndReadBack()
         {
-            using (Session session = OpenSampleCompany())
+            // On a machine whose decimal separator is a comma, as the XML's numbers keep a point
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
             {
-                Invoice invoice = new Invoice(session);
-                invoice.CustomerName = "Brightline Retail";
-                invoice.TxnDate = new DateTime(2024, 3, 5);
-                invoice.AddDetail(Line(session, "Frame Kit", 2, 58.0), enObjectType.Assembly);
-                invoice.AddDetail(Line(session, "Hex Bolt M8", 10, 2.5), enObjectType.Inventory);
-                string message;
-                Assert.True(invoice.Add(null, out message), message);
-                Assert.False(string.IsNullOrEmpty(invoice.ID));
+                using (Session session = OpenSampleCompany())
+                {
+                    Invoice invoice = new Invoice(session);
+                    invoice.CustomerName = "Brightline Retail";
+                    invoice.TxnDate = new DateTime(2024, 3, 5);
+                    invoice.AddDetail(Line(session, "Frame Kit", 2, 58.0), enObjectType.Assembly);
+                    invoice.AddDetail(Line(session, "Hex Bolt M8", 10, 2.5), enObjectType.Inventory);
+                    string message;
+                    Assert.True(invoice.Add(null, out message), message);
+                    Assert.False(string.IsNullOrEmpty(invoice.ID));
 
-                Invoice again = new Invoice(session);
-                Assert.True(again.Find(new Filter(enFilterType.TxnID, invoice.ID), new Filter(enFilterType.IncludeLineItems)));
-                Assert.Equal("Brightline Retail", again.CustomerName);
-                Assert.Equal(new DateTime(2024, 3, 5), again.TxnDate);
-                List<InvoiceDetail> lines = again.DetailLines.Cast<InvoiceDetail>().ToList();
-                Assert.Equal(new[] { "Frame Kit", "Hex Bolt M8" }, lines.Select(l => l.ItemRefName));
-                Assert.Equal(new[] { 2.0, 10.0 }, lines.Select(l => l.Quantity));
-                Assert.Equal(new[] { 58.0, 2.5 }, lines.Select(l => l.Amount));
-                Assert.Equal(60.5, again.SubTotal, 2);
+                    Invoice again = new Invoice(session);
+                    Assert.True(again.Find(new Filter(enFilterType.TxnID, invoice.ID), new Filter(enFilterType.IncludeLineItems)));
+                    Assert.Equal("Brightline Retail", again.CustomerName);
+                    Assert.Equal(new DateTime(2024, 3, 5), again.TxnDate);
+                    List<InvoiceDetail> lines = again.DetailLines.Cast<InvoiceDetail>().ToList();
+                    Assert.Equal(new[] { "Frame Kit", "Hex Bolt M8" }, lines.Select(l => l.ItemRefName));
+                    Assert.Equal(new[] { 2.0, 10.0 }, lines.Select(l => l.Quantity));
+                    Assert.Equal(new[] { 58.0, 2.5 }, lines.Select(l => l.Amount));
+                    Assert.Equal(60.5, again.SubTotal, 2);
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
             }
         }
 

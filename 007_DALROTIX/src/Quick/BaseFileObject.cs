@@ -907,14 +907,14 @@ namespace DALROTIX.Quick
         }
 
         /// <summary>
-        /// Null, empty or unparseable text gives 0.0. Double.Parse uses the current culture, so the
-        /// decimal separator depends on the machine settings.
+        /// Null, empty or unparseable text gives 0.0. Double.Parse uses the invariant culture, as
+        /// the values in the XML always use a decimal point.
         /// </summary>
         public static double xmlToDouble(string input)
         {
             try
             {
-                return Double.Parse(input);
+                return Double.Parse(input, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {

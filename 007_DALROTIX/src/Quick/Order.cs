@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Xml;
 using DALROTIX.Quick;
 
@@ -179,10 +180,9 @@ namespace DALROTIX.Quick
                         EditSequence = n.InnerText;
                     }
                     else if (n.Name.Equals("TxnNumber")) {
-                        // int.Parse and double.Parse use the current culture. A decimal comma
-                        // culture could misread values like "1.50", and the resulting exception
-                        // only loses that one field.
-                        fldTxnNumber = int.Parse(n.InnerText);
+                        // int.Parse and double.Parse use the invariant culture, as the values
+                        // in the XML always use a decimal point.
+                        fldTxnNumber = int.Parse(n.InnerText, CultureInfo.InvariantCulture);
                     }
                     else if (n.Name.Equals("CustomerRef")) {
                         fldEntity = new FullNameListID(n);
@@ -224,16 +224,16 @@ namespace DALROTIX.Quick
                         fldShipMethod = new FullNameListID(n);
                     }
                     else if (n.Name.Equals("Subtotal")) {
-                        SubTotal = double.Parse(n.InnerText);
+                        SubTotal = double.Parse(n.InnerText, CultureInfo.InvariantCulture);
                     }
                     else if (n.Name.Equals("ItemSalesTaxRef")) {
                         fldItemSalesTax = new FullNameListID(n);
                     }
                     else if (n.Name.Equals("SalesTaxPercentage")) {
-                        fldSalesTaxPercentage = double.Parse(n.InnerText);
+                        fldSalesTaxPercentage = double.Parse(n.InnerText, CultureInfo.InvariantCulture);
                     }
                     else if (n.Name.Equals("SalesTaxTotal")) {
-                        fldSalesTaxTotal = double.Parse(n.InnerText);
+                        fldSalesTaxTotal = double.Parse(n.InnerText, CultureInfo.InvariantCulture);
                     }
                     else if (n.Name.Equals("LinkedTxn"))
                     {
@@ -266,7 +266,7 @@ namespace DALROTIX.Quick
                                 }
                                 else if (_tmpNode.Name.Equals("Amount"))
                                 {
-                                    _LinkedTxnList.Amount = DALROTIXConvert.Double(_tmpNode.InnerText);
+                                    _LinkedTxnList.Amount = xmlToDouble(_tmpNode.InnerText);
                                 }
                             }
 
@@ -284,7 +284,7 @@ namespace DALROTIX.Quick
                     }
                     else if (n.Name.Equals("ExchangeRate"))
                     {
-                        fldExchangeRate = double.Parse(n.InnerText);
+                        fldExchangeRate = double.Parse(n.InnerText, CultureInfo.InvariantCulture);
                     }
                     else if (n.Name.Equals("CurrencyRef"))
                     {
@@ -292,11 +292,11 @@ namespace DALROTIX.Quick
                     }
                     else if (n.Name.Equals("BalanceRemainingInHomeCurrency"))
                     {
-                        fldBalanceRemainingInHomeCurrency = double.Parse(n.InnerText);
+                        fldBalanceRemainingInHomeCurrency = double.Parse(n.InnerText, CultureInfo.InvariantCulture);
                     }
                     else if (n.Name.Equals("CreditRemainingInHomeCurrency"))
                     {
-                        fldBalanceRemainingInHomeCurrency = double.Parse(n.InnerText);
+                        fldBalanceRemainingInHomeCurrency = double.Parse(n.InnerText, CultureInfo.InvariantCulture);
                     }
                     else if (n.Name.Equals("Memo")) {
                         Memo = n.InnerText;
@@ -331,10 +331,10 @@ namespace DALROTIX.Quick
                         fldCustomerSalesTaxCode = new FullNameListID(n);
                     }
                     else if (n.Name.Equals("Tax1Total")) {
-                        GSTTax = double.Parse(n.InnerText);
+                        GSTTax = double.Parse(n.InnerText, CultureInfo.InvariantCulture);
                     }
                     else if (n.Name.Equals("Tax2Total")) {
-                        fldCanTax2Total = double.Parse(n.InnerText);
+                        fldCanTax2Total = double.Parse(n.InnerText, CultureInfo.InvariantCulture);
                     }
                     else if (n.Name.Equals("Other")) {
                         fldOther = n.InnerText;
@@ -1101,7 +1101,7 @@ namespace DALROTIX.Quick
         public string CustomerID
         {
             get { return fldEntity.ListID; }
-            set { fldEntity = new FullNameListID(value); }
+            set { fldEntity = new FullNameListID(value, ""); }
         }
 
         public string CustomerName
@@ -1406,10 +1406,11 @@ namespace DALROTIX.Quick
             try
             {
                 InvoiceDetail localLine = new InvoiceDetail(inSession);
-                // For a group line, only the converted child lines are kept. The group line's own
-                // fields are not copied. A child that fails comes back as null and is skipped.
+                // For a group line, the group line's own fields are copied and then its converted
+                // child lines are kept. A child that fails comes back as null and is skipped.
                 if (soDetail.IsGroup)
                 {
+                    DetailToDetail(soDetail, localLine);
                     if (soDetail.GroupLines != null)
                     {
                         foreach (SalesOrderDetail soGroupDetail in soDetail.GroupLines)

@@ -179,7 +179,7 @@ namespace DALROTIX.Quick
             else if (xnodeRet.Name.Equals("TotalAmountInHomeCurrency"))
             {
                // The total amount in home currency is stored in the balance-remaining field.
-               fldBalanceRemainingInHomeCurrency = double.Parse(xnodeRet.InnerText);
+               fldBalanceRemainingInHomeCurrency = double.Parse(xnodeRet.InnerText, System.Globalization.CultureInfo.InvariantCulture);
             }
             else if (xnodeRet.Name.Equals("DepositToAccountRef"))
             {
