@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Collections;
 using System.Xml;
+using System.Globalization;
 
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
@@ -499,7 +500,7 @@ namespace DALROTIX.Quick
                     }
                     else if (xnodeRet.Name.Equals("Quantity"))
                     {
-                        this.Quantity = Double.Parse(xnodeRet.InnerText);
+                        this.Quantity = Double.Parse(xnodeRet.InnerText, CultureInfo.InvariantCulture);
                     }
                     else if (xnodeRet.Name.Equals("UnitOfMeasure"))
                     {
@@ -511,11 +512,11 @@ namespace DALROTIX.Quick
                     }
                     else if (xnodeRet.Name.Equals("Rate"))
                     {
-                        this.Rate = Double.Parse(xnodeRet.InnerText);
+                        this.Rate = Double.Parse(xnodeRet.InnerText, CultureInfo.InvariantCulture);
                     }
                     else if (xnodeRet.Name.Equals("RatePercent"))
                     {
-                        this.RatePercent = Double.Parse(xnodeRet.InnerText);
+                        this.RatePercent = Double.Parse(xnodeRet.InnerText, CultureInfo.InvariantCulture);
                     }
                     else if (xnodeRet.Name.Equals("ClassRef"))
                     {
@@ -525,7 +526,7 @@ namespace DALROTIX.Quick
                     {
                         // The field is written directly, so a Rate or RatePercent read earlier
                         // keeps its rate type.
-                        this.fldAmount = Double.Parse(xnodeRet.InnerText);
+                        this.fldAmount = Double.Parse(xnodeRet.InnerText, CultureInfo.InvariantCulture);
                         // A line with an amount but zero quantity is given quantity 1; Quantity is
                         // already 1 after Clear, so this only matters when the XML sets it to 0
                         // first.
@@ -556,7 +557,7 @@ namespace DALROTIX.Quick
                     {
                         // TotalAmount overwrites Amount when both appear, because whichever
                         // element comes later in the XML wins.
-                        this.fldAmount = Double.Parse(xnodeRet.InnerText);
+                        this.fldAmount = Double.Parse(xnodeRet.InnerText, CultureInfo.InvariantCulture);
                     }
                     else if (xnodeRet.Name.Equals("SalesTaxCodeRef"))
                     {
