@@ -193,7 +193,11 @@ namespace DALROTIX.Quick {
                 foreach (KeyValuePair<string, PriceLevelDetail> item in detailList) {
                     PriceLevelDetail rec = item.Value;
                     if (rec.FullName == inItem) {
-                        newRate = rec.CustomPrice;
+                        if (rec.IsPercentage) {
+                            newRate = Math.Round(inRate + inRate * (rec.CustomPrice / 100.0), 2);
+                        } else {
+                            newRate = rec.CustomPrice;
+                        }
                         return true;
                     }
                 }
@@ -298,6 +302,7 @@ namespace DALROTIX.Quick {
             }
             XmlDocument xmldocResponse;
             XmlNodeList xregistryNodes;
+            List<string> removes = new List<string>();
             try {
                 XmlDocument xmldoc;
                 XmlElement xelmElement;
@@ -321,7 +326,6 @@ namespace DALROTIX.Quick {
                 if (IsFixedPercentage) {
                     Session.AppendRequest(xmldoc, xelmElement, Strings.PriceLevelFixedPercentage, fldPercentage);
                 } else {
-                    List<string> removes = new List<string>();
                     foreach (KeyValuePair<string, PriceLevelDetail> item in detailList) {
                         PriceLevelDetail detail = item.Value;
                         XmlElement levelElement = xmldoc.CreateElement(Strings.PriceLevelPerItem);
@@ -342,14 +346,14 @@ namespace DALROTIX.Quick {
                             localSession.AppendRequest(xmldoc, levelElement, Strings.CustomPrice, CCRQConvert.Price(detail.CustomPrice));
                         }
                     }
-                    // Removal happens after the loop because the SortedList cannot change while it
-                    // is enumerated.
-                    foreach (string key in removes) {
-                        detailList.Remove(key);
-                    }
                 }
                 if (!localSession.Response(xmldoc, respName, FullName, MinLevel(), out xmldocResponse, out xregistryNodes, out message)) {
                     return false;
+                }
+                // Removal happens only once the request was accepted, and after the loop because
+                // the SortedList cannot change while it is enumerated.
+                foreach (string key in removes) {
+                    detailList.Remove(key);
                 }
             } catch (Exception e) {
                 string msg2 = String.Format("Cannot add/update PriceLevel: {0}, {1}", FullName, e.Message);
