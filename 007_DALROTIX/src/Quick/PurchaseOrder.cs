@@ -162,9 +162,9 @@ namespace DALROTIX.Quick
                 }
                 else if (xnodeRet.Name.Equals("TotalAmount"))
                 {
-                    // Double.Parse uses the current culture, so the decimal separator depends on
-                    // the machine's locale.
-                    TotalAmount = Double.Parse(xnodeRet.InnerText);
+                    // Double.Parse uses the invariant culture, so the decimal separator does not
+                    // depend on the machine's locale.
+                    TotalAmount = Double.Parse(xnodeRet.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (xnodeRet.Name.Equals("VendorMsg"))
                 {
