@@ -141,7 +141,7 @@ public class PurchaseOrderDetail : OrderDetail
             }
             else if (xnodeRet.Name.Equals("ReceivedQuantity"))
             {
-                this.fldReceivedQuantity = double.Parse(xnodeRet.InnerText);
+                this.fldReceivedQuantity = double.Parse(xnodeRet.InnerText, System.Globalization.CultureInfo.InvariantCulture);
             }
             else if (xnodeRet.Name.Equals("IsManuallyClosed"))
             {
@@ -209,11 +209,12 @@ public class PurchaseOrderDetail : OrderDetail
 
             Session.AppendRequest(xdocRequest, xelmGroupAdd, "ItemGroupRef", this.fldItemRef);
 
-            // A zero group quantity becomes 1 but is not itself written to the group element.
+            // A zero group quantity becomes 1 before it is written to the group element.
             if (this.Quantity == 0)
             {
                 this.Quantity = 1;
             }
+            localSession.AppendRequest(xdocRequest, xelmGroupAdd, "Quantity", CCRQConvert.Quantity(this.Quantity));
 
             if (this.AllowAddDataExt)
             {

@@ -307,10 +307,9 @@ public class PurchaseOrderDetailOldForm : BaseFileObject
                 }
                 else if (xnodeRet.Name.Equals("Quantity"))
                 {
-                    // double.Parse uses the current culture, so a decimal point in the XML can
-                    // fail or misread under a comma-decimal culture; the catch below then leaves
-                    // the field at zero.
-                    fldQuantity = double.Parse(xnodeRet.InnerText);
+                    // double.Parse uses the invariant culture, as the XML always uses a decimal
+                    // point; a value that fails is caught below and leaves the field at zero.
+                    fldQuantity = double.Parse(xnodeRet.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (xnodeRet.Name.Equals("UnitOfMeasure"))
                 {
@@ -322,7 +321,7 @@ public class PurchaseOrderDetailOldForm : BaseFileObject
                 }
                 else if (xnodeRet.Name.Equals("Rate"))
                 {
-                    fldRate = double.Parse(xnodeRet.InnerText);
+                    fldRate = double.Parse(xnodeRet.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (xnodeRet.Name.Equals("ClassRef"))
                 {
@@ -330,13 +329,13 @@ public class PurchaseOrderDetailOldForm : BaseFileObject
                 }
                 else if (xnodeRet.Name.Equals("Amount"))
                 {
-                    fldAmount = double.Parse(xnodeRet.InnerText);
+                    fldAmount = double.Parse(xnodeRet.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (xnodeRet.Name.Equals("TotalAmount"))
                 {
                     // A group reports TotalAmount where a plain line reports Amount; both go to
                     // the same field.
-                    fldAmount = double.Parse(xnodeRet.InnerText);
+                    fldAmount = double.Parse(xnodeRet.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (xnodeRet.Name.Equals("CustomerRef"))
                 {
@@ -348,7 +347,7 @@ public class PurchaseOrderDetailOldForm : BaseFileObject
                 }
                 else if (xnodeRet.Name.Equals("ReceivedQuantity"))
                 {
-                    this.fldReceivedQuantity = double.Parse(xnodeRet.InnerText);
+                    this.fldReceivedQuantity = double.Parse(xnodeRet.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (xnodeRet.Name.Equals("IsManuallyClosed"))
                 {
@@ -442,12 +441,13 @@ public class PurchaseOrderDetailOldForm : BaseFileObject
 
             Session.AppendRequest(xdocRequest, xelmGroupAdd, "ItemGroupRef", this.fldItemRef);
 
-            // A group with zero quantity is stored as 1; the quantity itself is not written into
-            // the group element.
+            // A group with zero quantity is stored as 1 before it is written into the group
+            // element.
             if (this.Quantity == 0)
             {
                 this.Quantity = 1;
             }
+            localSession.AppendRequest(xdocRequest, xelmGroupAdd, "Quantity", CCRQConvert.Quantity(this.Quantity));
 
             // Data extensions go out only on add, and only those whose value is not blank.
             if (this.AllowAddDataExt)

@@ -338,7 +338,7 @@ namespace DALROTIX.Quick
 					}
 					else if (childRow.Name.Equals("TotalAmount"))
 					{
-						fldTotalAmount = Double.Parse(childRow.InnerText);
+						fldTotalAmount = Double.Parse(childRow.InnerText, System.Globalization.CultureInfo.InvariantCulture);
 					}
 					else if (childRow.Name.Equals("Memo"))
 					{
