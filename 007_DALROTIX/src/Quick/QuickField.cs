@@ -689,13 +689,11 @@ namespace DALROTIX.Quick
                         if (test.IsType(assignTo)) return true;
                         else if (assignTo == enObjectType.Vendor && test.IsType(enObjectType.Customer))
                         {
-                            test.AddType(assignTo, out message);
-                            return true;
+                            return test.AddType(assignTo, out message);
                         }
                         else if (assignTo == enObjectType.Customer && test.IsType(enObjectType.Vendor))
                         {
-                            test.AddType(assignTo, out message);
-                            return true;
+                            return test.AddType(assignTo, out message);
                         }
                     }
                 }
