@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Xml;
 using DevExpress.Data.Filtering;
 
@@ -182,10 +183,10 @@ namespace DALROTIX.Quick
             {
                 if (xnodeDetail.Name.Equals("Invoiced"))
                 {
-                    // double.Parse uses the current culture, so a decimal point may be read
-                    // differently on other locales; a parse error is logged and the field keeps
+                    // double.Parse uses the invariant culture, so a decimal point is read
+                    // the same on every locale; a parse error is logged and the field keeps
                     // its previous value.
-                    this.QuantityInvoiced = double.Parse(xnodeDetail.InnerText);
+                    this.QuantityInvoiced = double.Parse(xnodeDetail.InnerText, CultureInfo.InvariantCulture);
                 }
                 else if (xnodeDetail.Name.Equals("IsManuallyClosed"))
                 {
