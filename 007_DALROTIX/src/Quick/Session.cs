@@ -109,7 +109,7 @@ namespace DALROTIX.Quick
                 // The version number comes from "major.minor" text. For example, 13 and 0 give
                 // "13.0", which parses to 13.0. Open replaces it with the highest version the
                 // company file reports.
-                supportedVersionNo = DALROTIXConvert.Double(supportedVersion);
+                supportedVersionNo = BaseFileObject.xmlToDouble(supportedVersion);
                 QuickField.ResetListFields();
             }
             catch (System.Runtime.InteropServices.COMException ex)
@@ -453,11 +453,11 @@ namespace DALROTIX.Quick
                         if (v.StartsWith("CA"))
                         {
                             currentCountry = "CA";
-                            tempVersion = double.Parse(v.Substring(2));
+                            tempVersion = double.Parse(v.Substring(2), System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else
                         {
-                            tempVersion = double.Parse(v);
+                            tempVersion = double.Parse(v, System.Globalization.CultureInfo.InvariantCulture);
                         }
 
                         // versionOK needs only one entry at or above minimumVersionNo (3.0).
@@ -591,11 +591,11 @@ namespace DALROTIX.Quick
                                     // Strip out the leading "CA" (if present)
                                     if (tempValue.StartsWith("CA"))
                                     {
-                                        tempVersion = double.Parse(tempValue.Substring(2));
+                                        tempVersion = double.Parse(tempValue.Substring(2), System.Globalization.CultureInfo.InvariantCulture);
                                     }
                                     else
                                     {
-                                        tempVersion = double.Parse(tempValue);
+                                        tempVersion = double.Parse(tempValue, System.Globalization.CultureInfo.InvariantCulture);
                                     }
                                 }
                                 catch
@@ -789,10 +789,9 @@ namespace DALROTIX.Quick
         {
             try
             {
-                // ToString uses the current culture, so the decimal separator follows the machine
-                // settings.
+                // ToString uses the invariant culture, so the decimal separator is always a dot.
                 xelmRequest.AppendChild(xdocRequest.CreateElement(request)).InnerText =
-                    inValue.ToString();
+                    inValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             catch { }
         }
