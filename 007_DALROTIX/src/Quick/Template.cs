@@ -310,7 +310,7 @@ namespace DALROTIX.Quick
         /// <returns></returns>
         public string[] NameList(params Filter[] inFilter)
         {
-            Template[] tList = List(inFilter);
+            Template[] tList = List(inFilter) ?? new Template[0];
             // The result has one name per template that passed the filters, in query order.
             string[] NameList = new string[tList.Length];
             for (int x = 0; x < NameList.Length; x++)
