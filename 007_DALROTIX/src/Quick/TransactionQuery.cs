@@ -189,6 +189,7 @@ namespace DALROTIX.Quick
                                 else if (node.Name.Equals("TxnID"))
                                 {
                                     this.SetID(node.InnerText);
+                                    this.TxnID = node.InnerText;
                                 }
                                 else if (node.Name.Equals("TxnLineID"))
                                 {
