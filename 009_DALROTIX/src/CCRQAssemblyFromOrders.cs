@@ -402,7 +402,7 @@ namespace DALROTIX
             this.colItemUOMBase});
             this.gridView1.GridControl = this.dgRequiredOrders;
             this.gridView1.Name = "gridView1";
-            this.gridView1.OptionsBehavior.Editable = false;
+            this.gridView1.OptionsBehavior.Editable = true;
             this.gridView1.OptionsSelection.MultiSelect = true;
             this.gridView1.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridView1_CellValueChanged);
             // 
