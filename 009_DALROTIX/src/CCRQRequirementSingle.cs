@@ -618,9 +618,11 @@ namespace DALROTIX
                 // table.
                 foreach (DataRow row in assy.MasterData.MasterData.Rows)
                     reportMasterData.MasterData.ImportRow(row);
-                // The grid's filter expression goes to DataTable.Select, so the report holds the
-                // rows that the expression selects.
-                Requirement.RequiredDataRow[] filter = (Requirement.RequiredDataRow[])assy.MasterData.RequiredData.Select(gridViewRequire.ActiveFilter.Expression);
+                // The rows left visible by the grid's filter are taken from the view, so the
+                // report holds the rows that the filter selects.
+                Requirement.RequiredDataRow[] filter = new Requirement.RequiredDataRow[gridViewRequire.DataRowCount];
+                for (int i = 0; i < filter.Length; i++)
+                    filter[i] = (Requirement.RequiredDataRow)gridViewRequire.GetDataRow(i);
                 foreach (DataRow row in filter)
                     reportMasterData.RequiredData.ImportRow(row);
             }

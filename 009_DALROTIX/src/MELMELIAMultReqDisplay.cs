@@ -1184,8 +1184,9 @@ namespace DALROTIX
             {
                 // copy select rows
                 Requirement.MasterDataRow[] masterRows =
-                    (Requirement.MasterDataRow[])
-                    this.dsRequirement.MasterData.Select(this.gridViewRequirement.ActiveFilter.Expression);
+                    new Requirement.MasterDataRow[this.gridViewRequirement.DataRowCount];
+                for (int i = 0; i < masterRows.Length; i++)
+                    masterRows[i] = (Requirement.MasterDataRow)this.gridViewRequirement.GetDataRow(i);
 
                 // Master rows are imported first, so each detail row imported afterwards can find
                 // its parent in the copied MasterData table.
@@ -1271,11 +1272,12 @@ namespace DALROTIX
             {
                 // copy select rows
                 RequirementAggregate.RequiredDataRow[] masterRows =
-                    (RequirementAggregate.RequiredDataRow[])
-                    this.dsAggregate.RequiredData.Select(this.gridViewAggregate.ActiveFilter.Expression);
+                    new RequirementAggregate.RequiredDataRow[this.gridViewAggregate.DataRowCount];
+                for (int i = 0; i < masterRows.Length; i++)
+                    masterRows[i] = (RequirementAggregate.RequiredDataRow)this.gridViewAggregate.GetDataRow(i);
 
                 // The copy holds only the rows that match the aggregate grid's active filter. The
-                // report then shows what the user sees, apart from sorting.
+                // report then shows what the user sees.
                 foreach (DataRow row in masterRows)
                     reqTemp.RequiredData.ImportRow(row);
             }
