@@ -658,7 +658,7 @@ namespace DALROTIX
 				while( rowHandle != System.Int32.MinValue )
 				{
 					convertItemToItemReport( gridViewItem.GetDataRow( rowHandle ) ); 
-					rowHandle = gridViewItem.GetNextVisibleRow( rowHandle );
+					rowHandle = gridViewItem.GetVisibleRowHandle( gridViewItem.GetNextVisibleRow( gridViewItem.GetVisibleIndex( rowHandle ) ) );
 				}
 			}
 			else
