@@ -1157,11 +1157,11 @@ namespace DALROTIX
             // replaced those fields. These lines rebind each grid to the data passed in. The
             // requirement grid binds to MasterData, and its detail level relies on the relation
             // named MasterDataRequiredData existing in that dataset.
-            dgAggregate.DataSource = dsAggregate.RequiredData;
+            dgAggregate.DataSource = dsAggregate;
             // Only the data source changes here. The binding source keeps its designer DataMember
             // "ResultData", so the result dataset must contain a table of that name.
             bsResult.DataSource = dsResults;
-            dgRequirement.DataSource = dsRequirement.MasterData;
+            dgRequirement.DataSource = dsRequirement;
         }
 
         private void mnuRequirementReport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -897,9 +897,9 @@ public class MELMELIAOrder : DALROTIX.BaseIIForm
 			// Turn the processing buttons back on
 			btnProcessAll.Enabled = btnProcessSelected.Enabled = true;
 
-			// The grid is re-pointed at the new table because the load replaces dsOrders with a
+			// The grid is re-pointed at the new dataset because the load replaces dsOrders with a
 			// fresh dataset object; the designer binding still refers to the old one.
-			this.dgOrders.DataSource = this.dsOrders.InvoiceData;
+			this.dgOrders.DataSource = this.dsOrders;
 			StatusMessage("Ready to process");
 		}
 		catch (Exception x)

@@ -1458,7 +1458,7 @@ namespace DALROTIX
 					}
 
 					// Display rows
-					dgOrders.DataSource					= this.dsDisplayOrder.DetailData;
+					dgOrders.DataSource					= this.dsDisplayOrder;
 
 					// The print buttons start disabled and are enabled only here, after the order
 					// is found. The print path relies on this because it reads workingOrder.ID.

@@ -90,6 +90,13 @@ namespace DALROTIX.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
+        /// <summary>The order lines that a screen's grid shows</summary>
+        private static IEnumerable<dtaOrder.DetailDataRow> Rows(Control form)
+        {
+            GridView view = (GridView)Find<GridControl>(form, "dgOrders").MainView;
+            return Enumerable.Range(0, view.RowCount).Select(i => (dtaOrder.DetailDataRow)view.GetDataRow(i));
+        }
+
         private static void Set(Control form, string name, object value)
         {
             ((BaseEdit)form.Controls.Find(name, true)[0]).EditValue = value;
@@ -149,7 +156,7 @@ namespace DALROTIX.Tests
                 {
                     lines.Show();
                     Assert.Equal(new[] { "Enclosure 5 3", "Frame Kit 3 10", "Assembly Labor 0 0", "Freight 0 0" },
-                        ((dtaOrder.DetailDataDataTable)Find<GridControl>(lines, "dgOrders").DataSource).Select(r => r.Item + " " + r.DetailParameter + " " + r.ItemQuantityOnHand));
+                        Rows(lines).Select(r => r.Item + " " + r.DetailParameter + " " + r.ItemQuantityOnHand));
                     Modal(() => Find<SimpleButton>(lines, "btnPrintAll").PerformClick());
                     Assert.Equal(Enumerable.Range(1, 5).Select(i => "Enclosure " + i + "/5").Concat(Enumerable.Range(1, 3).Select(i => "Frame Kit " + i + "/3")),
                         Built<MasterOrderManage>(lines, "labelManager").Database.LabelData.Select(r => r.DetailItemName + " " + r.DetailLabelCount));
@@ -161,7 +168,7 @@ namespace DALROTIX.Tests
                 {
                     lines.Show();
                     Assert.Equal(new[] { "5", "3", "2", "1" },
-                        ((dtaOrder.DetailDataDataTable)Find<GridControl>(lines, "dgOrders").DataSource).Select(r => r.DetailParameter));
+                        Rows(lines).Select(r => r.DetailParameter));
                 }
             }
         }

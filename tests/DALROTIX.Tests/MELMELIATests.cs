@@ -232,11 +232,11 @@ namespace DALROTIX.Tests
                 Form display = Application.OpenForms.OfType<MELMELIAMultReqDisplay>().Single();
                 Application.DoEvents();
 
-                var master = (Requirement.MasterDataDataTable)Find<GridControl>(display, "dgRequirement").DataSource;
-                var required = ((Requirement)master.DataSet).RequiredData.ToList();
+                var master = Rows<Requirement.MasterDataRow>((GridView)Find<GridControl>(display, "dgRequirement").MainView);
+                var required = ((Requirement)master[0].Table.DataSet).RequiredData.ToList();
                 Assert.Equal(40.0, required.Single(r => r.MasterItemID == "Enclosure" && r.ItemID == "Hex Bolt M8").Quantity);
                 Assert.Equal(24.0, required.Single(r => r.MasterItemID == "Frame Kit" && r.ItemID == "Hex Bolt M8").Quantity);
-                var aggregate = ((RequirementAggregate.RequiredDataDataTable)Find<GridControl>(display, "dgAggregate").DataSource).ToList();
+                var aggregate = Rows<RequirementAggregate.RequiredDataRow>((GridView)Find<GridControl>(display, "dgAggregate").MainView);
                 Assert.Equal(64.0, aggregate.Single(r => r.ItemID == "Hex Bolt M8").Quantity);
                 Assert.Equal(20.0, aggregate.Single(r => r.ItemID == "Steel Bracket").Quantity);
                 RequirementAggregate.RequiredDataRow kit = aggregate.Single(r => r.ItemID == "Frame Kit");
@@ -378,7 +378,7 @@ namespace DALROTIX.Tests
                 using (Form display = Application.OpenForms.OfType<MELMELIAMultReqDisplay>().Single())
                 {
                     Application.DoEvents();
-                    return ((RequirementAggregate.RequiredDataDataTable)Find<GridControl>(display, "dgAggregate").DataSource).ToList();
+                    return Rows<RequirementAggregate.RequiredDataRow>((GridView)Find<GridControl>(display, "dgAggregate").MainView);
                 }
             }
         }
