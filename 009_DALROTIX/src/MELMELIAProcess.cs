@@ -79,20 +79,17 @@ namespace DALROTIX
             {
                 case "Sales Order":
                     SalesOrder salesOrder = new SalesOrder(companyParm.ApplicationParm.CurrentSession);
-                    GetAssyFromOrder(salesOrder, refNumber);
-                    break;
+                    return GetAssyFromOrder(salesOrder, refNumber);
 
                 case "Estimate":
                     Estimate estimateOrder = new Estimate(companyParm.ApplicationParm.CurrentSession);
-                    GetAssyFromOrder(estimateOrder, refNumber);
-                    break;
+                    return GetAssyFromOrder(estimateOrder, refNumber);
 
                 case "Invoice":
                     Invoice invoiceOrder = new Invoice(companyParm.ApplicationParm.CurrentSession);
-                    GetAssyFromOrder(invoiceOrder, refNumber);
-                    break;
+                    return GetAssyFromOrder(invoiceOrder, refNumber);
             }
-            return true;
+            return false;
         }
 
 
