@@ -32,7 +32,7 @@ namespace DALROTIX.Quick
             int amountCol = 0;
             XmlDocument document = this.Find();
             XmlNodeList reportRetNodes = document.GetElementsByTagName("ReportRet");
-            if (!reportRetNodes[0].HasChildNodes)
+            if (reportRetNodes.Count == 0 || !reportRetNodes[0].HasChildNodes)
             {
                 DALROTIXInfo.CurrentLogger.logError("ReportHeader has no nodes");
                 return result;

@@ -56,9 +56,9 @@ namespace DALROTIX.Quick
             base.AddFilter(new Filter(enIncludeColumn.TxnType));
             XmlDocument document = this.Find();
             XmlNodeList reportRetNodes = document.GetElementsByTagName("ReportRet");
-            // Returns an empty list when the report return has no child nodes. Nothing is read
-            // from the data part in that case.
-            if (!reportRetNodes[0].HasChildNodes)
+            // Returns an empty list when there is no report return or it has no child nodes.
+            // Nothing is read from the data part in that case.
+            if (reportRetNodes.Count == 0 || !reportRetNodes[0].HasChildNodes)
             {
                 DALROTIXInfo.CurrentLogger.logError("ReportHeader has no nodes");
                 return result;

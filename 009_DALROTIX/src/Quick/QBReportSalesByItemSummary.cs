@@ -51,9 +51,8 @@ namespace DALROTIX.Quick
             // Get the header section
 
             XmlNodeList olsHeaders = objXml.GetElementsByTagName("ReportRet");
-            // Only the first ReportRet element is read; if the document has none, indexing it
-            // throws before this check.
-            if (!olsHeaders[0].HasChildNodes)
+            // Only the first ReportRet element is read; a document with none gives no data.
+            if (olsHeaders.Count == 0 || !olsHeaders[0].HasChildNodes)
             {
                 DALROTIXInfo.CurrentLogger.logError("ReportHeader has no nodes");
                 return objSalesBasic;
