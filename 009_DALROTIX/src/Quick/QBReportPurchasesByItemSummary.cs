@@ -129,10 +129,9 @@ namespace DALROTIX.Quick
                             continue;
                         }
                     }
-                    // Rows without an item name are dropped. Add throws on a duplicate name, and
-                    // since it sits outside the per-cell try, this ends the whole call. Results
-                    // are ordered by item name.
-                    if (!DALROTIXConvert.IsBlank(purchases.ItemName))
+                    // Rows without an item name are dropped. When several rows share a name,
+                    // only the first one is kept. Results are ordered by item name.
+                    if (!DALROTIXConvert.IsBlank(purchases.ItemName) && !result.ContainsKey(purchases.ItemName))
                     {
                         result.Add(purchases.ItemName, purchases);
                     }

@@ -180,9 +180,9 @@ namespace DALROTIX.Quick
                             DALROTIXInfo.CurrentLogger.logError(ex.Message);
                         }
                     }
-                    // Rows without an item name are dropped. Add throws on a duplicate name, so
-                    // two rows for one item abort the whole read.
-                    if(!DALROTIXConvert.IsBlank( objSales.ItemName) && !bSkipMemo)
+                    // Rows without an item name are dropped. When several rows share a name,
+                    // only the first one is kept.
+                    if(!DALROTIXConvert.IsBlank( objSales.ItemName) && !bSkipMemo && !objSalesBasic.ContainsKey(objSales.ItemName))
                         objSalesBasic.Add(objSales.ItemName, objSales);
                 }
             }
