@@ -97,6 +97,8 @@ namespace DALROTIX
                     if (! firstPayment)
                     {
                         AddInvoice();
+                        firstPayment = true;
+                        currentCustomer = "";
                     }
 
                     Customer cust = new Customer(localParm.CurrentSession);
