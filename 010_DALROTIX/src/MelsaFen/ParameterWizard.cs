@@ -136,6 +136,11 @@ namespace DALROTIX.MelsaFen
 
       // This runs for every other close, not only Continue, and reads the current choice as a
       // bool; returning false from Closeup keeps the dialog open.
+      // With no choice made yet there is nothing to hand to Closeup, so the dialog simply closes.
+      if(rgEnabled.EditValue == null)
+      {
+        return;
+      }
       if(!Closeup((bool)rgEnabled.EditValue))
       {
         e.Cancel = true;
