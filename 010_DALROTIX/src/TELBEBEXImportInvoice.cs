@@ -381,7 +381,7 @@ namespace DALROTIX
             {
                 checkCustomer.CreditCardNameOnCard = this.fldCreditCardNameOnCard;
             }
-            if (companyParm.NoEncr.Enabled) return true;
+            if (companyParm.NoEncr.Enabled || this.fldCreditCardNumber.Length == 0) return true;
             try
             {
                 RijndaelEnhanced crypt = new RijndaelEnhanced(passPhrase, initVector);

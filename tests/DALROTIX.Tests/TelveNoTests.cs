@@ -377,6 +377,22 @@ namespace DALROTIX.Tests
             Assert.Equal("Retail", invoice.Class);
             Assert.Equal(75.0, ((InvoiceDetail)invoice.DetailLines[0]).Amount);
             Assert.Equal("Lakeside", invoice.getField("Ship Notes"));
+
+            // A later job whose card carries no number keeps the number on file
+            File.WriteAllText(file, "<Jobs><Invoice><JobID>J-56</JobID><TELBEBEXJob>7782</TELBEBEXJob><CompanyCode>Retail</CompanyCode>"
+                + "<Customer><CustomerID>Dana Whitfield</CustomerID></Customer><StudioCompleteDate>2024-03-29</StudioCompleteDate>"
+                + "<CreditCard><ExpirationMonth>8</ExpirationMonth><ExpirationYear>2027</ExpirationYear></CreditCard>"
+                + "<InvoiceDetail><Item>Installation</Item><Quantity>1</Quantity><CustomerPay>75.00</CustomerPay></InvoiceDetail></Invoice></Jobs>");
+            process = new TELBEBEXImportInvoice(parm.CurrentSession, parm);
+            using (ImportTELBEBEX dialog = new ImportTELBEBEX(process))
+            {
+                dialog.Show();
+                ((OpenFileDialog)dialog.GetType().GetField("dlgOpenFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog)).FileName = file;
+                Modal(() => ((SimpleButton)Find(dialog, "btnStart")).PerformClick());
+            }
+            Assert.True(customer.Find(new Filter(enFilterType.FullName, "Dana Whitfield"), new Filter(new DALROTIXGuidCustom())));
+            Assert.Equal(8, customer.CreditCardExpirationMonth);
+            Assert.Equal("4111111111111111", customer.CreditCardNumber);
         }
 
         /// <summary>A card number as the TELBEBEX files carry it: AES with the code's pass phrase and vector</summary>
