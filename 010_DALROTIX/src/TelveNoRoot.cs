@@ -248,10 +248,10 @@ namespace DALROTIX
 
             string parm1;
             // A "-1" command-line value of CHECK, BOM or INVOICE (any case) starts that import at
-            // once. Any other value is ignored. These paths skip the first-use wizards and the
-            // enabling that the menu handlers do.
+            // once when company settings are loaded. Any other value is ignored. These paths skip
+            // the first-use wizards and the enabling that the menu handlers do.
             parm1 = Session.CommandLineValue("-1");
-            if (parm1 != null)
+            if (parm1 != null && companyParm != null)
             {
                 if (parm1.ToUpper() == "CHECK")
                 {
