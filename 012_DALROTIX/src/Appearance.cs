@@ -170,7 +170,7 @@ namespace DALROTIX
             foreach (SkinContainer skin in SkinManager.Default.Skins)
             {
                 // Skips the stored skin name so an active skin is not listed twice.
-                if (skin.SkinName != parmApplication.Skin)
+                if (parmApplication.Appearance != enAppearance.Skin || skin.SkinName != parmApplication.Skin)
                     lbSkins.Items.Add(skin.SkinName);
             }
         }

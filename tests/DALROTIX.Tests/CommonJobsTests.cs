@@ -239,6 +239,15 @@ namespace DALROTIX.Tests
             Click(form, new[] { "Help", "Appearance" });
             Assert.Equal(enAppearance.Skin, new CCRQParmUser(null).Appearance);
             Assert.Equal("Glass Oceans", new CCRQParmUser(null).Skin);
+
+            // Back to Standard: the skin used before is still listed and can be chosen again
+            foreach (string choice in new[] { "Standard", "Glass Oceans" })
+                Click(form, new[] { "Help", "Appearance" }, dialog =>
+                {
+                    ((ListBoxControl)dialog.Controls.Find("lbSkins", true)[0]).SelectedItem = choice;
+                    return false;
+                });
+            Assert.Equal(enAppearance.Skin, new CCRQParmUser(null).Appearance);
         }
 
         [Fact]
