@@ -501,7 +501,11 @@ namespace DALROTIX
                 {
                     File.Move(_logFileName, _oldLogFileName);
                 }
-                catch { }
+                catch
+                {
+                    // The file could not be moved aside, so keep writing to the current one.
+                    return;
+                }
                 // start a new one
                 try
                 {
