@@ -478,7 +478,7 @@ namespace DALROTIX
         //***********************************************************************
         private void CCRQRequirement_Load(object sender, System.EventArgs e)
         {
-            bool finalStatus = true;
+            bool startup = true;
             try
             {
                 base.StatusMainWait("Preparing Requirements...");
@@ -498,7 +498,7 @@ namespace DALROTIX
                 DALROTIXAssy calculate = new DALROTIXAssy();
                 // AssyWalk fills assy.MasterData for buildQuantity, at all levels or one level
                 // depending on fullLevel.
-                assy.AssyWalk(true, buildQuantity, fullLevel, calculate, ref finalStatus);
+                assy.AssyWalk(true, buildQuantity, fullLevel, calculate, ref startup);
                 // The grid is rebound to the walked data, replacing the empty dsRequirement bound
                 // in InitializeComponent.
                 this.gridRequire.DataSource = assy.MasterData.RequiredData;
