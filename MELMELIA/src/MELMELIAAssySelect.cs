@@ -131,7 +131,7 @@ namespace DALROTIX
             DALROTIXAssy treeTestDocument = null;
             // Passed by ref through every walk, so its value carries from one assembly to the
             // next.
-            bool serbom = true;
+            bool startup = true;
 
             Quick.Assembly tAssy = new Quick.Assembly(companyParm.CurrentSession);
             List<Quick.DALROTIXQuickItem.ItemDataRow> lAssemblies = new List<Quick.DALROTIXQuickItem.ItemDataRow>();
@@ -185,7 +185,7 @@ namespace DALROTIX
                             // every found assembly goes into one shared report document. Level 1
                             // is the top, and chkFull chooses a single-level or full-level
                             // explosion.
-                            treeTestDocument = tAssy.AssyWalk(firstOne, 1, chkFull.Checked, treeTestDocument, ref serbom);
+                            treeTestDocument = tAssy.AssyWalk(firstOne, 1, chkFull.Checked, treeTestDocument, ref startup);
                         }
 
                         // This is cleared even when Find fails, so only the first row in the list

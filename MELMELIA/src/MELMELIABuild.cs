@@ -199,7 +199,7 @@ namespace DALROTIX
         {
             bool result = true;
             string summary, memo, fullName;
-            bool containsSO = false;
+            bool startup = false;
             string errorText = string.Format("Build Assembly for: {0} qty {1}", assy.FullName, quantity);
 
             try
@@ -214,7 +214,7 @@ namespace DALROTIX
                         MELMELIAExplosion lessBadAssy = new MELMELIAExplosion(companyParm, badAssy, dsAssembly);
                         // What you have to do is explode the assembly, which builds everything out.
 
-                        lessBadAssy.Explode(true, quantity, false, ref containsSO);
+                        lessBadAssy.Explode(true, quantity, false, ref startup);
                         Quick.BuildAssembly build2QB = new Quick.BuildAssembly(companyParm.CurrentSession);
                         if (UseYieldCalculation)
                         {

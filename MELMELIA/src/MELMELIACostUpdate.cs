@@ -60,7 +60,7 @@ namespace DALROTIX
       // A new timer is made for each run. Every stage shows the time elapsed since the Reset
       // below.
       processTimer      = new DALROTIXTimer();
-      bool requestLimit = true;
+      bool startup      = true;
 
       try
       {
@@ -142,9 +142,9 @@ namespace DALROTIX
           Assembly theAssembly                         = listAssembly.Values[index];
           ProgBarStep                                  ();
           LowLevelExplosion explosion                  = new LowLevelExplosion(theAssembly);
-          // The same requestLimit variable is passed by ref to every explosion, so a change made
+          // The same startup variable is passed by ref to every explosion, so a change made
           // in one carries over to the next.
-          explosion.Explode                            (false, 1.0, true, ref requestLimit);
+          explosion.Explode                            (false, 1.0, true, ref startup);
         }
         ProgBarEnd                                     ();
         chkLowLevel.Checked                            = true;

@@ -398,7 +398,7 @@ namespace DALROTIX
         #region Window event handlers
         private void MELMELIADisplay_Load(object sender, EventArgs e)
         {
-            bool firstRecord = true;
+            bool startup = true;
 
             StatusMainWait("Preparing BOM...");
             try
@@ -408,11 +408,11 @@ namespace DALROTIX
                 // Fills dsExplosion with the rows Print prints, then walks the same bill into its
                 // AssyData, which the tree is bound to through ItemSerial/ParentSerial, so rows
                 // appear only after these calls. Starts at level 1; fullLevel picks a one-level or
-                // full multi-level explosion, and firstRecord is passed by ref so the explosion can
+                // full multi-level explosion, and startup is passed by ref so the explosion can
                 // track the first row across its recursion.
-                ShowAssembly.Explode(true, 1, fullLevel, ref firstRecord);
-                firstRecord = true;
-                ShowAssembly.AssyWalk(true, 1, fullLevel, dsExplosion, ref firstRecord);
+                ShowAssembly.Explode(true, 1, fullLevel, ref startup);
+                startup = true;
+                ShowAssembly.AssyWalk(true, 1, fullLevel, dsExplosion, ref startup);
                 // Expanded so a quick print, which prints the tree as shown, includes every level
                 // rather than only the top nodes.
                 tlDisplay.ExpandAll();

@@ -341,7 +341,7 @@ namespace DALROTIX
         private void btnBuild_Click(object sender, EventArgs e)
         {
             short buildErrorCt = 0;
-            bool includingTop = true;
+            bool startup = true;
             dtaBuild d_clsAppliedTo = new dtaBuild();
             StatusWait("Processing");
             results = new DALROTIXResult("Multiple Issue Results", "MultIssue2", companyParm.ApplicationParm);
@@ -409,9 +409,9 @@ namespace DALROTIX
                         // BOM, build and single BOM reports print after the loop.
                         MELMELIAExplosion oneExplosion = new MELMELIAExplosion(companyParm, itemFound, itemAssy);
                         oneExplosion.UseSubAssembly = chkUseSubs.Checked;
-                        // includingTop is passed by reference and shared across every row in the
+                        // startup is passed by reference and shared across every row in the
                         // loop, so its state carries from one assembly to the next.
-                        oneExplosion.Explode(true, secondval, inFullLevel, ref includingTop);
+                        oneExplosion.Explode(true, secondval, inFullLevel, ref startup);
                         if (DALROTIXInfo.DebugMode == true)
                         {
                             Assembly.ExplodeResults.Show();
@@ -702,7 +702,7 @@ namespace DALROTIX
         private void PrintBOM(bool all)
         {
             DALROTIXAssy ds = new DALROTIXAssy();
-            bool includingTop = true;
+            bool startup = true;
             Assembly assyFound;
             Explosion assembly;
             // Keys are grid row indexes, so the BOMs print in grid order and a row can only be
@@ -780,9 +780,9 @@ namespace DALROTIX
                     }
                 }
 
-                // startup is true only for the first assembly processed, so every later assembly
+                // firstAssembly is true only for the first assembly processed, so every later assembly
                 // adds into the same ds. Each assembly is exploded for a quantity of 1.
-                bool startup = true;
+                bool firstAssembly = true;
                 if (bomsToShow.Count > 0)
                 {
                     foreach (var curAssy in bomsToShow)
@@ -792,11 +792,11 @@ namespace DALROTIX
                             if (companyItemData.Find(curAssy.Value, out assyFound))
                             {
                                 assembly = new Explosion(assyFound, ds);
-                                assembly.Explode(startup, 1, full, ref includingTop);
+                                assembly.Explode(firstAssembly, 1, full, ref startup);
                             }
-                            // startup is cleared even when the item is not found. The next
+                            // firstAssembly is cleared even when the item is not found. The next
                             // assembly then appends to ds instead of starting it.
-                            startup = false;
+                            firstAssembly = false;
                         }
                         catch (Exception e)
                         {
