@@ -208,13 +208,13 @@ namespace DALROTIX
                 { 
                     // If the name is not in the master data set, the build fails without posting
                     // anything.
-                    if (DALROTIXDatasetItem.MasterDataSet.Find(assyName, out Quick.Assembly badAssy))
+                    if (DALROTIXDatasetItem.MasterDataSet.Find(assyName, out Quick.Assembly foundAssy))
                     {
                         // MELMELIA Assy is am assembly, but needs to full functionality.
-                        MELMELIAExplosion lessBadAssy = new MELMELIAExplosion(companyParm, badAssy, dsAssembly);
+                        MELMELIAExplosion explosion = new MELMELIAExplosion(companyParm, foundAssy, dsAssembly);
                         // What you have to do is explode the assembly, which builds everything out.
 
-                        lessBadAssy.Explode(true, quantity, false, ref startup);
+                        explosion.Explode(true, quantity, false, ref startup);
                         Quick.BuildAssembly build2QB = new Quick.BuildAssembly(companyParm.CurrentSession);
                         if (UseYieldCalculation)
                         {
@@ -225,14 +225,14 @@ namespace DALROTIX
                         {
                             build2QB.Memo = this.Memo;
                         }
-                        if (build2QB.Build(lessBadAssy, quantity, buildDate, allowPending, buildsite, buildLotSerial, out fullName, out memo))
+                        if (build2QB.Build(explosion, quantity, buildDate, allowPending, buildsite, buildLotSerial, out fullName, out memo))
                         {
                             // The memo out-value is used as the transaction key later passed to
                             // DeleteTransaction.
                             listBuilt.Add(memo, Quick.enTransactionType.AssemblyBuild);
                             // Writing to the build tables cannot fail the build, because
                             // BuildTable logs its own errors.
-                            BuildTable(build2QB, lessBadAssy, dsBuild);
+                            BuildTable(build2QB, explosion, dsBuild);
                             summary = String.Format("{0}: job {1}",errorText,fullName);
                             resultRep.Post(ENLogRequest.Both, assyName, enResultStatus.info, summary);
 
@@ -248,38 +248,38 @@ namespace DALROTIX
                                     // Extra output is quantity times (yield − 1). Example: 80
                                     // built at yield 1.25 gives 100 − 80 = 20 to add. A yield of 1
                                     // or less gives zero or less, and no adjustment is made.
-                                    double yieldQuantity = lessBadAssy.getFieldDouble(companyParm.YieldCustomField.mapClassification());
+                                    double yieldQuantity = explosion.getFieldDouble(companyParm.YieldCustomField.mapClassification());
                                     double adjustQuantity = DALROTIXConvert.Rounding(Quick.enRoundingType.Nearest, 
                                         DALROTIX.Quick.Assembly.YieldRounding, 
                                         (yieldQuantity * quantity) - quantity);
                                     // When quantity on hand is negative, the yield adjustment is
                                     // skipped with a warning.
-                                    if (lessBadAssy.QuantityOnHand < 0)
+                                    if (explosion.QuantityOnHand < 0)
                                     {
-                                        resultRep.Post(ENLogRequest.Both, lessBadAssy.FullName, enResultStatus.warning, "Cannot adjust yield, quantity on hand < 0");
+                                        resultRep.Post(ENLogRequest.Both, explosion.FullName, enResultStatus.warning, "Cannot adjust yield, quantity on hand < 0");
                                     }
                                     else
                                     { 
                                         if (yieldQuantity > 0 && adjustQuantity > 0)
                                         {
                                             Quick.InventoryAdjustment adjust = new Quick.InventoryAdjustment(companyParm.CurrentSession, Quick.enInventoryAdjustmentType.QtyOnly);
-                                            adjust.AccountRef = lessBadAssy.AssetAccount;
+                                            adjust.AccountRef = explosion.AssetAccount;
                                             try
                                             {
                                                 // This is the total value (average cost times
                                                 // quantity on hand), not a unit cost. Example: 50 on
                                                 // hand at 10 gives 500, and with an adjustment of 20
                                                 // the new quantity is 70.
-                                                double avgCost = lessBadAssy.AverageCost * lessBadAssy.QuantityOnHand;
-                                                double newAdjQty = lessBadAssy.QuantityOnHand + adjustQuantity;
+                                                double avgCost = explosion.AverageCost * explosion.QuantityOnHand;
+                                                double newAdjQty = explosion.QuantityOnHand + adjustQuantity;
 
                                                 DALROTIXInfo.CurrentLogger.logAlways(string.Format("Assembly Yield Adjust for {0}: QOH {1}, Avg {2}, adjustQuantity {3}",
-                                                        lessBadAssy.FullName,
-                                                        lessBadAssy.QuantityOnHand,
-                                                        lessBadAssy.AverageCost,
+                                                        explosion.FullName,
+                                                        explosion.QuantityOnHand,
+                                                        explosion.AverageCost,
                                                         adjustQuantity));
 
-                                                adjust.Adjust(lessBadAssy.FullName, newAdjQty, avgCost);
+                                                adjust.Adjust(explosion.FullName, newAdjQty, avgCost);
                                                 adjust.Memo = string.Format("MELMELIA yield adjustment: {0}", yieldQuantity);
                                                 // A failed post or exception here is reported, but
                                                 // result stays true. The build stands and nothing is

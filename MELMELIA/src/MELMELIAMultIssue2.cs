@@ -342,7 +342,7 @@ namespace DALROTIX
         {
             short buildErrorCt = 0;
             bool startup = true;
-            dtaBuild d_clsAppliedTo = new dtaBuild();
+            dtaBuild dsBuild = new dtaBuild();
             StatusWait("Processing");
             results = new DALROTIXResult("Multiple Issue Results", "MultIssue2", companyParm.ApplicationParm);
             // The radio group's items carry false for single level and true for full level, so the
@@ -385,33 +385,33 @@ namespace DALROTIX
                 ProgBarStep();
                 dtaMultIssueList.AssyDataRow workingRow =
                     (dtaMultIssueList.AssyDataRow)myView.GetDataRow(i);
-                double secondval;
+                double quantity;
                 // Use Shortage switches the quantity from Required to the clamped shortage. With
                 // Use Shortage on, a row whose on-hand quantity covers the requirement is skipped.
                 if (chkUseShort.Checked == true)
                 {
-                    secondval = workingRow.QtyShort;
+                    quantity = workingRow.QtyShort;
                 }
                 else
                 {
-                    secondval = workingRow.QtyRequired;
+                    quantity = workingRow.QtyRequired;
                 }
 
-                if (secondval > 0)
+                if (quantity > 0)
                 {
                     string itemName = workingRow.FullName;
                     Assembly itemFound;
                     if (companyItemData.Find(itemName, out itemFound) == true)
                     {
-                        ListOfRequirements.AddRequirement(itemName, secondval);
+                        ListOfRequirements.AddRequirement(itemName, quantity);
                         // All explosions in this loop share itemAssy, and all builds share
-                        // d_clsAppliedTo and pendItems. Together these collect the rows the full
+                        // dsBuild and pendItems. Together these collect the rows the full
                         // BOM, build and single BOM reports print after the loop.
                         MELMELIAExplosion oneExplosion = new MELMELIAExplosion(companyParm, itemFound, itemAssy);
                         oneExplosion.UseSubAssembly = chkUseSubs.Checked;
                         // startup is passed by reference and shared across every row in the
                         // loop, so its state carries from one assembly to the next.
-                        oneExplosion.Explode(true, secondval, inFullLevel, ref startup);
+                        oneExplosion.Explode(true, quantity, inFullLevel, ref startup);
                         if (DALROTIXInfo.DebugMode == true)
                         {
                             Assembly.ExplodeResults.Show();
@@ -427,7 +427,7 @@ namespace DALROTIX
                         }
                         // A build that returns false only increments the count. The loop continues
                         // with the remaining rows, and the total is reported once at the end.
-                        if (oneBuild.Build(this, inFullLevel, secondval, dateBuildDate.DateTime, siteName, " ", chkAllowPending.Checked, d_clsAppliedTo, pendItems, out buildMessage) == false)
+                        if (oneBuild.Build(this, inFullLevel, quantity, dateBuildDate.DateTime, siteName, " ", chkAllowPending.Checked, dsBuild, pendItems, out buildMessage) == false)
                         {
                             buildErrorCt++;
                         }
@@ -462,7 +462,7 @@ namespace DALROTIX
                     );
                 using (DALROTIXReportEdit dalrotixReport = new DALROTIXReportEdit(MELMELIAParmCommon.PrefixShopOrder
                     , enReportPrint.enPrint
-                    , d_clsAppliedTo
+                    , dsBuild
                     , companyParm
                     , reportReferenceB))
                 {
@@ -607,14 +607,14 @@ namespace DALROTIX
             ProgBarStep();
 
             dtaMultIssueList.AssyDataRow workingRow = (dtaMultIssueList.AssyDataRow)inworkingRow;
-            double secondval;
+            double quantity;
             if (chkUseShort.Checked == true)
             {
-                secondval = workingRow.QtyShort;
+                quantity = workingRow.QtyShort;
             }
             else
             {
-                secondval = workingRow.QtyRequired;
+                quantity = workingRow.QtyRequired;
             }
             // Include Pending adds the pending-build quantity on top of the chosen quantity.
             // Example: 4 required and 3 already on pending builds explode as 7.
@@ -622,11 +622,11 @@ namespace DALROTIX
                 && workingRow.QtyToBuild > 0
               )
             {
-                secondval = secondval + workingRow.QtyToBuild;
+                quantity = quantity + workingRow.QtyToBuild;
             }
             // Rows with nothing to build are skipped before any lookup. This also leaves reset
             // set, ready for the next row.
-            if (secondval <= 0)
+            if (quantity <= 0)
             {
                 return;
             }
@@ -642,7 +642,7 @@ namespace DALROTIX
             {
                 MELMELIAExplosion oneExplosion = new MELMELIAExplosion(itemFull, firstExplosion, dsAssy);
                 oneExplosion.UseSubAssembly = chkUseSubs.Checked;
-                oneExplosion.Explode(reset, secondval, fullLevel, ref startup);
+                oneExplosion.Explode(reset, quantity, fullLevel, ref startup);
                 if (DALROTIXInfo.DebugMode == true)
                 {
                     Assembly.ExplodeResults.Show();
