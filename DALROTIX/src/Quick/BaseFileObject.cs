@@ -505,8 +505,8 @@ namespace DALROTIX.Quick
             message = "";
             if (theField == null)
             {
-                String ERV = "UpdateField field is null";
-                DALROTIXInfo.CurrentLogger.logError(ERV);
+                String errorMessage = "UpdateField field is null";
+                DALROTIXInfo.CurrentLogger.logError(errorMessage);
             }
             string extName = "";
             try
@@ -539,9 +539,9 @@ namespace DALROTIX.Quick
             }
             catch (Exception ex)
             {
-                string ERV = string.Format("Cannot update Field: {0}, {1}", extName, ex.Message);
-                DALROTIXInfo.CurrentLogger.logCritical(ERV);
-                throw new DALROTIXException(this, 45, ERV, ex);
+                string errorMessage = string.Format("Cannot update Field: {0}, {1}", extName, ex.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(errorMessage);
+                throw new DALROTIXException(this, 45, errorMessage, ex);
             }
             return status;
         }
@@ -567,8 +567,8 @@ namespace DALROTIX.Quick
             message = "";
             if (theField == null)
             {
-                String ERV = "UpdateField field is null";
-                DALROTIXInfo.CurrentLogger.logError(ERV);
+                String errorMessage = "UpdateField field is null";
+                DALROTIXInfo.CurrentLogger.logError(errorMessage);
             }
             String extName = "";
             try
@@ -597,19 +597,19 @@ namespace DALROTIX.Quick
             }
             catch (DALROTIXException ce)
             {
-                string ERV;
+                string errorMessage;
                 if (ce.StatusCode == 3180 && backup == true)
-                    ERV = string.Format("This custom field is not defined in QuickBooks: {0}", extName);
+                    errorMessage = string.Format("This custom field is not defined in QuickBooks: {0}", extName);
                 else
-                    ERV = string.Format("Cannot update Field: {0}", this.FullName);
-                DALROTIXInfo.CurrentLogger.logCritical(ERV);
-                throw new DALROTIXException(this, 45, ERV, ce);
+                    errorMessage = string.Format("Cannot update Field: {0}", this.FullName);
+                DALROTIXInfo.CurrentLogger.logCritical(errorMessage);
+                throw new DALROTIXException(this, 45, errorMessage, ce);
             }
             catch (Exception ex)
             {
-                string ERV = string.Format("Cannot update Field: {0}, {1}", this.FullName, ex.Message);
-                DALROTIXInfo.CurrentLogger.logCritical(ERV);
-                throw new DALROTIXException(this, 45, ERV, ex);
+                string errorMessage = string.Format("Cannot update Field: {0}, {1}", this.FullName, ex.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(errorMessage);
+                throw new DALROTIXException(this, 45, errorMessage, ex);
             }
             return status;
         }
@@ -625,8 +625,8 @@ namespace DALROTIX.Quick
             message = "";
             if (theField == null)
             {
-                String ERV = "UpdateField field is null";
-                DALROTIXInfo.CurrentLogger.logError(ERV);
+                String errorMessage = "UpdateField field is null";
+                DALROTIXInfo.CurrentLogger.logError(errorMessage);
             }
             String extName = "";
             try

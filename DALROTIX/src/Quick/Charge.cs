@@ -252,9 +252,9 @@ namespace DALROTIX.Quick
                     else if (xNode.Name.Equals("DueDate")) fldDueDate = BaseFileObject.xmlToDateTime(xNode.InnerText);
                     else if (xNode.Name.Equals("OverrideItemAccountRef")) fldOverride = new FullNameListID(xNode);
                 }
-                catch (Exception AWEngine)
+                catch (Exception ex)
                 {
-                    ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(AWEngine.Message);
+                    ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
                 }
             }
             // Initialized is set even when some children failed to parse. It stays false only when
@@ -381,13 +381,13 @@ namespace DALROTIX.Quick
                     return false;
                 }
             }
-            catch (Exception AWEngine)
+            catch (Exception ex)
             {
                 // Cannot use a "DebugString" - that function returns the request, not the response
                 string errorMessage = String.Format("Cannot add Charge: {0}, {1}",
-                    this.FullName, AWEngine.Message);
+                    this.FullName, ex.Message);
                 ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(errorMessage);
-                throw new DALROTIXException(this, 3030, errorMessage, AWEngine);
+                throw new DALROTIXException(this, 3030, errorMessage, ex);
             }
             finally
             {
@@ -414,10 +414,10 @@ namespace DALROTIX.Quick
                     }
                 }
             }
-            catch (Exception AWEngine)
+            catch (Exception ex)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(AWEngine.Message);
-                throw new DALROTIXException(this, 3031, String.Format("Cannot add Charge {0}", this.FullName), AWEngine);
+                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(ex.Message);
+                throw new DALROTIXException(this, 3031, String.Format("Cannot add Charge {0}", this.FullName), ex);
             }
 
             // On success the message holds the reference number that is now stored, not an empty
@@ -457,16 +457,16 @@ namespace DALROTIX.Quick
                             Charge newObject = new Charge(returnData[i], localSession);
                             outList.Add(newObject.ID, newObject);
                         }
-                        catch (Exception AWEngine)
+                        catch (Exception ex)
                         {
-                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(AWEngine.Message);
+                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
                         }
                     }
                 }
             }
-            catch (Exception AWEngine)
+            catch (Exception ex)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(AWEngine.Message);
+                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(ex.Message);
             }
             return outList;
         }

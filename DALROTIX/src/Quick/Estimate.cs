@@ -296,9 +296,9 @@ namespace DALROTIX.Quick
                     return false;
                 }
             } catch ( Exception ex ) {
-                string compozed = string.Format("Cannot update estimate: {0}, {1}", FullName, ex.Message);
-                DALROTIXInfo.CurrentLogger.logCritical(compozed);
-                throw new DALROTIXException(this, 3062, compozed, ex);
+                string errorMessage = string.Format("Cannot update estimate: {0}, {1}", FullName, ex.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(errorMessage);
+                throw new DALROTIXException(this, 3062, errorMessage, ex);
             }
 
             XmlNode localNode;

@@ -312,11 +312,11 @@ namespace DALROTIX.Quick
                     FullName, MinLevel(), out response, out returnData, out message))
                     return false;
             }
-            catch(DALROTIXException AWEngine)
+            catch(DALROTIXException ex)
             {
                 // Status 3350 is the only code turned into a false return with a message. Every
                 // other error is rethrown, wrapped with the field name.
-                if (AWEngine.StatusCode == 3350)
+                if (ex.StatusCode == 3350)
                 {
                     message = "All Custom Field space is used";
                     ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(message);
@@ -324,8 +324,8 @@ namespace DALROTIX.Quick
                 }
 
                 string errorMessage = String.Format("Cannot add Data Extension: {0}, {1}",
-                    this.FullName, AWEngine.Message);
-                throw new DALROTIXException(this, 20, errorMessage, AWEngine.StatusCode, null, null, AWEngine);
+                    this.FullName, ex.Message);
+                throw new DALROTIXException(this, 20, errorMessage, ex.StatusCode, null, null, ex);
             }
             finally {}
 
@@ -384,9 +384,9 @@ namespace DALROTIX.Quick
                     FullName, MinLevel, out response, out returnData, out message))
                     return false;
             }
-            catch (DALROTIXException AWEngine)
+            catch (DALROTIXException ex)
             {
-                if (AWEngine.StatusCode == 3350)
+                if (ex.StatusCode == 3350)
                 {
                     message = "All Custom Field space is used";
                     ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(message);
@@ -394,8 +394,8 @@ namespace DALROTIX.Quick
                 }
 
                 string errorMessage = String.Format("Cannot modify Data Extension: {0}, {1}",
-                    this.FullName, AWEngine.Message);
-                throw new DALROTIXException(this, 20, errorMessage, AWEngine);
+                    this.FullName, ex.Message);
+                throw new DALROTIXException(this, 20, errorMessage, ex);
             }
             finally { }
 
@@ -431,11 +431,11 @@ namespace DALROTIX.Quick
                     FullName, MinLevel(), out response, out returnData, out message))
                     return false;
             }
-            catch (Exception AWEngine)
+            catch (Exception ex)
             {
                 string errorMessage = String.Format("Cannot delete data extension: {0}, {1}",
-                    this.FullName, AWEngine.Message);
-                throw new DALROTIXException(this, 70, errorMessage, AWEngine);
+                    this.FullName, ex.Message);
+                throw new DALROTIXException(this, 70, errorMessage, ex);
             }
             finally { }
 
@@ -545,9 +545,9 @@ namespace DALROTIX.Quick
                 // When there are no fields, it returns an empty array.
                 output = (string[])list.ToArray(Type.GetType("System.String"));
             }
-            catch (Exception AWEngine)
+            catch (Exception ex)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(AWEngine.Message);
+                ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
                 output = null;
             }
             return output;
@@ -596,10 +596,10 @@ namespace DALROTIX.Quick
                     return rlist;
                 }
             }
-            catch (Exception AWEngine)
+            catch (Exception ex)
             {
                 string errorMessage = "Cannot create a list of fields: ";
-                throw new DALROTIXException(1018, errorMessage, AWEngine);
+                throw new DALROTIXException(1018, errorMessage, ex);
             }
 
             // Returns null when the query found nothing, not an empty array.
@@ -646,18 +646,18 @@ namespace DALROTIX.Quick
                             }
                         }
                     }
-                    catch (Exception AWEngine)
+                    catch (Exception ex)
                     {
                         string errorMessage = "QuickField Datalist error on one guid: " + guid.ToString();
                         ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(string.Format("{0}: {1}"
-                            , errorMessage, AWEngine.Message));
+                            , errorMessage, ex.Message));
                     }
                 }
             }
-            catch (Exception AWEngine)
+            catch (Exception ex)
             {
                 string errorMessage = "Cannot create field datalist: ";
-                throw new DALROTIXException(1019, errorMessage, AWEngine);
+                throw new DALROTIXException(1019, errorMessage, ex);
             }
 
             return outData;
