@@ -310,7 +310,7 @@ namespace DALROTIX.Quick
                 XmlNodeList xndlResponse = Query(inFilter);
                 if (xndlResponse == null) return false;
                 if (xndlResponse.Count < 1) return false;
-                XmlNode noad = xndlResponse[0];
+                XmlNode responseNode = xndlResponse[0];
                 // FoundDuplicate is reset on every successful query, so it never carries over from
                 // an earlier Find.
                 if (xndlResponse.Count > 1)
@@ -322,7 +322,7 @@ namespace DALROTIX.Quick
                 {
                     this.FoundDuplicate = false;
                 }
-                TransferIn(noad);
+                TransferIn(responseNode);
             }
             catch (Exception ex)
             {
@@ -375,9 +375,9 @@ namespace DALROTIX.Quick
             int i = 0;
             if (this.dataExtensions == null) return null;
             DataExt[] dExt = new DataExt[this.dataExtensions.Count];
-            foreach (DataExt dextest in this.dataExtensions)
+            foreach (DataExt dataExt in this.dataExtensions)
             {
-                dExt[i++] = dextest;
+                dExt[i++] = dataExt;
             }
             return dExt;
         }
@@ -701,10 +701,10 @@ namespace DALROTIX.Quick
                 throw new DALROTIXException(0, string.Format("Cannot Delete this transaction: {0}", autoGenRef));
             try
             {
-                foreach (XmlNode noad in node)
+                foreach (XmlNode child in node)
                 {
                     // If several RefNumber nodes appear, the last one wins.
-                    if (noad.Name.Equals("RefNumber")) refString = noad.InnerText;
+                    if (child.Name.Equals("RefNumber")) refString = child.InnerText;
                 }
             }
             catch (Exception ex)

@@ -176,43 +176,43 @@ namespace DALROTIX.Quick
                 return;
             }
 
-            XmlNodeList Juice = inData.ChildNodes;
+            XmlNodeList childNodes = inData.ChildNodes;
 
-            foreach (XmlNode Win in Juice)
+            foreach (XmlNode child in childNodes)
             {
                 try
                 {
                     // Unknown child elements fall through and are ignored, so the response may
                     // carry more fields than are mapped here.
-                    if (Win.Name.Equals("TxnLineID"))
+                    if (child.Name.Equals("TxnLineID"))
                     {
-                        SetID(Win.InnerText);
+                        SetID(child.InnerText);
                     }
-                    else if (Win.Name.Equals("AccountRef"))
+                    else if (child.Name.Equals("AccountRef"))
                     {
-                        fldAccount = new FullNameListID(Win);
+                        fldAccount = new FullNameListID(child);
                     }
-                    else if (Win.Name.Equals("Amount"))
+                    else if (child.Name.Equals("Amount"))
                     {
-                        fldAmount = BaseFileObject.xmlToDouble(Win.InnerText);
+                        fldAmount = BaseFileObject.xmlToDouble(child.InnerText);
                     }
-                    else if (Win.Name.Equals("Memo"))
+                    else if (child.Name.Equals("Memo"))
                     {
-                        fldMemo = Win.InnerText;
+                        fldMemo = child.InnerText;
                     }
-                    else if (Win.Name.Equals("CustomerRef"))
+                    else if (child.Name.Equals("CustomerRef"))
                     {
-                        fldCustomer = new FullNameListID(Win);
+                        fldCustomer = new FullNameListID(child);
                     }
-                    else if (Win.Name.Equals("ClassRef"))
+                    else if (child.Name.Equals("ClassRef"))
                     {
-                        fldClass = new FullNameListID(Win);
+                        fldClass = new FullNameListID(child);
                     }
-                    else if (Win.Name.Equals("BillableStatus"))
+                    else if (child.Name.Equals("BillableStatus"))
                     {
                         // Any other text leaves the status as NotSet, so it will not be echoed
                         // back in a later modify.
-                        switch (Win.InnerText)
+                        switch (child.InnerText)
                         {
                             case "Billable":
                                 fldBillableStatus = enQBillableStatus.Billable;

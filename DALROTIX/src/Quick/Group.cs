@@ -120,8 +120,8 @@ namespace DALROTIX.Quick
 		/// <inheritdoc />
 		protected override Item GetItem(XmlNode inData, Session localSession)
 		{
-			Group dem = new Group(inData, localSession);
-			return dem;
+			Group item = new Group(inData, localSession);
+			return item;
 		}
 		/// <inheritdoc />
 		protected override bool AddOrUpdate(bool addIt, out string message)

@@ -226,7 +226,7 @@ namespace DALROTIX.Quick
             int colID_QtyOnHand = 0;
             int colID_UnitOfMeasureUnit = 0;
             int colID_QtyOnSOrder = 0;
-            int colID_QtyOarFAssemblies = 0;
+            int colID_QtyForAssemblies = 0;
             int colID_QtyAvailable = 0;
             int colID_QtyOnOrder = 0;
             int colID_EarliestReceiptDate = 0;
@@ -276,7 +276,7 @@ namespace DALROTIX.Quick
                                             colID_QtyOnSOrder = intVal;
                                             break;
                                         case "QuantityOnPendingBuild":
-                                            colID_QtyOarFAssemblies = intVal;
+                                            colID_QtyForAssemblies = intVal;
                                             break;
                                         case "QuantityAvailable":
                                             colID_QtyAvailable = intVal;
@@ -337,7 +337,7 @@ namespace DALROTIX.Quick
                                             newInv.QuantityOnHand = DALROTIXConvert.Double(attrs.GetNamedItem("value").Value);
                                         else if (intVal == colID_QtyOnSOrder)
                                             newInv.QuantityOnSalesOrder = DALROTIXConvert.Double(attrs.GetNamedItem("value").Value);
-                                        else if (intVal == colID_QtyOarFAssemblies)
+                                        else if (intVal == colID_QtyForAssemblies)
                                             newInv.QuantityForAssemblies = DALROTIXConvert.Double(attrs.GetNamedItem("value").Value);
                                         else if (intVal == colID_QtyAvailable)
                                             newInv.QuantityAvailable = DALROTIXConvert.Double(attrs.GetNamedItem("value").Value);

@@ -125,7 +125,7 @@ namespace DALROTIX.Quick
                         string temp;
                         // A fresh record is built for each DataRow; only the RowData marked
                         // rowType "item" gives it a name.
-                        ItemReportInfoValuation tii = new ItemReportInfoValuation();
+                        ItemReportInfoValuation valuation = new ItemReportInfoValuation();
                         XmlNodeList xnlDetailData = xnData.ChildNodes;
                         foreach (XmlNode xnDetail in xnlDetailData)
                         {
@@ -139,7 +139,7 @@ namespace DALROTIX.Quick
                                     temp = (xacTemp.GetNamedItem("rowType")).Value;
                                     if(temp == "item")
                                     {
-                                        tii.ItemName = xacTemp.GetNamedItem("value").Value;
+                                        valuation.ItemName = xacTemp.GetNamedItem("value").Value;
                                     }
                                 }
                                 else if(xnDetail.Name.Equals("ColData"))
@@ -151,39 +151,39 @@ namespace DALROTIX.Quick
                                     {
                                         if (tempInt == ColItem)
                                         {
-                                            tii.ItemDesc = xacTemp.GetNamedItem("value").Value;
+                                            valuation.ItemDesc = xacTemp.GetNamedItem("value").Value;
                                         }
                                         else if (tempInt == ColQty)
                                         {
-                                            tii.QuantityOnHand = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
+                                            valuation.QuantityOnHand = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
                                         }
                                         else if (tempInt == ColAvgCost)
                                         {
-                                            tii.AverageCost = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
+                                            valuation.AverageCost = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
                                         }
                                         else if (tempInt == ColVal)
                                         {
-                                            tii.ValueOnHand = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
+                                            valuation.ValueOnHand = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
                                         }
                                         else if (tempInt == ColPer)
                                         {
-                                            tii.PercentOfTotalValue = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
+                                            valuation.PercentOfTotalValue = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
                                         }
                                         else if (tempInt == ColUnit)
                                         {
-                                            tii.UnitPrice = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
+                                            valuation.UnitPrice = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
                                         }
                                         else if (tempInt == ColRet)
                                         {
-                                            tii.RetailValueOnHand = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
+                                            valuation.RetailValueOnHand = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
                                         }
                                         else if (tempInt == ColRetPer)
                                         {
-                                            tii.PercentOfTotalRetail = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
+                                            valuation.PercentOfTotalRetail = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
                                         }
                                         else if(tempInt == ColUOM)
                                         {
-                                            tii.UnitOfMeasureUnit = xacTemp.GetNamedItem("value").Value;
+                                            valuation.UnitOfMeasureUnit = xacTemp.GetNamedItem("value").Value;
                                         }
                                     }
                                 }
@@ -198,11 +198,11 @@ namespace DALROTIX.Quick
                         // Rows with no item name, such as total or subtotal rows, are dropped. If
                         // an item name appears twice, the first row is kept and later ones are
                         // ignored.
-                        if (!DALROTIXConvert.IsBlank(tii.ItemName)) 
+                        if (!DALROTIXConvert.IsBlank(valuation.ItemName)) 
                         {
-                            if (!outVals.ContainsKey(tii.ItemName)) 
+                            if (!outVals.ContainsKey(valuation.ItemName)) 
                             {
-                                outVals.Add(tii.ItemName, tii);
+                                outVals.Add(valuation.ItemName, valuation);
                             }
                         }
                     }

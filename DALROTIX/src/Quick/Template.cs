@@ -231,7 +231,7 @@ namespace DALROTIX.Quick
         {
             try
             {
-                System.Collections.ArrayList AA = new System.Collections.ArrayList();
+                System.Collections.ArrayList templates = new System.Collections.ArrayList();
                 // The query always runs without filters, and every template is fetched; the
                 // filters passed in are applied below, in memory.
                 XmlNodeList iData = Query(new Filter[] { });
@@ -249,24 +249,24 @@ namespace DALROTIX.Quick
                             // Check to be sure that the record passes the criteria that matters to my subclasses:
                             if (inFilter.Length > 0)
                             {
-                                foreach (Filter fltSome in inFilter)
+                                foreach (Filter filter in inFilter)
                                 {
                                     // Only ActiveStatus and TemplateType filters are checked here;
                                     // other filter types are ignored.
-                                    if (fltSome.FilterType == enFilterType.ActiveStatus)
+                                    if (filter.FilterType == enFilterType.ActiveStatus)
                                     {
                                         // A filter value other than ActiveOnly or InactiveOnly
                                         // keeps both active and inactive templates.
-                                        if ((fltSome.ParmValue == enActiveStatus.ActiveOnly.ToString()) && (!ItemTemplate.IsActive)) ToAdd = false;
-                                        if ((fltSome.ParmValue == enActiveStatus.InactiveOnly.ToString()) && (ItemTemplate.IsActive)) ToAdd = false;
+                                        if ((filter.ParmValue == enActiveStatus.ActiveOnly.ToString()) && (!ItemTemplate.IsActive)) ToAdd = false;
+                                        if ((filter.ParmValue == enActiveStatus.InactiveOnly.ToString()) && (ItemTemplate.IsActive)) ToAdd = false;
                                     }
-                                    else if (fltSome.FilterType == enFilterType.TemplateType)
+                                    else if (filter.FilterType == enFilterType.TemplateType)
                                     {
                                         // A type filter of All keeps every type; any other value
                                         // must match the parsed type name exactly, case included.
-                                        if (fltSome.ParmValue != enTemplateType.All.ToString())
+                                        if (filter.ParmValue != enTemplateType.All.ToString())
                                         {
-                                            if (ItemTemplate.TemplateType.ToString() != fltSome.ParmValue) ToAdd = false;
+                                            if (ItemTemplate.TemplateType.ToString() != filter.ParmValue) ToAdd = false;
                                         }
                                     }
                                 }
@@ -276,7 +276,7 @@ namespace DALROTIX.Quick
                             // failing filter sets ToAdd to false.
                             if (ToAdd)
                             {
-                                AA.Add(ItemTemplate);
+                                templates.Add(ItemTemplate);
                             }
                         }
                         catch
@@ -290,7 +290,7 @@ namespace DALROTIX.Quick
 
                     // Only the templates that passed are returned, so the array may be shorter
                     // than the query result.
-                    return (Template[])AA.ToArray(typeof(Template));
+                    return (Template[])templates.ToArray(typeof(Template));
                 }
                 // A null query result returns null, not an empty array.
                 return null;
