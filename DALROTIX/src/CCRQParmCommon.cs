@@ -268,9 +268,9 @@ namespace DALROTIX
                 }
                 else
                 {                    
-                    using (DALROTIXError goofy = new DALROTIXError("Error when trying to work with custom field", err))
+                    using (DALROTIXError errorDialog = new DALROTIXError("Error when trying to work with custom field", err))
                     {
-                        goofy.ShowDialog();
+                        errorDialog.ShowDialog();
                     }
                 }
                 // Any exception disables the option so a field that could not be checked or
@@ -280,9 +280,9 @@ namespace DALROTIX
             }
             catch (Exception err)
             {
-                using (DALROTIXError goofy = new DALROTIXError("Error when trying to work with custom field", err))
+                using (DALROTIXError errorDialog = new DALROTIXError("Error when trying to work with custom field", err))
                 {
-                    goofy.ShowDialog();
+                    errorDialog.ShowDialog();
                 }
                 workParm.Enabled = false;
                 return false;

@@ -394,9 +394,9 @@ namespace DALROTIX
                         {
                             // The data extension is keyed with this.ID, which this record never
                             // sets from the response.
-                            DataExtTransaction Datax
+                            DataExtTransaction dataExt
                                 = new DataExtTransaction(XMLnd, this.ObjectType(), this.ID, "");
-                            this.dataExtensions.Add(Datax);
+                            this.dataExtensions.Add(dataExt);
                         }
                     }
                     catch (Exception Exp)

@@ -274,13 +274,13 @@ namespace DALROTIX
                 foreach (KeyValuePair<string, Item> assItem in allData.SortList)
                 {
                     Item localItem = assItem.Value;
-                    ItemReportInfoValuation valination;
+                    ItemReportInfoValuation valuation;
                     // Valuation is keyed by FullName, and items with no entry keep the quantity
                     // and cost they already have.
-                    if (_useInventoryValuation && Valuation.TryGetValue(localItem.FullName, out valination))
+                    if (_useInventoryValuation && Valuation.TryGetValue(localItem.FullName, out valuation))
                     {
-                        localItem.QuantityOnHand = valination.QuantityOnHand;
-                        localItem.AverageCost = valination.AverageCost;
+                        localItem.QuantityOnHand = valuation.QuantityOnHand;
+                        localItem.AverageCost = valuation.AverageCost;
                     }
                     // Rows are numbered from 1 in SortList key order, and the counter only goes up
                     // as each row is made.

@@ -190,10 +190,10 @@ namespace DALROTIX
                             // DataExtRet elements are collected into the base dataExtensions list,
                             // keyed by the ID read so far. This relies on TxnID coming before them
                             // in the response.
-                            DataExtTransaction Datax
+                            DataExtTransaction dataExt
                                 = new DataExtTransaction
                                 (XMLnd, this.ObjectType(), this.ID, "");
-                            this.dataExtensions.Add(Datax);
+                            this.dataExtensions.Add(dataExt);
                         }
                     }
                     catch (Exception Exp)
@@ -566,7 +566,7 @@ namespace DALROTIX
             {
                 // ItemRef is the one required element. If it is missing, the whole line is cleared
                 // and marked uninitialized.
-                bool Initf = false;  //Some fields required.
+                bool hasItemRef = false;  //Some fields required.
                 Clear();
                 originalData = inData;
                 if (null == inData)
@@ -593,7 +593,7 @@ namespace DALROTIX
                         else if (XMLnd.Name.Equals("ItemRef"))
                         {
                             ItemRef = new FullNameListID(XMLnd);
-                            Initf = true;
+                            hasItemRef = true;
                         }
                         else if (XMLnd.Name.Equals("QuantityDifference"))
                         {
@@ -612,7 +612,7 @@ namespace DALROTIX
                     }
                 }
 
-                if (false == Initf)
+                if (false == hasItemRef)
                 {
                     this.Clear();
                     this.originalData = null;

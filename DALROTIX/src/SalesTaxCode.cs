@@ -263,16 +263,16 @@ namespace DALROTIX
                     XmlNodeList XMLList = Query(inFilter);
                     if (null != XMLList)
                     {
-                        SalesTaxCode Prod;
+                        SalesTaxCode taxCode;
                         for (int j = 0; j < XMLList.Count; j++)
                         {
                             try
                             {
-                                Prod = new SalesTaxCode(XMLList[j], this.localSession);
+                                taxCode = new SalesTaxCode(XMLList[j], this.localSession);
                                 // SortedList.Add throws on a duplicate key. Two names that differ
                                 // only in case therefore collide, and the empty catch drops the
                                 // second record.
-                                sortListout.Add(Prod.FullName.ToUpper(), Prod);
+                                sortListout.Add(taxCode.FullName.ToUpper(), taxCode);
                             }
 
                             catch { }

@@ -168,23 +168,23 @@ namespace DALROTIX
             {
                 try
                 {
-                    Terms[] Tnames;
+                    Terms[] termsList;
                     XmlNodeList XMLList = Query(inFilter);
                     if (null != XMLList)
                     {
-                        Tnames = new Terms[XMLList.Count];
+                        termsList = new Terms[XMLList.Count];
                         // As with SalesTaxCode, a node that fails to build leaves a null slot in
                         // the array.
                         for (int j = 0; j < XMLList.Count; j++)
                         {
                             try
                             {
-                                Tnames[j] = new Terms(XMLList[j], this.localSession);
+                                termsList[j] = new Terms(XMLList[j], this.localSession);
                             }
 
                             catch { }
                         }
-                        return Tnames;
+                        return termsList;
                     }
                     else { return null; }
                 }
