@@ -38,7 +38,7 @@ namespace DALROTIX.Quick
             TransferIn(inItem.Data);
         }
 
-        #region mustoivefrombaseparent
+        #region Base class overrides
         public override string ClassName()
         {
             return "Asset";

@@ -667,9 +667,9 @@ namespace DALROTIX.Quick
 						{
 							retval[loop] = new Customer(shoppingList[loop], CurrentSession);
 						}
-						catch (Exception xx)
+						catch (Exception ex)
 						{
-							((BaseLogger)DALROTIXInfo.CurrentLogger).logError(xx.Message);
+							((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
 						}
 					}
 
@@ -799,9 +799,9 @@ namespace DALROTIX.Quick
 							shoppingItem = new Customer(shoppingList[loop], CurrentSession);
 							dsList.Add(shoppingItem.FullName, shoppingItem);
 						}
-						catch (Exception xx)
+						catch (Exception ex)
 						{
-							((BaseLogger)DALROTIXInfo.CurrentLogger).logError(xx.Message);
+							((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
 						}
 					}
 				}

@@ -206,20 +206,20 @@ namespace DALROTIX.Quick
             }
             if (this.fldIsGroup)
             {
-                XmlElement xelmGrouptRet = xdocRequest.CreateElement(nameAdd);
-                xelmInvoiceNode.AppendChild(xelmGrouptRet);
+                XmlElement xelmGroupRet = xdocRequest.CreateElement(nameAdd);
+                xelmInvoiceNode.AppendChild(xelmGroupRet);
                 if (!addIt)
                 {
                     // Modify requests always need a TxnLineID; "-1" is used when no ID is set.
                     if (ID == "")
                         this.SetID("-1");
-                    localSession.AppendRequest(xdocRequest, xelmGrouptRet, "TxnLineID", this.ID);
+                    localSession.AppendRequest(xdocRequest, xelmGroupRet, "TxnLineID", this.ID);
                 }
-                Session.AppendRequest(xdocRequest, xelmGrouptRet, "ItemGroupRef", this.fldItemRef);
+                Session.AppendRequest(xdocRequest, xelmGroupRet, "ItemGroupRef", this.fldItemRef);
                 // A group quantity of 0 is changed to 1 on the object itself before it is sent.
                 if (Quantity == 0)
                     Quantity = 1;
-                Session.AppendRequest(xdocRequest, xelmGrouptRet, "Quantity", Quantity);
+                Session.AppendRequest(xdocRequest, xelmGroupRet, "Quantity", Quantity);
                 if (AllowAddDataExt)
                 {
                     if (addIt)
@@ -231,7 +231,7 @@ namespace DALROTIX.Quick
                                 if (!DALROTIXConvert.IsBlank(ext.ExtFieldValue))
                                 {
                                     XmlElement xelmDataExtAdd = xdocRequest.CreateElement("DataExt");
-                                    xelmGrouptRet.AppendChild(xelmDataExtAdd);
+                                    xelmGroupRet.AppendChild(xelmDataExtAdd);
                                     localSession.AppendRequest(xdocRequest, xelmDataExtAdd, "OwnerID", ext.ID);
                                     localSession.AppendRequest(xdocRequest, xelmDataExtAdd, "DataExtName", ext.FullName);
                                     localSession.AppendRequest(xdocRequest, xelmDataExtAdd, "DataExtValue", ext.ExtFieldValue);
@@ -249,7 +249,7 @@ namespace DALROTIX.Quick
 
                     foreach (EstimateDetail line in this.GroupLines)
                     {
-                        line.AddOrUpdate(addIt, xdocRequest, xelmGrouptRet);
+                        line.AddOrUpdate(addIt, xdocRequest, xelmGroupRet);
                     }
                 }
             }

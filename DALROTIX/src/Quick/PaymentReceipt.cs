@@ -564,7 +564,7 @@ namespace DALROTIX.Quick
             }
         }
         #endregion
-        #region mustoivefrombaseparent
+        #region Base class overrides
         protected override void UpdateCustomFieldDefinitions()
         {
         }

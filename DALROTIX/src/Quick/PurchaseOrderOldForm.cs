@@ -754,8 +754,8 @@ namespace DALROTIX.Quick
 			PurchaseOrderDetailOldForm[] tempLines = new PurchaseOrderDetailOldForm[PL + 1];
 			Array.Copy(lines, tempLines, PL);
 
-			int noPLm1 = tempLines.Length - 1;
-			tempLines[noPLm1] = pod;
+			int lastIndex = tempLines.Length - 1;
+			tempLines[lastIndex] = pod;
 			lines = tempLines;
 		}
 
@@ -984,20 +984,20 @@ namespace DALROTIX.Quick
 		/// </summary>
 		public static DALROTIXQuickPurchaseOrder DataList(Session inSession, params Filter[] qryFilter)
 		{
-			PurchaseOrderOldForm poo = new PurchaseOrderOldForm(inSession);
+			PurchaseOrderOldForm purchaseOrder = new PurchaseOrderOldForm(inSession);
 			DALROTIXQuickPurchaseOrder dsOrder = new DALROTIXQuickPurchaseOrder();
 
 			int loop = 0;
 			try
 			{
-				XmlNodeList orders = poo.Query(qryFilter);
+				XmlNodeList orders = purchaseOrder.Query(qryFilter);
 				if (orders != null)
 				{
 					foreach (XmlNode orderNode in orders)
 					{
-						poo.TransferIn(orderNode);
+						purchaseOrder.TransferIn(orderNode);
 
-						poo.AddOrderToDataSet(dsOrder, loop, qryFilter);
+						purchaseOrder.AddOrderToDataSet(dsOrder, loop, qryFilter);
 						loop++;
 					}
 				}

@@ -52,8 +52,8 @@ namespace DALROTIX.Quick
             string ss = inParent;
             char[] cc = new char[1];
             cc[0] = ':';
-            string xx = ss.TrimEnd(cc);
-            SetName(string.Format("{0}:{1}", xx, inName));
+            string parentName = ss.TrimEnd(cc);
+            SetName(string.Format("{0}:{1}", parentName, inName));
             return;
         }
 
