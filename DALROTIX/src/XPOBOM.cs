@@ -13,7 +13,7 @@ namespace DALROTIX
     public class XPOBOM : XPObject
     {
 
-        const string ttt = "<database-password>";
+        const string databasePassword = "<database-password>";
 
         static bool _DataAvailable = false;
         public static bool DataAvailable
@@ -35,7 +35,7 @@ namespace DALROTIX
                 // DALROTIXConvert.ValidFileName, so each company keeps its own notes file.
                 string dbFileName = string.Format("{0}\\{1}MELMELIA.mdb", companyParm.BaseDirectory, DALROTIXConvert.ValidFileName(companyParm.CurrentSession.CompanyName));
 
-                string cnstring = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Jet OLEDB:Database Password={1};", dbFileName, ttt);
+                string cnstring = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Jet OLEDB:Database Password={1};", dbFileName, databasePassword);
 
                 // Replaces the process-wide default data layer; AutoCreateOption.DatabaseAndSchema
                 // creates the file and tables when they are missing.
