@@ -1318,7 +1318,7 @@ namespace DALROTIX
 		/// </summary>
 		private void AlvoLiaSalesLine_Load(object sender, System.EventArgs e)
 		{
-			dtaOrder.OrderDataRow		dataOrign;
+			dtaOrder.OrderDataRow		dataOrigin;
 			int							detailIndex;
 			DALROTIX.Quick.OrderDetail		detailOrder;
 			int							labelQty;
@@ -1377,9 +1377,9 @@ namespace DALROTIX
 					dsDisplayOrder						= new dtaOrder();
 					
 					// Save a copy of the order
-					dataOrign							= this.dsDisplayOrder.OrderData.NewOrderDataRow();
-					dataOrign.OrderID					= workingOrder.ID;
-					this.dsDisplayOrder.OrderData.Rows.Add(dataOrign);
+					dataOrigin							= this.dsDisplayOrder.OrderData.NewOrderDataRow();
+					dataOrigin.OrderID					= workingOrder.ID;
+					this.dsDisplayOrder.OrderData.Rows.Add(dataOrigin);
 
 					// Save details
 					if (labelCountType != null && workingOrder != null) 

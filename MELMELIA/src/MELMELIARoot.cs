@@ -283,10 +283,10 @@ namespace DALROTIX {
             // The filter object and the report are disposed after the modal editor closes. The
             // non-disposed report variants elsewhere in this file are left for the garbage
             // collector.
-            using (DALROTIXQuickItem fltrUST = new DALROTIXQuickItem()) {
+            using (DALROTIXQuickItem reportData = new DALROTIXQuickItem()) {
                 using (rptSalesByItemDetail report = new rptSalesByItemDetail()) {
-                    DALROTIXReportExpress crepUST = new DALROTIXReportExpress(MELMELIAParmCommon.PrefixSalesByItemDetail, MELMELIAParmCommon.ReportNameSalesByItemDetail, companyParm, report);
-                    using (DALROTIXReportEdit win = new DALROTIXReportEdit(MELMELIAParmCommon.PrefixSalesByItemDetail, enReportPrint.Quick, fltrUST, companyParm, crepUST)) {
+                    DALROTIXReportExpress expressReport = new DALROTIXReportExpress(MELMELIAParmCommon.PrefixSalesByItemDetail, MELMELIAParmCommon.ReportNameSalesByItemDetail, companyParm, report);
+                    using (DALROTIXReportEdit win = new DALROTIXReportEdit(MELMELIAParmCommon.PrefixSalesByItemDetail, enReportPrint.Quick, reportData, companyParm, expressReport)) {
                         win.ShowDialog();
                     }
                 }
@@ -297,10 +297,10 @@ namespace DALROTIX {
             win.Show();
         }
         private void mnuFormItemList_ItemClick(object sender, ItemClickEventArgs e) {
-            using (dtaItemReport fltrUST = new dtaItemReport()) {
+            using (dtaItemReport reportData = new dtaItemReport()) {
                 using (rptItemList report = new rptItemList()) {
-                    DALROTIXReportExpress crepUST = new DALROTIXReportExpress(MELMELIAParmCommon.PrefixItemList, MELMELIAParmCommon.ReportNameItemList, companyParm, report);
-                    using (DALROTIXReportEdit win = new DALROTIXReportEdit(MELMELIAParmCommon.PrefixItemList, enReportPrint.Quick, fltrUST, companyParm, crepUST)) {
+                    DALROTIXReportExpress expressReport = new DALROTIXReportExpress(MELMELIAParmCommon.PrefixItemList, MELMELIAParmCommon.ReportNameItemList, companyParm, report);
+                    using (DALROTIXReportEdit win = new DALROTIXReportEdit(MELMELIAParmCommon.PrefixItemList, enReportPrint.Quick, reportData, companyParm, expressReport)) {
                         win.ShowDialog();
                     }
                 }

@@ -434,9 +434,9 @@ namespace DALROTIX
         private void mnuTELBEBEX_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             TELBEBEXImportInvoice process = new TELBEBEXImportInvoice(Session.ActiveSession, companyParm);
-            using (ImportTELBEBEX frmvht = new ImportTELBEBEX(process))
+            using (ImportTELBEBEX importForm = new ImportTELBEBEX(process))
             {
-                frmvht.ShowDialog();
+                importForm.ShowDialog();
                 // The result form is built from process.Result after the TELBEBEX dialog closes. It is
                 // shown modelessly, so it stays open after the dialog is disposed.
                 TelveNoResult form = new TelveNoResult(companyParm, process.Result);
