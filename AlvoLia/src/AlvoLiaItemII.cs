@@ -725,7 +725,7 @@ namespace DALROTIX
             }
             catch (Exception E)
             {
-                ((DALROTIX.BaseLogger)DALROTIXInfo.CurrentLogger).logError(E.Message);
+                DALROTIXInfo.CurrentLogger.logError(E.Message);
                 howMany = 0;
             }
             // A count of zero or less means no labels for this item. This covers an empty or zero

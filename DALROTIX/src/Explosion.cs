@@ -93,7 +93,7 @@ namespace DALROTIX
 					}
 					catch (Exception ex)
 					{
-						((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+						DALROTIXInfo.CurrentLogger.logError(ex.Message);
 					}
 				}
 			}
@@ -172,7 +172,7 @@ namespace DALROTIX
 					}
 					catch (Exception ex)
 					{
-						((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+						DALROTIXInfo.CurrentLogger.logError(ex.Message);
 					}
 				}
 			}
@@ -313,7 +313,7 @@ namespace DALROTIX
 			}
 			catch (Exception ex)
 			{
-				((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(string.Format("Explosion.ExplodeWorkLevel: {0}", ex.Message));
+				DALROTIXInfo.CurrentLogger.logCritical(string.Format("Explosion.ExplodeWorkLevel: {0}", ex.Message));
 			}
 		}
 	}

@@ -78,7 +78,7 @@ namespace DALROTIX
                     }
                     catch (Exception exc)
                     {
-                        ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                        DALROTIXInfo.CurrentLogger.logError(exc.Message);
                     }
                 }
             }
@@ -96,7 +96,7 @@ namespace DALROTIX
                     }
                     catch (Exception exc)
                     {
-                        ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                        DALROTIXInfo.CurrentLogger.logError(exc.Message);
                     }
                 }
             }
@@ -152,7 +152,7 @@ namespace DALROTIX
                         }
                         catch (Exception exc)
                         {
-                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                            DALROTIXInfo.CurrentLogger.logError(exc.Message);
                         }
                     }
                 }
@@ -169,7 +169,7 @@ namespace DALROTIX
                         }
                         catch (Exception exc)
                         {
-                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                            DALROTIXInfo.CurrentLogger.logError(exc.Message);
                         }
                     }
                 }

@@ -254,7 +254,7 @@ namespace DALROTIX.Quick
                 }
                 catch (Exception AWEngine)
                 {
-                    ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(AWEngine.Message);
+                    DALROTIXInfo.CurrentLogger.logError(AWEngine.Message);
                 }
             }
             // Initialized is set even when some children failed to parse. It stays false only when
@@ -386,7 +386,7 @@ namespace DALROTIX.Quick
                 // Cannot use a "DebugString" - that function returns the request, not the response
                 string errorMessage = String.Format("Cannot add Charge: {0}, {1}",
                     this.FullName, AWEngine.Message);
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(errorMessage);
+                DALROTIXInfo.CurrentLogger.logCritical(errorMessage);
                 throw new DALROTIXException(this, 3030, errorMessage, AWEngine);
             }
             finally
@@ -416,7 +416,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception AWEngine)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(AWEngine.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(AWEngine.Message);
                 throw new DALROTIXException(this, 3031, String.Format("Cannot add Charge {0}", this.FullName), AWEngine);
             }
 
@@ -459,14 +459,14 @@ namespace DALROTIX.Quick
                         }
                         catch (Exception AWEngine)
                         {
-                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(AWEngine.Message);
+                            DALROTIXInfo.CurrentLogger.logError(AWEngine.Message);
                         }
                     }
                 }
             }
             catch (Exception AWEngine)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(AWEngine.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(AWEngine.Message);
             }
             return outList;
         }

@@ -669,7 +669,7 @@ namespace DALROTIX.Quick
 						}
 						catch (Exception xx)
 						{
-							((BaseLogger)DALROTIXInfo.CurrentLogger).logError(xx.Message);
+							DALROTIXInfo.CurrentLogger.logError(xx.Message);
 						}
 					}
 
@@ -801,7 +801,7 @@ namespace DALROTIX.Quick
 						}
 						catch (Exception xx)
 						{
-							((BaseLogger)DALROTIXInfo.CurrentLogger).logError(xx.Message);
+							DALROTIXInfo.CurrentLogger.logError(xx.Message);
 						}
 					}
 				}
@@ -1107,7 +1107,7 @@ namespace DALROTIX.Quick
 				}
 				catch (Exception internalException)
 				{
-					((BaseLogger)DALROTIXInfo.CurrentLogger).logError(internalException.Message);
+					DALROTIXInfo.CurrentLogger.logError(internalException.Message);
 				}
 			}
 		}
@@ -1272,7 +1272,7 @@ namespace DALROTIX.Quick
 					if (EditSequence == null)
 					{
 						message = "Cannot update: EditSequence is blank for " + FullName;
-						((BaseLogger)DALROTIXInfo.CurrentLogger).logInfo(message);
+						DALROTIXInfo.CurrentLogger.logInfo(message);
 						return false;
 					}
 					localSession.AppendRequest(requestDocument, containingElement, "EditSequence", EditSequence);
@@ -1413,7 +1413,7 @@ namespace DALROTIX.Quick
 				// critical. 3180 maps to code 3046, and every other status maps to 3045.
 				if (cex.StatusCode == 550)
 				{
-					((BaseLogger)DALROTIXInfo.CurrentLogger).logError("Not updating customer notes:" + FullName
+					DALROTIXInfo.CurrentLogger.logError("Not updating customer notes:" + FullName
 						+ " " + cex.Message + " " + cex.StatusCode);
 				}
 				else
@@ -1423,7 +1423,7 @@ namespace DALROTIX.Quick
 
 					if (cex.StatusCode == 510)
 					{
-						((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(workMessage);
+						DALROTIXInfo.CurrentLogger.logCritical(workMessage);
 					}
 					else if (cex.StatusCode == 3180)
 					{
@@ -1571,7 +1571,7 @@ namespace DALROTIX.Quick
 			}
 			catch (Exception ex)
 			{
-				((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+				DALROTIXInfo.CurrentLogger.logError(ex.Message);
 			}
 
 			return workRow;

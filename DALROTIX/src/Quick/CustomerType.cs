@@ -177,7 +177,7 @@ namespace DALROTIX.Quick
                 }
                 catch(Exception exc)
                 {
-                    ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                    DALROTIXInfo.CurrentLogger.logError(exc.Message);
                 }
             } // foreach
         } //  TransferIn
@@ -271,7 +271,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception exc)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(exc.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(exc.Message);
                 // Query failures are logged as critical and rethrown with code 3050.
                 throw new DALROTIXException(this, 3050, "Cannot create a list of CustomerType records", exc);
             }

@@ -271,7 +271,7 @@ namespace DALROTIX.Quick {
 					else {
 						if (!parmValue.Equals("Cash") && !parmValue.Equals("Accrual") && !parmValue.Equals("None")) {
 							String message = "Filter ReportBasis invalid";
-							((BaseLogger)DALROTIXInfo.CurrentLogger).logError(String.Format("{0}: {1}", message, parmValue));
+							DALROTIXInfo.CurrentLogger.logError(String.Format("{0}: {1}", message, parmValue));
 							parmValue = "None";
 						}
 					}
@@ -287,7 +287,7 @@ namespace DALROTIX.Quick {
 						// by ActiveOnly, which is sent as ReturnRows.
 						if (!parmValue.Equals("All") && !parmValue.Equals("NonZero") && !parmValue.Equals("ActiveOnly")) {
 							String message = "Filter ReportActivity invalid";
-							((BaseLogger)DALROTIXInfo.CurrentLogger).logError(String.Format("{0}: {1}", message, parmValue));
+							DALROTIXInfo.CurrentLogger.logError(String.Format("{0}: {1}", message, parmValue));
 							parmValue = "ActiveOnly";
 						}
 					}
@@ -360,7 +360,7 @@ namespace DALROTIX.Quick {
                     // owner condition.
                     if (Guid == null) {
                         String message = "Filter is guid type, no guid assigned";
-                        ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(message);
+                        DALROTIXInfo.CurrentLogger.logError(message);
                         return;
                     }
 
@@ -374,7 +374,7 @@ namespace DALROTIX.Quick {
 					break;
 				default:
 					String message1 = "Filter query type not supported";
-					((BaseLogger)DALROTIXInfo.CurrentLogger).logError(message1);
+					DALROTIXInfo.CurrentLogger.logError(message1);
 					break;
 			}
 		}
@@ -382,7 +382,7 @@ namespace DALROTIX.Quick {
 		protected void testingClass(enObjectClass shouldBe) {
 			if (filterClass != shouldBe) {
 				string message = String.Format("Filter Class Mismatch: {0} != {1}", this.Class, shouldBe);
-				((BaseLogger)DALROTIXInfo.CurrentLogger).logError(message);
+				DALROTIXInfo.CurrentLogger.logError(message);
 			}
 		}
 

@@ -99,7 +99,7 @@ namespace DALROTIX.Quick
                     }
                     catch (Exception e)
                     {
-                        ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(e.Message);
+                        DALROTIXInfo.CurrentLogger.logCritical(e.Message);
                     }
 
                 }
@@ -164,7 +164,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception ex)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+                DALROTIXInfo.CurrentLogger.logError(ex.Message);
             }
         }
         /// <summary>
@@ -248,7 +248,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception ex)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(ex.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(ex.Message);
                 throw new DALROTIXException(this, 3020, "Cannot create a list of invoices", ex);
             }
         }
@@ -427,13 +427,13 @@ namespace DALROTIX.Quick
             catch (DALROTIXException ced)
             {
                 string msg = String.Format("Cannot add/update invoice: {0}, {1}", this.FullName, ced.Message);
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(msg);
+                DALROTIXInfo.CurrentLogger.logCritical(msg);
                 throw new DALROTIXException(this, 3021, msg, ced.StatusCode, ced.SourceDocument, ced.ResultDocument, ced);
             }
             catch (Exception exc)
             {
                 string msg = String.Format("Cannot add/update invoice: {0}, {1}", this.FullName, exc.Message);
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(msg);
+                DALROTIXInfo.CurrentLogger.logCritical(msg);
                 throw new DALROTIXException(this, 3022, msg, exc);
             }
             finally
@@ -451,7 +451,7 @@ namespace DALROTIX.Quick
                     if (xnlResult.Count > 1)
                     {
                         string msg = "More than 1 child node";
-                        ((BaseLogger)DALROTIXInfo.CurrentLogger).logInfo(msg);
+                        DALROTIXInfo.CurrentLogger.logInfo(msg);
                     }
                     TransferIn(xnData);
                 }
@@ -459,7 +459,7 @@ namespace DALROTIX.Quick
             catch (Exception e)
             {
                 string msg = "Cannot add/update invoice " + this.FullName;
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(String.Format("{0} : {1}", msg, e.Message));
+                DALROTIXInfo.CurrentLogger.logCritical(String.Format("{0} : {1}", msg, e.Message));
                 throw new DALROTIXException(this, 3023, msg, e);
             }
             // On success the message holds the invoice's RefNumber, not an empty string.
@@ -534,7 +534,7 @@ namespace DALROTIX.Quick
             System.Collections.SortedList srt = new System.Collections.SortedList();
             if (this.DetailLines == null)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical("Invoice SortDetails has null DetailLines");
+                DALROTIXInfo.CurrentLogger.logCritical("Invoice SortDetails has null DetailLines");
                 return;
             }
             if (this.DetailLines.Count < 2)
@@ -656,14 +656,14 @@ namespace DALROTIX.Quick
                         }
                         catch (Exception e)
                         {
-                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(e.Message);
+                            DALROTIXInfo.CurrentLogger.logError(e.Message);
                         }
                     }
                 }
             }
             catch (Exception e)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(e.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(e.Message);
             }
             return startingList;
         }

@@ -129,7 +129,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception ex)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+                DALROTIXInfo.CurrentLogger.logError(ex.Message);
             }
         }
 

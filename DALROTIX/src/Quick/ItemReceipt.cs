@@ -188,7 +188,7 @@ namespace DALROTIX.Quick
 				}
 				catch (Exception ex)
 				{
-					((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+					DALROTIXInfo.CurrentLogger.logError(ex.Message);
 				}
 			}
 			// Set even when some child elements failed to parse, since those failures were only
@@ -250,7 +250,7 @@ namespace DALROTIX.Quick
 						}
 						catch(Exception ex)
 						{
-							((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+							DALROTIXInfo.CurrentLogger.logError(ex.Message);
 						}
 					}
 					return rets;
@@ -259,7 +259,7 @@ namespace DALROTIX.Quick
 			}
 			catch(Exception ex)
 			{
-				((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(ex.Message);
+				DALROTIXInfo.CurrentLogger.logCritical(ex.Message);
 				// Any failure in the query itself is logged and then rethrown with code 3100.
 				throw new DALROTIXException(3100, "Cannot create a list of ItemReceipts", ex);
 			}
@@ -291,7 +291,7 @@ namespace DALROTIX.Quick
 			}
 			catch (Exception ex)
 			{
-				((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(ex.Message);
+				DALROTIXInfo.CurrentLogger.logCritical(ex.Message);
 				throw new DALROTIXException(3101, "Cannot create an ItemReceipt DataSet", ex);
 			}
 			return dsData;

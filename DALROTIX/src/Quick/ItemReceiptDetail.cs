@@ -153,7 +153,7 @@ namespace DALROTIX.Quick
 		/// <inheritdoc />
 		protected override XmlNodeList Query(params Filter[] inFilter)
 		{
-			((BaseLogger)DALROTIXInfo.CurrentLogger).logError("Not Implemented");
+			DALROTIXInfo.CurrentLogger.logError("Not Implemented");
 			return null;
 		}
 		/// <inheritdoc />
@@ -230,7 +230,7 @@ namespace DALROTIX.Quick
 				}
 				catch (Exception ex)
 				{
-					((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+					DALROTIXInfo.CurrentLogger.logError(ex.Message);
 				}
 				// Set inside the loop, so a node with at least one child always ends up marked
 				// initialized.

@@ -201,7 +201,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception ex)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+                DALROTIXInfo.CurrentLogger.logError(ex.Message);
             }
         }
 
@@ -354,7 +354,7 @@ namespace DALROTIX.Quick
 
             if (DetailLines == null)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical("PurchaseOrder SortDetails has null DetailLines");
+                DALROTIXInfo.CurrentLogger.logCritical("PurchaseOrder SortDetails has null DetailLines");
                 return;
             }
             // Zero or one line is already in order, so the list is left untouched.
@@ -494,7 +494,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception ex)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+                DALROTIXInfo.CurrentLogger.logError(ex.Message);
             }
             return dr;
         }
@@ -521,7 +521,7 @@ namespace DALROTIX.Quick
                     }
                     catch (Exception ex)
                     {
-                        ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+                        DALROTIXInfo.CurrentLogger.logError(ex.Message);
                     }
                 }
             // The order row is added before its detail rows, so details follow their order in the
@@ -551,7 +551,7 @@ namespace DALROTIX.Quick
                 }
                 catch (Exception ex)
                 {
-                    ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+                    DALROTIXInfo.CurrentLogger.logError(ex.Message);
                 }
             }
         }
@@ -600,7 +600,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception ex)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(ex.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(ex.Message);
                 // Any failure aborts the whole list and is rethrown as code 3001. No partly built
                 // dataset is returned.
                 throw new DALROTIXException(3001, "Cannot create a DataSet", ex);

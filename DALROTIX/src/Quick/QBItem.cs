@@ -463,7 +463,7 @@ namespace DALROTIX.Quick
                         }
                         catch (Exception exc)
                         {
-                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                            DALROTIXInfo.CurrentLogger.logError(exc.Message);
                         }
                     }
                 }
@@ -658,7 +658,7 @@ namespace DALROTIX.Quick
                         }
                         catch (Exception exc)
                         {
-                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                            DALROTIXInfo.CurrentLogger.logError(exc.Message);
                         }
                     }
                 }

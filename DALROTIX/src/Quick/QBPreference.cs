@@ -433,7 +433,7 @@ namespace DALROTIX.Quick
 				}
 				catch(Exception err)
 				{
-					((BaseLogger)DALROTIXInfo.CurrentLogger).logError(err.Message);
+					DALROTIXInfo.CurrentLogger.logError(err.Message);
 				}
 			}
 			// Sales tax counts as enabled only when a default item sales tax name came back; no

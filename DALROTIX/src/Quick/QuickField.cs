@@ -319,7 +319,7 @@ namespace DALROTIX.Quick
                 if (AWEngine.StatusCode == 3350)
                 {
                     message = "All Custom Field space is used";
-                    ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(message);
+                    DALROTIXInfo.CurrentLogger.logError(message);
                     return false;
                 }
 
@@ -389,7 +389,7 @@ namespace DALROTIX.Quick
                 if (AWEngine.StatusCode == 3350)
                 {
                     message = "All Custom Field space is used";
-                    ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(message);
+                    DALROTIXInfo.CurrentLogger.logError(message);
                     return false;
                 }
 
@@ -478,7 +478,7 @@ namespace DALROTIX.Quick
                 // Status code 1 is treated as "no definitions found" and returns null. Any other
                 // status is logged as critical and rethrown.
                 if (responseError.StatusCode == 1) return null;
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(responseError.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(responseError.Message);
                 throw;
             }
             // Callers get null, never an empty list, when nothing matches.
@@ -547,7 +547,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception AWEngine)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(AWEngine.Message);
+                DALROTIXInfo.CurrentLogger.logError(AWEngine.Message);
                 output = null;
             }
             return output;
@@ -578,7 +578,7 @@ namespace DALROTIX.Quick
             if (inSession == null)
             {
                 outMessage = "QuickField List session is null";
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(outMessage);
+                DALROTIXInfo.CurrentLogger.logError(outMessage);
             }
             try
             {
@@ -649,7 +649,7 @@ namespace DALROTIX.Quick
                     catch (Exception AWEngine)
                     {
                         string errorMessage = "QuickField Datalist error on one guid: " + guid.ToString();
-                        ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(string.Format("{0}: {1}"
+                        DALROTIXInfo.CurrentLogger.logError(string.Format("{0}: {1}"
                             , errorMessage, AWEngine.Message));
                     }
                 }

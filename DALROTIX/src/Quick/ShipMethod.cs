@@ -85,7 +85,7 @@ namespace DALROTIX.Quick {
 
 				}
 				catch (System.Exception e) {
-					((BaseLogger)DALROTIXInfo.CurrentLogger).logError(e.Message);
+					DALROTIXInfo.CurrentLogger.logError(e.Message);
 				}
 			}
 
@@ -137,7 +137,7 @@ namespace DALROTIX.Quick {
                 }
             }
 		    catch (System.Exception e) {
-		        ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(e.Message);
+		        DALROTIXInfo.CurrentLogger.logCritical(e.Message);
 		        // Any other failure is logged as critical and rethrown under code 3400.
 		        throw new DALROTIXException(3400, "Cannot create a list of ShipMethod records", e);
 		    }

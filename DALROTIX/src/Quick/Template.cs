@@ -167,13 +167,13 @@ namespace DALROTIX.Quick
                                 TemplateType = enTemplateType.All;
                             }
                             
-                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                            DALROTIXInfo.CurrentLogger.logError(exc.Message);
                         }
                     }                  
                 }
                 catch(Exception exc)
                 {
-                    ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                    DALROTIXInfo.CurrentLogger.logError(exc.Message);
                 }
             } // foreach
         } //  TransferIn
@@ -297,7 +297,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception exc)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(exc.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(exc.Message);
                 // Failures are logged as critical and rethrown with code 3300.
                 throw new DALROTIXException(this, 3300, "Cannot create a list of Template records", exc);
             }

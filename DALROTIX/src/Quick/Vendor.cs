@@ -326,7 +326,7 @@ namespace DALROTIX.Quick
                         }
                         catch (Exception e1)
                         {
-                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(e1.Message);
+                            DALROTIXInfo.CurrentLogger.logError(e1.Message);
                         }
                     }
                     return newList;
@@ -335,7 +335,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception e)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(e.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(e.Message);
                 throw (new DALROTIXException(3800, "Cannot create a list of Vendor records", e));
             }
         }
@@ -364,7 +364,7 @@ namespace DALROTIX.Quick
                         }
                         catch (Exception e1)
                         {
-                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(e1.Message);
+                            DALROTIXInfo.CurrentLogger.logError(e1.Message);
                         }
                     }
                 }
@@ -372,7 +372,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception e)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(e.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(e.Message);
                 throw (new DALROTIXException(3800, "Cannot create a list of Vendor records", e));
             }
         }
@@ -418,7 +418,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception e)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(e.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(e.Message);
                 throw (new DALROTIXException(3801, "Cannot create a Vendor MultiList", e));
             }
         }
@@ -568,7 +568,7 @@ namespace DALROTIX.Quick
                 }
                 catch (Exception e)
                 {
-                    ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(e.Message);
+                    DALROTIXInfo.CurrentLogger.logError(e.Message);
                 }
             }
         }
@@ -701,7 +701,7 @@ namespace DALROTIX.Quick
                     if (EditSequence == null)
                     {
                         message = string.Format("Cannot update: EditSequence is blank for {0}", this.FullName);
-                        ((BaseLogger)DALROTIXInfo.CurrentLogger).logInfo(message);
+                        DALROTIXInfo.CurrentLogger.logInfo(message);
                         return false;
                     }
                     localSession.AppendRequest(outdoc, request, BaseAppDefinitions.xmlTag_EditSequence, EditSequence);
@@ -758,7 +758,7 @@ namespace DALROTIX.Quick
             catch (DALROTIXException e)
             {
                 string e1 = string.Format("Cannot add or update vendor: {0}, {1} ({2})", this.FullName, e.Message, e.StatusCode);
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(e1);
+                DALROTIXInfo.CurrentLogger.logCritical(e1);
                 // Status 3180 from the session is reported as 3802. Every other DALROTIXException
                 // becomes 3803, and any other exception becomes 3804.
                 if (e.StatusCode == 3180)
@@ -768,7 +768,7 @@ namespace DALROTIX.Quick
             catch (Exception e)
             {
                 string e1 = string.Format("Cannot add or update vendor: {0}, {1}", this.FullName, e.Message);
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(e1);
+                DALROTIXInfo.CurrentLogger.logCritical(e1);
                 throw (new DALROTIXException(this, 3804, e1, e));
             }
             finally
@@ -792,7 +792,7 @@ namespace DALROTIX.Quick
              }
             catch (Exception e)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(e.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(e.Message);
                 throw (new DALROTIXException(this, 3805, string.Format("Cannot add/update vendor {0}", this.FullName), e));
             }
 
@@ -917,7 +917,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception e)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(e.Message);
+                DALROTIXInfo.CurrentLogger.logError(e.Message);
             }
             return rowData;
         }
