@@ -124,7 +124,7 @@ namespace DALROTIX
 
             // Load parmlet
             ParmletWindow[] parmletList = new ParmletWindow[] {
-                new ParmletGridAdv ("LabelInvoice", (DALROTIXParmUser)companyParm.ApplicationParm, dgOrders, this),
+                new ParmletGridAdv ("LabelInvoice", companyParm.ApplicationParm, dgOrders, this),
             };
 
             SetParmlet(parmletList);                                        // Load Parmlets

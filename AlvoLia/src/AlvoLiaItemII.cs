@@ -520,7 +520,7 @@ namespace DALROTIX
         {
             productSession = inParm.CurrentSession;
             companyParm = inParm;
-            ParmletGridAdv myResizer = new ParmletGridAdv("AlvoLiaItem", (DALROTIXParmUser)companyParm.ApplicationParm, gridItems, (DevExpress.XtraEditors.XtraForm)this);
+            ParmletGridAdv myResizer = new ParmletGridAdv("AlvoLiaItem", companyParm.ApplicationParm, gridItems, this);
 
             this.SetParmlet(new ParmletWindow[] { myResizer });
 
@@ -720,7 +720,7 @@ namespace DALROTIX
                 }
                 else
                 {
-                    howMany = (int)DALROTIXConvert.Int(txtQuantity.Text);
+                    howMany = DALROTIXConvert.Int(txtQuantity.Text);
                 }
             }
             catch (Exception E)

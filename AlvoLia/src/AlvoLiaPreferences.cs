@@ -61,7 +61,7 @@ namespace DALROTIX
                 if (companyParameter.LabelQuantityEnabled.Enabled) {
                     // If the chosen field cannot be applied to LabelQuantity, the dialog stays
                     // open.
-                    if (!companyParameter.PrefFieldSetting(editLabelQuantity.Properties.Value, (ParmletValue)companyParameter.LabelQuantity, Quick.enObjectType.dalrotixQuickField)) {
+                    if (!companyParameter.PrefFieldSetting(editLabelQuantity.Properties.Value, companyParameter.LabelQuantity, Quick.enObjectType.dalrotixQuickField)) {
                         e.Cancel = true;
                         return;
                     }

@@ -111,7 +111,7 @@ public class AlvoLiaPurchase : BaseIIForm
                 // When label quantity is off, the radio group is hidden. AddDetail checks the same
                 // flag, so the hidden choice is never read.
                 if ( companyParm.LabelQuantityEnabled.Enabled )
-                    PurchaseOrderDetail.EnableLabelQuantity(((ParmletValue) companyParm.LabelQuantity).Value);
+                    PurchaseOrderDetail.EnableLabelQuantity(companyParm.LabelQuantity.Value);
                 else
                     groupLabelCount.Visible = false;
 
@@ -122,7 +122,7 @@ public class AlvoLiaPurchase : BaseIIForm
 
                 // Create the parmlet object
                 //
-                ParmletGridAdv pg = new ParmletGridAdv("LabelPurchase", (DALROTIXParmUser) companyParm.ApplicationParm, dgOrders, this);
+                ParmletGridAdv pg = new ParmletGridAdv("LabelPurchase", companyParm.ApplicationParm, dgOrders, this);
                 SetParmlet(new ParmletWindow[1]{pg});
 
                 // Date Dropbox
@@ -1018,7 +1018,7 @@ public class AlvoLiaPurchase : BaseIIForm
             // Each grid row is looked up again by RefNumber to get its lines. If the order is not
             // found, it adds no labels and shows no message.
             if (workingOrder.Find(new Filter(enFilterType.RefNumber, RefNo), 
-                new Filter(enFilterType.ShowDetail), new Filter((DALROTIXGuid) new DALROTIXGuidCustom()) ) )
+                new Filter(enFilterType.ShowDetail), new Filter(new DALROTIXGuidCustom()) ) )
             {
                 // lineNo and casecount both start at 1 and advance together, one per detail line.
                 int i = 1, cCount = 0;
@@ -1063,7 +1063,7 @@ public class AlvoLiaPurchase : BaseIIForm
                 DataExt[] xTemp = workingDetail.ExtensionList();
                 if (xTemp != null)
                     for (int i = 0; i < xTemp.Length; i++)
-                        xItem[Array.IndexOf(ItemFieldNames, ((Quick.QBaseObject) xTemp[i]).FullName)] = xTemp[i].ExtFieldValue;
+                        xItem[Array.IndexOf(ItemFieldNames, xTemp[i].FullName)] = xTemp[i].ExtFieldValue;
             }
             catch
             {
@@ -1075,7 +1075,7 @@ public class AlvoLiaPurchase : BaseIIForm
                 DataExt[] xTemp1 = workingOrder.ExtensionList();
                 if (xTemp1 != null)
                     for (int i = 0; i < xTemp1.Length; i++)
-                        xVendor[Array.IndexOf(VendorFieldNames, ((Quick.QBaseObject) xTemp1[i]).FullName)] = xTemp1[i].ExtFieldValue;
+                        xVendor[Array.IndexOf(VendorFieldNames, xTemp1[i].FullName)] = xTemp1[i].ExtFieldValue;
             }
             catch
             {
@@ -1094,7 +1094,7 @@ public class AlvoLiaPurchase : BaseIIForm
 
                 if ((rbLabelCount.EditValue as string) == "Label")
                 {
-                    string labelCount = workingDetail.getField((FieldMap) companyParm.LabelQuantity.mapClassification());
+                    string labelCount = workingDetail.getField(companyParm.LabelQuantity.mapClassification());
 
                     if (DALROTIXConvert.IsNumeric(labelCount))
                         qtyCount = DALROTIXConvert.Int(labelCount);

@@ -1311,7 +1311,7 @@ namespace DALROTIX
 			LabelOrderType			= inLabelOrderType;
 
 			// Create the parmlet
-			SetParmlet(new ParmletGridAdv("LabelSalesLine", (DALROTIXParmUser)companyParm.ApplicationParm, dgOrders, this));
+			SetParmlet(new ParmletGridAdv("LabelSalesLine", companyParm.ApplicationParm, dgOrders, this));
 		}
 		/// <summary>
 		/// Populate the dialog from the order
@@ -1425,7 +1425,7 @@ namespace DALROTIX
 									{
 										// The custom field maps set above must be in place before
 										// this read of the configured label-quantity field.
-										counter			= detailOrder.getField((FieldMap)companyParm.LabelQuantity.mapClassification());
+										counter			= detailOrder.getField(companyParm.LabelQuantity.mapClassification());
 
 										// A numeric field value replaces the quantity. A
 										// non-numeric value keeps the quantity unless QLimit is

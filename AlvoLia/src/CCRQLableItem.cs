@@ -574,7 +574,7 @@ namespace DALROTIX
 
         // All four layouts are handed to the editor so the user chooses between the laser sheet
         // and thermal formats there.
-        using (DALROTIXReportExpressEdit myReportExpressEdit = new DALROTIXReportExpressEdit(AlvoLiaParmCommon.PrefixItem, enReportPrint.barLabelAll, (object)dsPickBar, companyParm, myRepEx5160, myRepEx5162, myRepEx5167, myRepExZebra4X2))
+        using (DALROTIXReportExpressEdit myReportExpressEdit = new DALROTIXReportExpressEdit(AlvoLiaParmCommon.PrefixItem, enReportPrint.barLabelAll, dsPickBar, companyParm, myRepEx5160, myRepEx5162, myRepEx5167, myRepExZebra4X2))
         {
           myReportExpressEdit.ShowDialog();
         }

@@ -189,7 +189,7 @@ namespace DALROTIX
         /// </summary>
         private void displayStyle()
         {
-            switch ((enAppearance)parmApplication.Appearance)
+            switch (parmApplication.Appearance)
             {
                 case enAppearance.XP:
                 {
@@ -200,7 +200,7 @@ namespace DALROTIX
                 {
                     cbWindowsXP.Checked = false;
                     rgStyle.Enabled = true;
-                    switch ((enAppearance)parmApplication.Appearance)
+                    switch (parmApplication.Appearance)
                     {
                         case enAppearance.Flat:
                             rgStyle.SelectedIndex = 0;

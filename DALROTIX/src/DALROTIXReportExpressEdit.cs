@@ -489,7 +489,7 @@ namespace DALROTIX
             DALROTIXInfo.CurrentLogger.logError("Did not find element");
             if (lbIndex >= 0)
             {
-                DALROTIXReportExpress rep = (DALROTIXReportExpress)repList[lbIndex];
+                DALROTIXReportExpress rep = repList[lbIndex];
                 // Only user-defined reports can be removed. Built-in reports are refused with a
                 // message.
                 if (!rep.IsCustom)

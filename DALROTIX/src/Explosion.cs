@@ -86,7 +86,7 @@ namespace DALROTIX
 					{
 						if (inc.OptionType == Quick.enQParmUserType.Item)
 						{
-							string optionValue = getField((FieldMap)inc.mapClassification());
+							string optionValue = getField(inc.mapClassification());
 							string column = inc.OptionValue;
 							xrow[column] = optionValue;
 						}
@@ -165,7 +165,7 @@ namespace DALROTIX
 					{
 						if (inc.OptionType == Quick.enQParmUserType.Item)
 						{
-							string optionValue = comp.ComponentItem.getField((FieldMap)inc.mapClassification());
+							string optionValue = comp.ComponentItem.getField(inc.mapClassification());
 							string column = inc.OptionValue;
 							xrow[column] = optionValue;
 						}

@@ -34,7 +34,7 @@ namespace DALROTIX
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
 
     protected virtual void Dispose(bool disposing)
@@ -42,7 +42,7 @@ namespace DALROTIX
       if (!disposing || this.panel == null)
         return;
       this.panel.Dispose();
-      this.panel = (XRDesignPanel) null;
+      this.panel = null;
     }
 
     ~ReportExpressSaveCommandHandler()
@@ -97,7 +97,7 @@ namespace DALROTIX
       }
       catch (Exception ex)
       {
-        DALROTIXInfo.CurrentLogger.logCritical(string.Format("DALROTIXReportExpressSaveCommandHandler:Save {0}", (object) ex.Message));
+        DALROTIXInfo.CurrentLogger.logCritical(string.Format("DALROTIXReportExpressSaveCommandHandler:Save {0}", ex.Message));
       }
     }
 
@@ -108,7 +108,7 @@ namespace DALROTIX
         askQuestion.Title = "Save Report As";
         askQuestion.MinLength = 1;
         askQuestion.Question = "Enter a name for this report";
-        DialogResult result = ((Form) askQuestion).ShowDialog();
+        DialogResult result = askQuestion.ShowDialog();
         // A blank answer counts as cancel, even when OK was pressed.
         if (DALROTIXConvert.IsBlank(askQuestion.Answer))
         {
@@ -122,12 +122,12 @@ namespace DALROTIX
           // Example: filePath "Reports", Prefix "My", answer "Sales", extension "repx" gives
           // "Reports\MySales.repx". With no prefix it gives "Reports\Sales.repx". The extension is
           // expected without its dot.
-          string str = this.Prefix == null || !(this.Prefix != "") ? string.Format("{0}\\{1}.{2}", (object) this.filePath, (object) askQuestion.Answer, (object) this.fileExtension) : string.Format("{0}\\{1}{2}.{3}", (object) this.filePath, (object) this.Prefix, (object) askQuestion.Answer, (object) this.fileExtension);
+          string str = this.Prefix == null || !(this.Prefix != "") ? string.Format("{0}\\{1}.{2}", this.filePath, askQuestion.Answer, this.fileExtension) : string.Format("{0}\\{1}{2}.{3}", this.filePath, this.Prefix, askQuestion.Answer, this.fileExtension);
           // An existing file is left untouched. The user is warned and the report state is not
           // changed.
           if (File.Exists(str))
           {
-            DALROTIXError.Warning(string.Format("File {0} already exists, file isn't saved", (object) str));
+            DALROTIXError.Warning(string.Format("File {0} already exists, file isn't saved", str));
           }
           else
           {
@@ -137,7 +137,7 @@ namespace DALROTIX
         }
         catch (Exception ex)
         {
-          DALROTIXInfo.CurrentLogger.logCritical(string.Format("DALROTIXReportExpress:OnSaveFileAs: {0}", (object) ex.Message));
+          DALROTIXInfo.CurrentLogger.logCritical(string.Format("DALROTIXReportExpress:OnSaveFileAs: {0}", ex.Message));
         }
       }
     }

@@ -94,7 +94,7 @@ namespace DALROTIX
             // Grid settings are stored under the key "CCRQAssemblyFromOrders". Renaming that key
             // loses any settings already saved.
             ParmletGridAdv parm = new ParmletGridAdv("CCRQAssemblyFromOrders",
-                (DALROTIXParmUser)this.companyParm.ApplicationParm, this.dgRequiredOrders, this);
+                this.companyParm.ApplicationParm, this.dgRequiredOrders, this);
             this.SetParmlet(new ParmletWindow[] { parm });
             this.EnableActivity = true;
             this.InfoMessage = new string[] {
@@ -752,7 +752,7 @@ namespace DALROTIX
             base.StatusWait("Processing...");
 
             this.results = new DALROTIXResult("Requirements Results", "MultRequire",
-                (DALROTIXParmUser)this.companyParm.ApplicationParm);
+                this.companyParm.ApplicationParm);
 
             // Index 0 is "Single Level" and any other index is "Full Level".
             if (this.radExplosion.SelectedIndex == 0)
@@ -861,7 +861,7 @@ namespace DALROTIX
                     new DALROTIX.Quick.Filter(DALROTIX.Quick.enFilterType.Equal, ItemID),
                     new DALROTIX.Quick.Filter(new DALROTIXGuidCustom()) }))
            {
-               MELMELIAExplosion explosion = new MELMELIAExplosion((DALROTIX.Quick.Item)workingItem,
+               MELMELIAExplosion explosion = new MELMELIAExplosion(workingItem,
                   firstExplosion, this.dsAssy);
                explosion.UseSubAssembly = this.chkUseSubs.Checked;
                explosion.Explode(this.reset, passQuantity, fullLevel, ref startup);

@@ -122,7 +122,7 @@ namespace DALROTIX
         {
             // The grid is registered under the name "ItemList" with the user's application
             // parameters.
-            ParmletWindow[] parmlets = new ParmletWindow[] { new ParmletGridAdv("ItemList", (DALROTIXParmUser) this.companyParm.ApplicationParm, this.dgItemList, this) };
+            ParmletWindow[] parmlets = new ParmletWindow[] { new ParmletGridAdv("ItemList", this.companyParm.ApplicationParm, this.dgItemList, this) };
             base.SetParmlet(parmlets);
         }
 

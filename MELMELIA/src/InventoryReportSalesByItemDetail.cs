@@ -28,7 +28,7 @@ namespace DALROTIX
 
         private void InventoryReportSalesByItemDetail_Load(object sender, EventArgs e)
         {
-            SetParmlet(new ParmletWindow[] { new ParmletGridAdv("InventoryReportSalesByItemDetail", (DALROTIXParmUser)companyParm.ApplicationParm, dgItemList, this) });
+            SetParmlet(new ParmletWindow[] { new ParmletGridAdv("InventoryReportSalesByItemDetail", companyParm.ApplicationParm, dgItemList, this) });
         }
 
         protected override void LoadItemList()
@@ -119,8 +119,8 @@ namespace DALROTIX
                 using (rptSalesByItemDetail report = new rptSalesByItemDetail())
                 {
 
-                    DALROTIXReportExpress expressReport = new DALROTIXReportExpress(MELMELIAParmCommon.PrefixSalesByItemDetail, MELMELIAParmCommon.ReportNameSalesByItemDetail, (DALROTIXParmBase)companyParm, report);
-                    using (DALROTIXReportEdit dalrotixReportEdit = new DALROTIXReportEdit(MELMELIAParmCommon.PrefixSalesByItemDetail, enReportPrint.Print, (object)dta, (CCRQParmCommon)companyParm, new DALROTIXReportBase[] { expressReport }))
+                    DALROTIXReportExpress expressReport = new DALROTIXReportExpress(MELMELIAParmCommon.PrefixSalesByItemDetail, MELMELIAParmCommon.ReportNameSalesByItemDetail, companyParm, report);
+                    using (DALROTIXReportEdit dalrotixReportEdit = new DALROTIXReportEdit(MELMELIAParmCommon.PrefixSalesByItemDetail, enReportPrint.Print, dta, companyParm, new DALROTIXReportBase[] { expressReport }))
                     {
                         // The saved default layout is offered when the dialog opens, and whatever
                         // default the user leaves selected is written back and saved, even if the

@@ -22,7 +22,7 @@ namespace DALROTIX
             companyParm = inParm;
  
             // Grid settings are stored under the window name with the user's parameters.
-            ParmletGridAdv cParm = new ParmletGridAdv("MELMELIAAssySelect", (DALROTIXParmUser) companyParm.ApplicationParm, this.dgAssembly, this);
+            ParmletGridAdv cParm = new ParmletGridAdv("MELMELIAAssySelect", companyParm.ApplicationParm, this.dgAssembly, this);
             SetParmlet(new ParmletWindow[] { cParm });
             base.InfoMessage = new string[] { "Select the assemblies to work with - you can use filters,", " or select a range of assemblies" };
         }

@@ -68,7 +68,7 @@ namespace DALROTIX
 			// radExplosion_SelectedIndexChanged, which enables chkUseSubs and disables barCount
 			// before the form is shown.
 			this.radExplosion.SelectedIndex = 1;
-			this.SetParmlet(new ParmletWindow[]{new ParmletGridAdv("MELMELIABillOfMaterials", (DALROTIXParmUser)companyParm.ApplicationParm , dgAssemblyList, this)});
+			this.SetParmlet(new ParmletWindow[]{new ParmletGridAdv("MELMELIABillOfMaterials", companyParm.ApplicationParm , dgAssemblyList, this)});
 
 			string[] message = {"With this form you can select Assembly items from the grid", 
 								   " and either display them (in a tree structure), or generate", 

@@ -188,7 +188,7 @@ namespace DALROTIX
             {
               // Keep the cost read before the rollup, so the Unchanged test and the Prior Cost
               // column can use it.
-              costOriginal                             = ((Item)assemblyBase).PurchaseCost;  // some assemblies are also in Item list
+              costOriginal                             = assemblyBase.PurchaseCost;  // some assemblies are also in Item list
               
               if (assemblyBase.ComponentCount > 0)     // Nothing to do if none   
               {
@@ -217,11 +217,11 @@ namespace DALROTIX
                     total                             += component.Quantity * itemComponent.PurchaseCost;
                   }
                 }
-                ((Item)assemblyBase).PurchaseCost      = Math.Round(total, 5);
+                assemblyBase.PurchaseCost              = Math.Round(total, 5);
               }
               else
               {
-                ((Item)assemblyBase).PurchaseCost      = 0;
+                assemblyBase.PurchaseCost              = 0;
               }
 
               // Copy the new cost into listItem too, because higher assemblies read component
@@ -229,18 +229,18 @@ namespace DALROTIX
               item                                     = Item.ListFind(assemblyBase.FullName, listItem);  // also update in Item list
               if (item != null)
               {
-                item.PurchaseCost                      = ((Item)assemblyBase).PurchaseCost;
+                item.PurchaseCost                      = assemblyBase.PurchaseCost;
               }
                
               // Call Update only when the value differs, which avoids writing records that have
               // not changed.
-              if (((Item)assemblyBase).PurchaseCost ==  costOriginal)
+              if (assemblyBase.PurchaseCost ==  costOriginal)
               {
-                resultCost.Post                        (ENLogRequest.Log, theLowLevel.FullName, enResultStatus.Unchanged,  ((Item)assemblyBase).PurchaseCost.ToString(), costOriginal.ToString());
+                resultCost.Post                        (ENLogRequest.Log, theLowLevel.FullName, enResultStatus.Unchanged,  assemblyBase.PurchaseCost.ToString(), costOriginal.ToString());
               }
-              else if (((Item)assemblyBase).Update(out string error))                 // Mark Updated
+              else if (assemblyBase.Update(out string error))                 // Mark Updated
               {
-                resultCost.Post                        (ENLogRequest.Log, theLowLevel.FullName, enResultStatus.Updated, ((Item)assemblyBase).PurchaseCost.ToString(), costOriginal.ToString());
+                resultCost.Post                        (ENLogRequest.Log, theLowLevel.FullName, enResultStatus.Updated, assemblyBase.PurchaseCost.ToString(), costOriginal.ToString());
               }
               else
               {

@@ -124,16 +124,16 @@ namespace DALROTIX
 
             if (companyParm.EnableBuildDate.Enabled == true)
             {
-                ((Control)dateBuildDate).Enabled = true;
-                ((Control)lblBuildDate).Enabled = true;
+                dateBuildDate.Enabled = true;
+                lblBuildDate.Enabled = true;
             }
             ((BaseEdit)dateBuildDate).EditValueChanged += new EventHandler(dateBuildDate_EditValueChanged);
             // The site selector appears only when multi-location inventory is on. When it is off,
             // builds pass an empty site name.
             if (global::DALROTIX.Quick.Session.ActiveSession.Preferences.IsMultiLocationInventoryEnabled == true)
             {
-                ((Control)lblSite).Visible = true;
-                ((Control)comboSite).Visible = true;
+                lblSite.Visible = true;
+                comboSite.Visible = true;
                 comboSite.Properties.Items.AddRange(InventorySite.NameList(false));
                 if (global::DALROTIX.Quick.InventorySite.DefaultSite != null)
                 {
@@ -150,11 +150,11 @@ namespace DALROTIX
         {
             if (radExplosion.SelectedIndex == 0)
             {
-                ((Control)chkUseSubs).Enabled = false;
+                chkUseSubs.Enabled = false;
             }
             else
             {
-                ((Control)chkUseSubs).Enabled = true;
+                chkUseSubs.Enabled = true;
             }
         }
 

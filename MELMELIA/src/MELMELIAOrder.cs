@@ -94,7 +94,7 @@ public class MELMELIAOrder : DALROTIX.BaseIIForm
 		InitializeComponent();
 
 		// This parmlet is used to control the column options for our one grid
-		ParmletGridAdv g = new ParmletGridAdv("MELMELIAOrder", (DALROTIXParmUser)inParm.ApplicationParm, dgOrders, this);
+		ParmletGridAdv g = new ParmletGridAdv("MELMELIAOrder", inParm.ApplicationParm, dgOrders, this);
 
 		// Set the parmlets to work with this window
 		this.SetParmlet(new ParmletWindow[] { g });
@@ -944,7 +944,7 @@ public class MELMELIAOrder : DALROTIX.BaseIIForm
 		StatusWait("Processing orders...");
 
 		// Create a results form
-		DALROTIXResult result = new DALROTIXResult("Order Results", "MELMELIAOrder", (DALROTIXParmUser)companyParm.ApplicationParm);
+		DALROTIXResult result = new DALROTIXResult("Order Results", "MELMELIAOrder", companyParm.ApplicationParm);
 
 		// Define our main processing object
 		MELMELIAProcess processor = new MELMELIAProcess(companyParm, result, (string)comboOrderType.EditValue);

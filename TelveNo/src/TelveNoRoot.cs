@@ -242,7 +242,7 @@ namespace DALROTIX
             openCompany();
 
 
-            ParmletWindow pw = new ParmletWindow("TelveNoRoot", (DALROTIXParmUser)this.parmApplication, this);
+            ParmletWindow pw = new ParmletWindow("TelveNoRoot", this.parmApplication, this);
 
             SetParmlet(pw);
 

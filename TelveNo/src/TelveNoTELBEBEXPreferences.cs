@@ -55,7 +55,7 @@ namespace DALROTIX
         selectProductID.Properties.Value = companyParameter.ProductID.ParmValue;
         // The translation flag is read through the Parmlet cast, the same way Closing writes it
         // back.
-        enableItem.Properties.Value = ((Parmlet)companyParameter.ProductID).Enabled;
+        enableItem.Properties.Value = companyParameter.ProductID.Enabled;
 
         enableCreditCard.Properties.Value = companyParameter.CreditCard.Enabled;
         enableTemplate.Properties.Value = companyParameter.Template.Value;
@@ -109,10 +109,10 @@ namespace DALROTIX
           e.Cancel = true;
           return ;
         }
-        ((Parmlet)companyParameter.ProductID).Enabled = (bool)enableItem.Properties.Value;
+        companyParameter.ProductID.Enabled = (bool)enableItem.Properties.Value;
         // The product field is checked only when translation is on; with it off, any product
         // choice is accepted.
-        if (((Parmlet)companyParameter.ProductID).Enabled &&
+        if (companyParameter.ProductID.Enabled &&
           !companyParameter.PrefFieldSetting(selectProductID.Properties.Value,
             companyParameter.ProductID, enObjectType.otSOD_Item))
         {

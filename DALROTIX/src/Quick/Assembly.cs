@@ -361,7 +361,7 @@ namespace DALROTIX.Quick
                     {
                         if (thisFld.OptionType == enQParmUserType.enDataField)
                         {
-                            string tmpFld = this.getField((FieldMap)thisFld.mapClassification());
+                            string tmpFld = this.getField(thisFld.mapClassification());
                             string newFld = thisFld.OptionValue;
                             xMaster[newFld] = tmpFld;
                         }
@@ -534,7 +534,7 @@ namespace DALROTIX.Quick
                     {
                         if (thisFld.OptionType == enQParmUserType.enDataField)
                         {
-                            string tmpFld = comp.ComponentItem.getField((FieldMap)thisFld.mapClassification());
+                            string tmpFld = comp.ComponentItem.getField(thisFld.mapClassification());
                             string newFld = thisFld.OptionValue;
                             xMaster[newFld] = tmpFld;
                         }

@@ -465,7 +465,7 @@ namespace DALROTIX.Quick
             {
                 if (qParm.OptionType == custType)
                 {
-                    String Value = getField((FieldMap)qParm.mapClassification());
+                    String Value = getField(qParm.mapClassification());
                     orderRow[qParm.OptionValue] = Value;
                     // The same text is stored twice, raw and as a number, so "12.5" gives "12.5"
                     // and 12.5. Text that DALROTIXConvert cannot read goes through its own
@@ -476,7 +476,7 @@ namespace DALROTIX.Quick
                 {
                     if (qParm.OptionType == enQParmUserType.Customer || qParm.OptionType == enQParmUserType.Vendor)
                     {
-                        string Value = getField((FieldMap)qParm.mapClassification());
+                        string Value = getField(qParm.mapClassification());
                         orderRow[qParm.OptionText(true, enQParmUserType.Master)] = Value;
                         orderRow[qParm.OptionText(false, enQParmUserType.Master)] = DALROTIXConvert.Double(Value);
                     }

@@ -195,7 +195,7 @@ namespace DALROTIX.Quick
         }
         public override DALROTIXQuickInvoice.InvoiceDataRow OrderRow(DALROTIXQuickInvoice dsOrder, int loop)
         {
-            DALROTIXQuickInvoice.InvoiceDataRow r = (DALROTIXQuickInvoice.InvoiceDataRow)base.OrderRow(dsOrder, loop);
+            DALROTIXQuickInvoice.InvoiceDataRow r = base.OrderRow(dsOrder, loop);
             r.ARAccount = this.ARAccount.FullName;
             r.IsFinanceCharge = this.IsFinanceCharge;
             r.IsPaid = this.IsPaid;

@@ -617,7 +617,7 @@ namespace DALROTIX.Quick
                 {
                     if (qParm.OptionType == enQParmUserType.Item && !fields.ContainsKey(qParm.OptionNumber))
                     {
-                        fields.Add(qParm.OptionNumber, getField((FieldMap)qParm.mapClassification()));
+                        fields.Add(qParm.OptionNumber, getField(qParm.mapClassification()));
                     }
                 }
             }

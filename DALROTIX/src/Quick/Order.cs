@@ -746,7 +746,7 @@ namespace DALROTIX.Quick
                         {
                             if (qField.OptionType == enQParmUserType.Order)
                             {
-                                _fieldValue = getField((FieldMap)qField.mapClassification());
+                                _fieldValue = getField(qField.mapClassification());
                                 // just store the record in the current step
                                 row[qField.OptionValue] = _fieldValue;
                                 row[qField.OptionValueNumeric] = DALROTIXConvert.Double(_fieldValue);

@@ -515,8 +515,8 @@ namespace DALROTIX.Quick
                     {
                         if (qv.OptionType == enQParmUserType.Order)
                         {
-                            string value = getField((FieldMap)qv.mapClassification());
-                            drOrder[(string)qv.OptionValue] = value;
+                            string value = getField(qv.mapClassification());
+                            drOrder[qv.OptionValue] = value;
                         }
                     }
                     catch (Exception ex)

@@ -691,7 +691,7 @@ namespace DALROTIX.Quick
 					{
 						if (valueMap.OptionType == enQParmUserType.Order)
 						{
-							string g = this.getField((FieldMap)valueMap.mapClassification());
+							string g = this.getField(valueMap.mapClassification());
 							poRow[valueMap.OptionValue] = g;
 						}
 					}
