@@ -511,8 +511,7 @@ namespace DALROTIX
             }
             // Only direct children of the root are searched.
             string strPath = string.Format("/{0}/{1}", primary, elemname);
-            XmlNodeList nodeList = docData.SelectNodes(strPath);
-            return nodeList;
+            return docData.SelectNodes(strPath);
         }
 
         /// <summary>

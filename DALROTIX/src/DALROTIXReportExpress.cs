@@ -68,8 +68,7 @@ namespace DALROTIX
         }
 
         protected override DALROTIXReportBase GetReport(string inprefix, DALROTIXParmBase inparm) {
-            DALROTIXReportExpress answer = new DALROTIXReportExpress(inprefix, inparm);
-            return answer;
+            return new DALROTIXReportExpress(inprefix, inparm);
         }
 
         public override string FileExtension() {

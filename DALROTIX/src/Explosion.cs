@@ -143,8 +143,7 @@ namespace DALROTIX
 		{
 			// Each sub-assembly gets its own Explosion that writes into this dataset, so all
 			// levels end up in a single result.
-			Explosion exp = new Explosion(compItem, this.dsTreeData);
-			return exp;
+			return new Explosion(compItem, this.dsTreeData);
 		}
 
 		/// <inheritdoc />

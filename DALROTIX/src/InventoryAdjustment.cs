@@ -223,10 +223,7 @@ namespace DALROTIX
                 //We don't Select by an ID, because we don't need it
                 //We don't do a detail Query
 
-                XmlNodeList XMLList = Query(MinLevel(), inFilter);
-
-
-                return XMLList;
+                return Query(MinLevel(), inFilter);
             }
 
             /// <summary>

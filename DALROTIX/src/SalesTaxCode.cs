@@ -189,8 +189,7 @@ namespace DALROTIX
             protected override XmlNodeList Query(params Filter[] inFilter)
             {
                 if (this.localSession.IsCanada) return null;
-                XmlNodeList XMLList = Query(MinLevel(), inFilter);
-                return XMLList;
+                return Query(MinLevel(), inFilter);
             }
             public override bool PassMinLevel()
             {

@@ -133,8 +133,7 @@ namespace DALROTIX
 
             protected override XmlNodeList Query(params Filter[] inFilter)
             {
-                XmlNodeList XMLList = Query(MinLevel(), inFilter);
-                return XMLList;
+                return Query(MinLevel(), inFilter);
             }
 
             public override bool PassMinLevel()

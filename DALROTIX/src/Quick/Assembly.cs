@@ -515,8 +515,7 @@ namespace DALROTIX.Quick
 
         protected virtual Assembly AssyUpLevel(Item compItem, int level)
         {
-            Assembly upLevelAssembly = new Assembly(compItem);
-            return upLevelAssembly;
+            return new Assembly(compItem);
         }
 
         /// <summary>
@@ -640,8 +639,7 @@ namespace DALROTIX.Quick
 
         protected virtual Assembly ExplodeUpLevel(Item compItem, int level)
         {
-            Assembly item = new Assembly(compItem);
-            return item;
+            return new Assembly(compItem);
         }
 
         /// <summary>
@@ -829,8 +827,7 @@ namespace DALROTIX.Quick
             {
                 MinLevel = 3.0;
             }
-            XmlNodeList list = base.Query(MinLevel, inFilter);
-            return list;
+            return base.Query(MinLevel, inFilter);
         }
 
         protected override string QueryRequest()
@@ -875,14 +872,12 @@ namespace DALROTIX.Quick
 
         protected override Item GetItem(XmlNode inData, Session localSession)
         {
-            Assembly newItem = new Assembly(inData, localSession);
-            return newItem;
+            return new Assembly(inData, localSession);
         }
 
         public override DALROTIXQuickItem.ItemDataRow ItemRow(DALROTIXQuickItem dsItem, int loop)
         {
-            DALROTIXQuickItem.ItemDataRow row = base.ItemRow(dsItem, loop);
-            return row;
+            return base.ItemRow(dsItem, loop);
         }
 
         /// <summary>

@@ -70,8 +70,7 @@ namespace DALROTIX.Quick
 
         protected override Item GetItem(XmlNode inData, Session localSession)
         {
-            Asset newItem = new Asset(inData, localSession);
-            return newItem;
+            return new Asset(inData, localSession);
         }
 
         protected override bool AddOrUpdate(bool addIt, out string message)
@@ -94,8 +93,7 @@ namespace DALROTIX.Quick
 
         public override DALROTIXQuickItem.ItemDataRow ItemRow(DALROTIXQuickItem dsItem, int loop)
         {
-            DALROTIXQuickItem.ItemDataRow drRow = base.ItemRow(dsItem, loop);
-            return drRow;
+            return base.ItemRow(dsItem, loop);
         }
         #endregion
 

@@ -292,8 +292,7 @@ namespace DALROTIX.Quick
                     }
                 }
             }
-            string[] stx = (string[])stringList.ToArray(typeof(string));
-            return (stx);
+            return (string[])stringList.ToArray(typeof(string));
         }
 
 

@@ -297,8 +297,7 @@ namespace DALROTIX.Quick
       /// <returns></returns>
       protected override XmlNodeList Query(params Filter[] inFilter)
       {
-         XmlNodeList workList = base.Query(MinLevel(), inFilter);
-         return workList;
+         return base.Query(MinLevel(), inFilter);
       }
 
       /// <summary>

@@ -218,8 +218,7 @@ namespace DALROTIX.Quick
 
         protected override XmlNodeList Query(params Filter[] inFilter)
         {
-            XmlNodeList list = Query(MinLevel(), inFilter);
-            return list;
+            return Query(MinLevel(), inFilter);
         }
 
         public override enQBProduct QBProductRequired()

@@ -24,8 +24,7 @@ namespace DALROTIX.Quick
             try //just to be safe
             {
                 // Always two decimal places. Example: 3.456 gives "3.46", and -0.5 gives "-0.50".
-                string OutVal = inValue.ToString("#######0.00", CultureInfo.InvariantCulture);
-                return OutVal;
+                return inValue.ToString("#######0.00", CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -45,8 +44,7 @@ namespace DALROTIX.Quick
                 // Up to five decimal places, with trailing zeros dropped. Example: 2.5 gives
                 // "2.5", 1.234567 gives "1.23457", and 4 gives "4". The fallback "0.00" has a
                 // different form.
-                string OutVal = inValue.ToString("######0.#####", CultureInfo.InvariantCulture);
-                return OutVal;
+                return inValue.ToString("######0.#####", CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -78,8 +76,7 @@ namespace DALROTIX.Quick
             {
                 // At least two and at most five decimal places. Example: 1.5 gives "1.50", and
                 // 1.234567 gives "1.23457".
-                string OutVal = inValue.ToString("#######0.00###", CultureInfo.InvariantCulture);
-                return OutVal;
+                return inValue.ToString("#######0.00###", CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -101,8 +98,7 @@ namespace DALROTIX.Quick
             try //just to be safe
             {
                 // The same digits as Price. The range 0 to 100 is not enforced here.
-                string OutVal = inValue.ToString("######0.00###", CultureInfo.InvariantCulture);
-                return OutVal;
+                return inValue.ToString("######0.00###", CultureInfo.InvariantCulture);
             }
             catch
             {

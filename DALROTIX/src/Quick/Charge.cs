@@ -290,8 +290,7 @@ namespace DALROTIX.Quick
         /// </summary>
         protected override XmlNodeList Query(params Filter[] inFilter)
         {
-            XmlNodeList outData = base.Query(MinLevel(), inFilter);
-            return outData;
+            return base.Query(MinLevel(), inFilter);
         }
 
         /// <summary>

@@ -168,8 +168,7 @@ namespace DALROTIX.Quick
         {
             // Uses the active session, not localSession, so a memo built here may talk to a
             // different session than this one.
-            CreditMemo workOrder = new CreditMemo(inData, Session.ActiveSession);
-            return workOrder;
+            return new CreditMemo(inData, Session.ActiveSession);
         }
         /// <summary>
         /// Returns null when the query gives no node list. A memo that fails to parse is logged and

@@ -1190,9 +1190,7 @@ namespace DALROTIX.Quick
 			else
 				minVersion = 1;
 
-			XmlNodeList retVal = Query(minVersion, inFilter);
-
-			return retVal;
+			return Query(minVersion, inFilter);
 		}
 
 		public override bool PassMinLevel()

@@ -140,9 +140,7 @@ namespace DALROTIX.Quick
 			// Customer message queries are always made at request version 1.0.
 			double requestVersion = 1.0;
 			// Call base
-			XmlNodeList resultList = base.Query (requestVersion, inFilter);
-
-			return resultList;
+			return base.Query (requestVersion, inFilter);
 
 		}
 		public CustomerMsg [] List(Filter[] inFilter)

@@ -155,8 +155,7 @@ namespace DALROTIX.Quick
         }
         protected override XmlNodeList Query(params Filter[] inFilter)
         {
-            XmlNodeList nl = Query(MinLevel(), inFilter);
-            return nl;
+            return Query(MinLevel(), inFilter);
         }
 
         public override enQBProduct QBProductRequired()

@@ -97,8 +97,7 @@ public class DALROTIXDate
 					tmpNames.Add(tmpName);
 				}
 			}
-			string[] arrReportNames = (string[])tmpNames.ToArray(typeof (string));
-			return (arrReportNames);
+			return (string[])tmpNames.ToArray(typeof (string));
 		}
 	}
 

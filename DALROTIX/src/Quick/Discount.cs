@@ -87,8 +87,7 @@ namespace DALROTIX.Quick {
         }
 
         protected override Item GetItem(XmlNode inData, Session localSession) {
-            Discount item = new Discount(inData, localSession);
-            return item;
+            return new Discount(inData, localSession);
         }
         /// <summary>
         /// Add needs request version 2.0 and modify 3.0.
@@ -120,8 +119,7 @@ namespace DALROTIX.Quick {
         }
 
         public override DALROTIXQuickItem.ItemDataRow ItemRow(DALROTIXQuickItem dsItem, int loop) {
-            DALROTIXQuickItem.ItemDataRow ds = base.ItemRow(dsItem, loop);
-            return ds;
+            return base.ItemRow(dsItem, loop);
         }
 
         public System.Collections.Generic.SortedList<string, Discount> SortList(params Filter[] qryFilter) {
@@ -152,8 +150,7 @@ namespace DALROTIX.Quick {
             if (localSession.IsCanada) {
                 minRel = 03.0;
             }
-            XmlNodeList xdata = Query(minRel, inFilter);
-            return xdata;
+            return Query(minRel, inFilter);
         }
     }
 }

@@ -354,8 +354,7 @@ namespace DALROTIX.Quick
         protected override Order GetOrder(XmlNode inData)
         {
             // This always uses the active session, not the session of the current object.
-            Estimate est = new Estimate(inData, DALROTIX.Quick.Session.ActiveSession);
-            return est;
+            return new Estimate(inData, DALROTIX.Quick.Session.ActiveSession);
         }
 
         new public static SortedList<string, Estimate> TxnList(Session localSession, params Filter[] inFilter)

@@ -80,8 +80,7 @@ namespace DALROTIX.Quick
 		/// <inheritdoc />
 		public override DALROTIXQuickItem.ItemDataRow ItemRow(DALROTIXQuickItem dsItem, int loop)
 		{
-			var dRow = base.ItemRow(dsItem, loop);
-			return dRow;
+			return base.ItemRow(dsItem, loop);
 		}
 
 		#region BaseFileObjectImplementation
@@ -120,8 +119,7 @@ namespace DALROTIX.Quick
 		/// <inheritdoc />
 		protected override Item GetItem(XmlNode inData, Session localSession)
 		{
-			Group dem = new Group(inData, localSession);
-			return dem;
+			return new Group(inData, localSession);
 		}
 		/// <inheritdoc />
 		protected override bool AddOrUpdate(bool addIt, out string message)
@@ -200,8 +198,7 @@ namespace DALROTIX.Quick
 			double minLevel = 2.0;
 			// Canadian sessions need request version 3.0 instead of 2.0.
 			if ( localSession.IsCanada ) minLevel = 3.0;
-			XmlNodeList rets = Query(minLevel, inFilter);
-			return rets;
+			return Query(minLevel, inFilter);
 		}
 		#endregion
 

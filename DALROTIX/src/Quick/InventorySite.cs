@@ -108,8 +108,7 @@ namespace DALROTIX.Quick {
         }
         
         protected override XmlNodeList Query(params Filter[] inFilter)  {
-            XmlNodeList itemNodes = Query(MinLevel(), inFilter);
-            return itemNodes;
+            return Query(MinLevel(), inFilter);
         }
         
         // test to see if the current version QuickBooks can access this
@@ -325,8 +324,7 @@ namespace DALROTIX.Quick {
                 // On any error the result is one empty name, not an empty array.
                 outputList.Add("");
             }
-            String[] output = (String[])outputList.ToArray(typeof(String));
-            return output;
+            return (String[])outputList.ToArray(typeof(String));
         }
     }
 }

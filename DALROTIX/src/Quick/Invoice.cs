@@ -601,8 +601,7 @@ namespace DALROTIX.Quick
         protected override Order GetOrder(XmlNode inData)
         {
             // The new invoice uses Session.ActiveSession, not this object's localSession.
-            Invoice inv = new Invoice(inData, Session.ActiveSession);
-            return inv;
+            return new Invoice(inData, Session.ActiveSession);
         }
         /// <summary>
         /// Creates a new Invoice with a copy of the some of the values in the

@@ -64,8 +64,7 @@ namespace DALROTIX.Quick
 		#region Transfer routines
 
 		protected override Item GetItem(XmlNode inData, Session localSession) {
-			OtherCharge retVal = new OtherCharge(inData, localSession);
-			return retVal;
+			return new OtherCharge(inData, localSession);
 		}
 
 		/// <summary>
@@ -122,8 +121,7 @@ namespace DALROTIX.Quick
 		}
 
 		public override DALROTIXQuickItem.ItemDataRow ItemRow(DALROTIXQuickItem dsItem, int loop) {
-			DALROTIXQuickItem.ItemDataRow retVal = base.ItemRow (dsItem, loop);
-			return retVal;
+			return base.ItemRow (dsItem, loop);
 		}
 
 		#endregion Transfer routines
@@ -190,8 +188,7 @@ namespace DALROTIX.Quick
 			if (localSession.IsCanada)
 				versionNo = 3.0;
 
-			XmlNodeList xNodeList = base.Query(versionNo, inFilter);
-			return xNodeList;
+			return base.Query(versionNo, inFilter);
 		}
 
 		#endregion List routines

@@ -261,9 +261,7 @@ namespace DALROTIX.Quick
 
         protected override XmlNodeList Query(params Filter[] inFilter)
         {
-            XmlNodeList l = Query(MinLevel(), inFilter);
-
-            return l;
+            return Query(MinLevel(), inFilter);
         }
 
         public override bool PassMinLevel()

@@ -163,8 +163,7 @@ namespace DALROTIX.Quick {
             if (!Session.ActiveSession.Preferences.IsUsingPriceLevels) {
                 return null;
             }
-            XmlNodeList xdata = Query(MinLevel(), inFilter);
-            return xdata;
+            return Query(MinLevel(), inFilter);
         }
 
         public override enQBProduct QBProductRequired() {

@@ -113,8 +113,7 @@ namespace DALROTIX.Quick
 
         protected override Order GetOrder(XmlNode inData)
         {
-            PurchaseOrder order = new PurchaseOrder(inData, Session.ActiveSession);
-            return order;
+            return new PurchaseOrder(inData, Session.ActiveSession);
         }
 
         protected override void Clear()

@@ -277,9 +277,7 @@ namespace DALROTIX.Quick
 		/// <returns>Result is a one-dimensional array of XMLNodes for easy access</returns>
 		protected override XmlNodeList Query(params Filter[] inFilter)
 		{
-			XmlNodeList objRet = Query(MinLevel(), inFilter);
-
-			return objRet;
+			return Query(MinLevel(), inFilter);
 		}
 
 		/// <summary>

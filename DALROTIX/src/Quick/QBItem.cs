@@ -114,8 +114,7 @@ namespace DALROTIX.Quick
         {
             // The new object shares the session passed in, not necessarily this object's own
             // session.
-            Payment x = new Payment(inData, localSession);
-            return x;
+            return new Payment(inData, localSession);
         }
 
         /// <summary>
@@ -171,9 +170,8 @@ namespace DALROTIX.Quick
         {
             // No payment-specific columns are added, so the row holds only what the base Item
             // fills in.
-            DALROTIXQuickItem.ItemDataRow itemRow = base.ItemRow(dsItem, loop);
             // There's nothing to do here (yet).
-            return itemRow;
+            return base.ItemRow(dsItem, loop);
         }
 
         /// <summary>
@@ -192,9 +190,7 @@ namespace DALROTIX.Quick
             // its own numbers.
             if (localSession.IsCanada) MinVersion = 3;
 
-            XmlNodeList xnlCCRL = Query(MinVersion, inFilter);
-
-            return xnlCCRL;
+            return Query(MinVersion, inFilter);
         } // Query
     } // class Payment
 
@@ -301,8 +297,7 @@ namespace DALROTIX.Quick
         /// <returns></returns>
         protected override Item GetItem(System.Xml.XmlNode inData, Session localSession)
         {
-            NonInventory x = new NonInventory(inData, localSession);
-            return x;
+            return new NonInventory(inData, localSession);
         }
 
         /// <summary>
@@ -427,8 +422,7 @@ namespace DALROTIX.Quick
         public override DALROTIXQuickItem.ItemDataRow ItemRow(DALROTIXQuickItem dsItem, int loop)
         {
             // The row holds only what the base Item fills in.
-            DALROTIXQuickItem.ItemDataRow itemRow = base.ItemRow(dsItem, loop);
-            return itemRow;
+            return base.ItemRow(dsItem, loop);
         }
 
         /// <summary>
@@ -495,9 +489,7 @@ namespace DALROTIX.Quick
 
             if (localSession.IsCanada) MinVersion = 3;
 
-            XmlNodeList xnlCCRL = Query(MinVersion, inFilter);
-
-            return xnlCCRL;
+            return Query(MinVersion, inFilter);
         } // Query
 
         /// <summary>
@@ -610,8 +602,7 @@ namespace DALROTIX.Quick
         /// <returns></returns>
         protected override Item GetItem(System.Xml.XmlNode inData, Session localSession)
         {
-            Inventory x = new Inventory(inData, localSession);
-            return x;
+            return new Inventory(inData, localSession);
         }
 
         /// <summary>
@@ -622,9 +613,8 @@ namespace DALROTIX.Quick
         /// <returns></returns>
         public override DALROTIXQuickItem.ItemDataRow ItemRow(DALROTIXQuickItem dsItem, int loop)
         {
-            DALROTIXQuickItem.ItemDataRow itemRow = base.ItemRow(dsItem, loop);
             // There's nothing to do here (yet).
-            return itemRow;
+            return base.ItemRow(dsItem, loop);
         }
 
         /// <summary>
@@ -689,9 +679,7 @@ namespace DALROTIX.Quick
 
             if (localSession.IsCanada) MinVersion = 3;
 
-            XmlNodeList xnlCCRL = Query(MinVersion, inFilter);
-
-            return xnlCCRL;
+            return Query(MinVersion, inFilter);
         } // Query
 
         /// <summary>

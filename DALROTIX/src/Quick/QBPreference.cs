@@ -528,8 +528,7 @@ namespace DALROTIX.Quick
 		/// </summary>
 		protected override XmlNodeList Query(params Filter[] inFilter)
 		{
-			XmlNodeList results = Query(MinLevel(), inFilter);
-			return results;
+			return Query(MinLevel(), inFilter);
 		}
 		/// <summary>
 		/// returns true if the Quickbooks product is capable of accessing this object

@@ -161,8 +161,7 @@ public class SalesOrder : Order {
 	protected override Order GetOrder(XmlNode inData) {
         // Uses Session.ActiveSession, not this object's localSession, so rows built here belong to
         // whichever session is active at call time.
-        SalesOrder output = new SalesOrder (inData, Session.ActiveSession);
-        return output;		
+        return new SalesOrder (inData, Session.ActiveSession);		
 	}
     
 	public override enQBProduct QBProductRequired() {

@@ -243,8 +243,7 @@ namespace DALROTIX.Quick
       /// <returns></returns>
       public override DALROTIXQuickInvoice.InvoiceDataRow OrderRow(DALROTIXQuickInvoice dsOrder, int loop)
       {
-         DALROTIXQuickInvoice.InvoiceDataRow workRow = base.OrderRow(dsOrder, loop);
-         return workRow;
+         return base.OrderRow(dsOrder, loop);
       }
 
       /// <summary>
@@ -279,8 +278,7 @@ namespace DALROTIX.Quick
       /// <returns></returns>
       protected override Order GetOrder(XmlNode inData)
       {
-         SalesReceipt returnSalesReceipt = new SalesReceipt(inData, Session.ActiveSession);
-         return returnSalesReceipt;
+         return new SalesReceipt(inData, Session.ActiveSession);
       }
       /// <summary>
       /// List

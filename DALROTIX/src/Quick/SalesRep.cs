@@ -154,8 +154,7 @@ namespace DALROTIX.Quick
         protected override XmlNodeList Query(params Filter[] inFilter)
         {
             // Every query passes MinLevel, so the request is built for version 1.0.
-            XmlNodeList inNodes = Query(MinLevel(), inFilter);
-            return inNodes;
+            return Query(MinLevel(), inFilter);
         }
 
 
@@ -211,8 +210,7 @@ namespace DALROTIX.Quick
 
         public string[] NameList(params Filter[] inFilter)
         {
-            string[] retNames = NameListQuery("SalesRepEntityRef", "FullName", inFilter);
-            return retNames;
+            return NameListQuery("SalesRepEntityRef", "FullName", inFilter);
         }
 
         public DALROTIXQuickSalesRep DataList(params Filter[] qryFilter)

@@ -67,8 +67,7 @@ namespace DALROTIX.Quick
 		#region Transfer routines
 
 		protected override Item GetItem(XmlNode inData, Session localSession) {
-			SalesTax retVal = new SalesTax(inData, localSession);
-			return retVal;
+			return new SalesTax(inData, localSession);
 		}
 
 		protected override bool AddOrUpdate(bool addIt, out string message) {
@@ -139,8 +138,7 @@ namespace DALROTIX.Quick
 			if (localSession.IsCanada)
 				return null;
 
-			XmlNodeList xNodeList = base.Query(versionNo, inFilter);
-			return xNodeList;
+			return base.Query(versionNo, inFilter);
 		}
 
 		/// <summary>

@@ -120,8 +120,7 @@ namespace DALROTIX.Quick
             }
             else
             {
-                XmlNodeList nl = Query(useVersion, inFilter);
-                return nl;
+                return Query(useVersion, inFilter);
             }
         }
         /// <summary>

@@ -191,9 +191,8 @@ namespace DALROTIX.Quick
 
 		public override DALROTIXQuickItem.ItemDataRow ItemRow(DALROTIXQuickItem dsItem, int loop)
 		{
-			DALROTIXQuickItem.ItemDataRow retItem = base.ItemRow(dsItem, loop);
 			// service item has no special fields
-			return retItem;
+			return base.ItemRow(dsItem, loop);
 		}
 		/// <summary>
 		/// Create a sorted list using all of the Service items, each lower level object created on an iterative basis, so that
@@ -244,9 +243,7 @@ namespace DALROTIX.Quick
 			// Canadian sessions query at version 3.0, all others at 2.0.
 			if (localSession.IsCanada)
 				version = 3.0;
-			XmlNodeList objRet = Query(version, inFilter);
-
-			return objRet;
+			return Query(version, inFilter);
 		}
 
 	}

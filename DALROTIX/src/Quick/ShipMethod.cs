@@ -103,9 +103,7 @@ namespace DALROTIX.Quick {
 
 		protected override XmlNodeList Query(params Filter[] inFilter) {
             // Passes MinLevel so the query is made at the version this record type requires.
-            XmlNodeList   pReturnList = Query(MinLevel(), inFilter);
-
-            return pReturnList;
+            return Query(MinLevel(), inFilter);
 		}
 
 		/// <summary>

@@ -77,8 +77,7 @@ namespace DALROTIX.Quick
 
 		protected override Item GetItem(XmlNode inData,Session localSession)
 		{
-			SubTotal item=new SubTotal(inData,localSession);
-			return item;
+			return new SubTotal(inData,localSession);
 		}
 
 		protected override bool AddOrUpdate(bool addIt, out String message)
@@ -105,8 +104,7 @@ namespace DALROTIX.Quick
 
 		public override DALROTIXQuickItem.ItemDataRow ItemRow(DALROTIXQuickItem dsItem,int loop)
 		{
-			DALROTIXQuickItem.ItemDataRow drInventory=base.ItemRow(dsItem,loop);
-			return drInventory;
+			return base.ItemRow(dsItem,loop);
 		}
 
 		protected override XmlNodeList Query(params Filter[] inFilter)
@@ -117,8 +115,7 @@ namespace DALROTIX.Quick
 			if (localSession.IsCanada)
 				inVersion=3.0;
 
-			XmlNodeList nodeList=Query(inVersion,inFilter);
-			return nodeList; 
+			return Query(inVersion,inFilter); 
 		}
 
 	} // end SubTotal class

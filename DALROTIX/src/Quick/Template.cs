@@ -187,9 +187,7 @@ namespace DALROTIX.Quick
         protected override System.Xml.XmlNodeList Query(params Filter[] inFilter)
         {
             // The query runs at MinLevel, which is version 3.0.
-            XmlNodeList ReturnList = Query(MinLevel(), inFilter);
-
-            return ReturnList;
+            return Query(MinLevel(), inFilter);
         } // Query
         #endregion Overriden Functions
 
