@@ -86,14 +86,14 @@ namespace DALROTIX
 					{
 						if (inc.OptionType == Quick.enQParmUserType.Item)
 						{
-							string optionValue = getField((FieldMap)inc.mapClassification());
+							string optionValue = getField(inc.mapClassification());
 							string column = inc.OptionValue;
 							xrow[column] = optionValue;
 						}
 					}
 					catch (Exception ex)
 					{
-						((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+						DALROTIXInfo.CurrentLogger.logError(ex.Message);
 					}
 				}
 			}
@@ -143,8 +143,7 @@ namespace DALROTIX
 		{
 			// Each sub-assembly gets its own Explosion that writes into this dataset, so all
 			// levels end up in a single result.
-			Explosion exp = new Explosion(compItem, this.dsTreeData);
-			return exp;
+			return new Explosion(compItem, this.dsTreeData);
 		}
 
 		/// <inheritdoc />
@@ -165,14 +164,14 @@ namespace DALROTIX
 					{
 						if (inc.OptionType == Quick.enQParmUserType.Item)
 						{
-							string optionValue = comp.ComponentItem.getField((FieldMap)inc.mapClassification());
+							string optionValue = comp.ComponentItem.getField(inc.mapClassification());
 							string column = inc.OptionValue;
 							xrow[column] = optionValue;
 						}
 					}
 					catch (Exception ex)
 					{
-						((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+						DALROTIXInfo.CurrentLogger.logError(ex.Message);
 					}
 				}
 			}
@@ -313,7 +312,7 @@ namespace DALROTIX
 			}
 			catch (Exception ex)
 			{
-				((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(string.Format("Explosion.ExplodeWorkLevel: {0}", ex.Message));
+				DALROTIXInfo.CurrentLogger.logCritical(string.Format("Explosion.ExplodeWorkLevel: {0}", ex.Message));
 			}
 		}
 	}

@@ -22,7 +22,7 @@ namespace DALROTIX
             companyParm = inParm;
  
             // Grid settings are stored under the window name with the user's parameters.
-            ParmletGridAdv cParm = new ParmletGridAdv("MELMELIAAssySelect", (DALROTIXParmUser) companyParm.ApplicationParm, this.dgAssembly, this);
+            ParmletGridAdv cParm = new ParmletGridAdv("MELMELIAAssySelect", companyParm.ApplicationParm, this.dgAssembly, this);
             SetParmlet(new ParmletWindow[] { cParm });
             base.InfoMessage = new string[] { "Select the assemblies to work with - you can use filters,", " or select a range of assemblies" };
         }
@@ -78,7 +78,7 @@ namespace DALROTIX
                     }
                     catch (Exception exc)
                     {
-                        ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                        DALROTIXInfo.CurrentLogger.logError(exc.Message);
                     }
                 }
             }
@@ -96,7 +96,7 @@ namespace DALROTIX
                     }
                     catch (Exception exc)
                     {
-                        ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                        DALROTIXInfo.CurrentLogger.logError(exc.Message);
                     }
                 }
             }
@@ -152,7 +152,7 @@ namespace DALROTIX
                         }
                         catch (Exception exc)
                         {
-                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                            DALROTIXInfo.CurrentLogger.logError(exc.Message);
                         }
                     }
                 }
@@ -169,7 +169,7 @@ namespace DALROTIX
                         }
                         catch (Exception exc)
                         {
-                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                            DALROTIXInfo.CurrentLogger.logError(exc.Message);
                         }
                     }
                 }

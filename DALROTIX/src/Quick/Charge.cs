@@ -254,7 +254,7 @@ namespace DALROTIX.Quick
                 }
                 catch (Exception ex)
                 {
-                    ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+                    DALROTIXInfo.CurrentLogger.logError(ex.Message);
                 }
             }
             // Initialized is set even when some children failed to parse. It stays false only when
@@ -290,8 +290,7 @@ namespace DALROTIX.Quick
         /// </summary>
         protected override XmlNodeList Query(params Filter[] inFilter)
         {
-            XmlNodeList outData = base.Query(MinLevel(), inFilter);
-            return outData;
+            return base.Query(MinLevel(), inFilter);
         }
 
         /// <summary>
@@ -386,7 +385,7 @@ namespace DALROTIX.Quick
                 // Cannot use a "DebugString" - that function returns the request, not the response
                 string errorMessage = String.Format("Cannot add Charge: {0}, {1}",
                     this.FullName, ex.Message);
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(errorMessage);
+                DALROTIXInfo.CurrentLogger.logCritical(errorMessage);
                 throw new DALROTIXException(this, 3030, errorMessage, ex);
             }
             finally
@@ -416,7 +415,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception ex)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(ex.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(ex.Message);
                 throw new DALROTIXException(this, 3031, String.Format("Cannot add Charge {0}", this.FullName), ex);
             }
 
@@ -459,14 +458,14 @@ namespace DALROTIX.Quick
                         }
                         catch (Exception ex)
                         {
-                            ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+                            DALROTIXInfo.CurrentLogger.logError(ex.Message);
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(ex.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(ex.Message);
             }
             return outList;
         }

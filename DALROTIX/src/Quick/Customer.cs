@@ -669,7 +669,7 @@ namespace DALROTIX.Quick
 						}
 						catch (Exception ex)
 						{
-							((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+							DALROTIXInfo.CurrentLogger.logError(ex.Message);
 						}
 					}
 
@@ -801,7 +801,7 @@ namespace DALROTIX.Quick
 						}
 						catch (Exception ex)
 						{
-							((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+							DALROTIXInfo.CurrentLogger.logError(ex.Message);
 						}
 					}
 				}
@@ -1107,7 +1107,7 @@ namespace DALROTIX.Quick
 				}
 				catch (Exception internalException)
 				{
-					((BaseLogger)DALROTIXInfo.CurrentLogger).logError(internalException.Message);
+					DALROTIXInfo.CurrentLogger.logError(internalException.Message);
 				}
 			}
 		}
@@ -1190,9 +1190,7 @@ namespace DALROTIX.Quick
 			else
 				minVersion = 1;
 
-			XmlNodeList retVal = Query(minVersion, inFilter);
-
-			return retVal;
+			return Query(minVersion, inFilter);
 		}
 
 		public override bool PassMinLevel()
@@ -1272,7 +1270,7 @@ namespace DALROTIX.Quick
 					if (EditSequence == null)
 					{
 						message = "Cannot update: EditSequence is blank for " + FullName;
-						((BaseLogger)DALROTIXInfo.CurrentLogger).logInfo(message);
+						DALROTIXInfo.CurrentLogger.logInfo(message);
 						return false;
 					}
 					localSession.AppendRequest(requestDocument, containingElement, "EditSequence", EditSequence);
@@ -1413,7 +1411,7 @@ namespace DALROTIX.Quick
 				// critical. 3180 maps to code 3046, and every other status maps to 3045.
 				if (cex.StatusCode == 550)
 				{
-					((BaseLogger)DALROTIXInfo.CurrentLogger).logError("Not updating customer notes:" + FullName
+					DALROTIXInfo.CurrentLogger.logError("Not updating customer notes:" + FullName
 						+ " " + cex.Message + " " + cex.StatusCode);
 				}
 				else
@@ -1423,7 +1421,7 @@ namespace DALROTIX.Quick
 
 					if (cex.StatusCode == 510)
 					{
-						((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(workMessage);
+						DALROTIXInfo.CurrentLogger.logCritical(workMessage);
 					}
 					else if (cex.StatusCode == 3180)
 					{
@@ -1571,7 +1569,7 @@ namespace DALROTIX.Quick
 			}
 			catch (Exception ex)
 			{
-				((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+				DALROTIXInfo.CurrentLogger.logError(ex.Message);
 			}
 
 			return workRow;

@@ -177,7 +177,7 @@ namespace DALROTIX.Quick
                 }
                 catch(Exception exc)
                 {
-                    ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(exc.Message);
+                    DALROTIXInfo.CurrentLogger.logError(exc.Message);
                 }
             } // foreach
         } //  TransferIn
@@ -191,9 +191,7 @@ namespace DALROTIX.Quick
         protected override System.Xml.XmlNodeList Query(params Filter[] inFilter)
         {
             // The query runs at MinLevel, which is version 1.0.
-            XmlNodeList ReturnList = Query(MinLevel(), inFilter);
-
-            return ReturnList;
+            return Query(MinLevel(), inFilter);
         } // Query
         #endregion Overriden Functions
 
@@ -271,7 +269,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception exc)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(exc.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(exc.Message);
                 // Query failures are logged as critical and rethrown with code 3050.
                 throw new DALROTIXException(this, 3050, "Cannot create a list of CustomerType records", exc);
             }

@@ -113,8 +113,7 @@ namespace DALROTIX.Quick
 
         protected override Order GetOrder(XmlNode inData)
         {
-            PurchaseOrder order = new PurchaseOrder(inData, Session.ActiveSession);
-            return order;
+            return new PurchaseOrder(inData, Session.ActiveSession);
         }
 
         protected override void Clear()
@@ -201,7 +200,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception ex)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+                DALROTIXInfo.CurrentLogger.logError(ex.Message);
             }
         }
 
@@ -354,7 +353,7 @@ namespace DALROTIX.Quick
 
             if (DetailLines == null)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical("PurchaseOrder SortDetails has null DetailLines");
+                DALROTIXInfo.CurrentLogger.logCritical("PurchaseOrder SortDetails has null DetailLines");
                 return;
             }
             // Zero or one line is already in order, so the list is left untouched.
@@ -494,7 +493,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception ex)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+                DALROTIXInfo.CurrentLogger.logError(ex.Message);
             }
             return dr;
         }
@@ -515,13 +514,13 @@ namespace DALROTIX.Quick
                     {
                         if (qv.OptionType == enQParmUserType.Order)
                         {
-                            string value = getField((FieldMap)qv.mapClassification());
-                            drOrder[(string)qv.OptionValue] = value;
+                            string value = getField(qv.mapClassification());
+                            drOrder[qv.OptionValue] = value;
                         }
                     }
                     catch (Exception ex)
                     {
-                        ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+                        DALROTIXInfo.CurrentLogger.logError(ex.Message);
                     }
                 }
             // The order row is added before its detail rows, so details follow their order in the
@@ -551,7 +550,7 @@ namespace DALROTIX.Quick
                 }
                 catch (Exception ex)
                 {
-                    ((BaseLogger)DALROTIXInfo.CurrentLogger).logError(ex.Message);
+                    DALROTIXInfo.CurrentLogger.logError(ex.Message);
                 }
             }
         }
@@ -600,7 +599,7 @@ namespace DALROTIX.Quick
             }
             catch (Exception ex)
             {
-                ((BaseLogger)DALROTIXInfo.CurrentLogger).logCritical(ex.Message);
+                DALROTIXInfo.CurrentLogger.logCritical(ex.Message);
                 // Any failure aborts the whole list and is rethrown as code 3001. No partly built
                 // dataset is returned.
                 throw new DALROTIXException(3001, "Cannot create a DataSet", ex);

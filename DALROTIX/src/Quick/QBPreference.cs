@@ -433,7 +433,7 @@ namespace DALROTIX.Quick
 				}
 				catch(Exception err)
 				{
-					((BaseLogger)DALROTIXInfo.CurrentLogger).logError(err.Message);
+					DALROTIXInfo.CurrentLogger.logError(err.Message);
 				}
 			}
 			// Sales tax counts as enabled only when a default item sales tax name came back; no
@@ -528,8 +528,7 @@ namespace DALROTIX.Quick
 		/// </summary>
 		protected override XmlNodeList Query(params Filter[] inFilter)
 		{
-			XmlNodeList results = Query(MinLevel(), inFilter);
-			return results;
+			return Query(MinLevel(), inFilter);
 		}
 		/// <summary>
 		/// returns true if the Quickbooks product is capable of accessing this object
