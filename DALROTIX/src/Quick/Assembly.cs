@@ -778,7 +778,7 @@ namespace DALROTIX.Quick
         protected override void ItemAddUpdateRest(bool addIt, XmlDocument xdocRequest, XmlElement xelmRequest)
         {
             Session.AppendRequest(xdocRequest, xelmRequest, "ParentRef", base.fldParent);
-            if (this.localSession.SupportedVersionNo >= 7.0)
+            if (this.localSession.SupportedVersionNo >= qbVersion7)
             {
                 Session.AppendRequest(xdocRequest, xelmRequest, "UnitOfMeasureSetRef", base.fldUnitOfMeasureRef);
             }
@@ -787,7 +787,7 @@ namespace DALROTIX.Quick
             Session.AppendRequest(xdocRequest, xelmRequest, "SalesPrice", base.fldSalesPrice);
             // On modify, the income account is sent only from version 7.0 on. On add it is always
             // sent.
-            if (addIt || (this.localSession.SupportedVersionNo >= 7.0))
+            if (addIt || (this.localSession.SupportedVersionNo >= qbVersion7))
             {
                 Session.AppendRequest(xdocRequest, xelmRequest, "IncomeAccountRef", base.fldIncomeAccount);
             }

@@ -114,7 +114,7 @@ namespace DALROTIX.Quick {
                 Session.AppendRequest(xdocRequest, xelmRequest, Strings.DiscountRate, fldDiscountRate);
             }
             // The account is sent on every add, but on modify only from version 7.0.
-            if (addIt || localSession.SupportedVersionNo >= 7.0) {
+            if (addIt || localSession.SupportedVersionNo >= qbVersion7) {
                 Session.AppendRequest(xdocRequest, xelmRequest, Strings.AccountRef, fldIncomeAccount);
             }
         }

@@ -136,7 +136,7 @@ namespace DALROTIX.Quick
 		{
 			localSession.AppendRequest(xdocRequest, xelmRequest, "ItemDesc", this.Description);
 			// UnitOfMeasureSetRef is sent only when the session supports version 7.0 or later.
-			if (localSession.SupportedVersionNo >= 7.0)
+			if (localSession.SupportedVersionNo >= qbVersion7)
 				Session.AppendRequest(xdocRequest, xelmRequest, "UnitOfMeasureSetRef", this.fldUnitOfMeasureRef);
 
 			Session.AppendRequest(xdocRequest, xelmRequest, "IsPrintItemsInGroup", PrintItemsInGroup);

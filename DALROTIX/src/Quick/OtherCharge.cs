@@ -92,12 +92,12 @@ namespace DALROTIX.Quick
 				localSession.AppendRequest(xdocRequest, xelmED, "SalesPrice", CCRQConvert.Price(fldSalesPrice));
 				// On a modify, account references are sent only when the session supports version
 				// 7.0 or later. Adds always include them.
-				if (addIt || localSession.SupportedVersionNo >= 7.0) {
+				if (addIt || localSession.SupportedVersionNo >= qbVersion7) {
 					Session.AppendRequest(xdocRequest, xelmED, "IncomeAccountRef", fldIncomeAccount);
 				}
 				localSession.AppendRequest(xdocRequest, xelmED, "PurchaseDesc", fldPurchaseDescription);
 				localSession.AppendRequest(xdocRequest, xelmED, "PurchaseCost", CCRQConvert.Price(fldPurchaseCost));
-				if (addIt || localSession.SupportedVersionNo >= 7.0) {
+				if (addIt || localSession.SupportedVersionNo >= qbVersion7) {
 					Session.AppendRequest(xdocRequest, xelmED, "ExpenseAccountRef", fldExpenseAccount);
 				}
 				Session.AppendRequest(xdocRequest, xelmED, "PrefVendorRef", fldPreferredVendorRef);
@@ -110,7 +110,7 @@ namespace DALROTIX.Quick
 					localSession.AppendRequest(xdocRequest, xelmSO, "PricePercent", CCRQConvert.Percent(fldSalesPricePercent));
 				else
 					localSession.AppendRequest(xdocRequest, xelmSO, "Price", CCRQConvert.Price(fldSalesPrice));
-				if (addIt || localSession.SupportedVersionNo >= 7.0) {
+				if (addIt || localSession.SupportedVersionNo >= qbVersion7) {
 					Session.AppendRequest(xdocRequest, xelmSO, "AccountRef", fldIncomeAccount);
 				}
 			}

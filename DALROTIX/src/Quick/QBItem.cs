@@ -337,14 +337,14 @@ namespace DALROTIX.Quick
 
             // The manufacturer part number is sent only when the session supports version 7 or
             // later; on older versions the field is left out of the request.
-            if (localSession.SupportedVersionNo >= 7)
+            if (localSession.SupportedVersionNo >= qbVersion7)
             {
                 // These two parameters are new.
                 localSession.AppendRequest(xdocRequest, xelmRequest, "ManufacturerPartNumber", ManufacturersPartNumber);
             }
 
             // The unit of measure set is also version 7 or later only.
-            if (localSession.SupportedVersionNo >= 7)
+            if (localSession.SupportedVersionNo >= qbVersion7)
             {
                 Session.AppendRequest(xdocRequest, xelmRequest, "UnitOfMeasureSetRef", fldUnitOfMeasureRef);
             }
@@ -376,7 +376,7 @@ namespace DALROTIX.Quick
                 localSession.AppendRequest(xdocRequest, xelmSubR, "SalesPrice", CCRQConvert.Price(fldSalesPrice));
                 // On modify the income account is sent only from version 7; below that it goes out
                 // only when adding.
-                if (AddIt || (localSession.SupportedVersionNo >= 7))
+                if (AddIt || (localSession.SupportedVersionNo >= qbVersion7))
                 {
                     Session.AppendRequest(xdocRequest, xelmSubR, "IncomeAccountRef", fldIncomeAccount);
                 }
@@ -384,7 +384,7 @@ namespace DALROTIX.Quick
                 localSession.AppendRequest(xdocRequest, xelmSubR, "PurchaseCost", CCRQConvert.Price(PurchaseCost));
                 // The expense account follows the same rule as the income account: always on add,
                 // and on modify only from version 7.
-                if (AddIt || (localSession.SupportedVersionNo >= 7))
+                if (AddIt || (localSession.SupportedVersionNo >= qbVersion7))
                 {
                     Session.AppendRequest(xdocRequest, xelmSubR, "ExpenseAccountRef", fldExpenseAccount);
                 }
@@ -411,7 +411,7 @@ namespace DALROTIX.Quick
 
                 // The single account follows the same rule: always on add, and on modify only from
                 // version 7.
-                if (AddIt || (localSession.SupportedVersionNo >= 7))
+                if (AddIt || (localSession.SupportedVersionNo >= qbVersion7))
                 {
                     Session.AppendRequest(xdocRequest, xelmSubR, "AccountRef", fldIncomeAccount);
                 }
@@ -726,14 +726,14 @@ namespace DALROTIX.Quick
             Session.AppendRequest(xdocRequest, xelmRequest, "ParentRef", fldParent);
 
             // The manufacturer part number is sent only from version 7.
-            if (localSession.SupportedVersionNo >= 7)
+            if (localSession.SupportedVersionNo >= qbVersion7)
             {
                 // These two parameters are new.
                 localSession.AppendRequest(xdocRequest, xelmRequest, "ManufacturerPartNumber", ManufacturersPartNumber);
             }
 
             // The unit of measure set is sent only from version 7.
-            if (localSession.SupportedVersionNo >= 7)
+            if (localSession.SupportedVersionNo >= qbVersion7)
             {
                 Session.AppendRequest(xdocRequest, xelmRequest, "UnitOfMeasureSetRef", fldUnitOfMeasureRef);
             }
@@ -745,7 +745,7 @@ namespace DALROTIX.Quick
             localSession.AppendRequest(xdocRequest, xelmRequest, "SalesDesc", Description);
             localSession.AppendRequest(xdocRequest, xelmRequest, "SalesPrice", CCRQConvert.Price(fldSalesPrice));
             // On modify the income account is sent only from version 7; it is always sent on add.
-            if (AddIt || (localSession.SupportedVersionNo >= 7))
+            if (AddIt || (localSession.SupportedVersionNo >= qbVersion7))
             {
                 Session.AppendRequest(xdocRequest, xelmRequest, "IncomeAccountRef", fldIncomeAccount);
             }

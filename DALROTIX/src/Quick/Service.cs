@@ -132,7 +132,7 @@ namespace DALROTIX.Quick
 			Session.AppendRequest(xdocRequest, xelmRequest, "ParentRef", fldParent);
 
 			// UnitOfMeasureSetRef is only sent when the session supports version 7.0 or later.
-			if (localSession.SupportedVersionNo >= 7.0)
+			if (localSession.SupportedVersionNo >= qbVersion7)
 				Session.AppendRequest(xdocRequest, xelmRequest, "UnitOfMeasureSetRef", fldUnitOfMeasureRef);
 
 			Session.AppendRequest(xdocRequest, xelmRequest, "SalesTaxCodeRef", fldSalesTaxCode);
@@ -151,13 +151,13 @@ namespace DALROTIX.Quick
 				localSession.AppendRequest(xdocRequest, xelmData, "SalesPrice", CCRQConvert.Price(fldSalesPrice));
 				// On a modify, the income account is sent only at version 7.0 or later; an add
 				// always sends it.
-				if (addIt || localSession.SupportedVersionNo >= 7.0)
+				if (addIt || localSession.SupportedVersionNo >= qbVersion7)
 					Session.AppendRequest(xdocRequest, xelmData, "IncomeAccountRef", fldIncomeAccount);
 				localSession.AppendRequest(xdocRequest, xelmData, "PurchaseDesc", PurchaseDescription);
 				localSession.AppendRequest(xdocRequest, xelmData, "PurchaseCost", CCRQConvert.Price(PurchaseCost));
 				// The expense account follows the same rule as the income account: always on add,
 				// and on modify only at version 7.0 or later.
-				if (addIt || localSession.SupportedVersionNo >= 7.0)
+				if (addIt || localSession.SupportedVersionNo >= qbVersion7)
 					Session.AppendRequest(xdocRequest, xelmData, "ExpenseAccountRef", fldExpenseAccount);
 				Session.AppendRequest(xdocRequest, xelmData, "PrefVendorRef", fldPreferredVendorRef);
 			}
@@ -176,7 +176,7 @@ namespace DALROTIX.Quick
 				else
 					localSession.AppendRequest(xdocRequest, xelmData, "Price", CCRQConvert.Price(fldSalesPrice));
 				// The account reference follows the same version rule as the income account above.
-				if (addIt || localSession.SupportedVersionNo >= 7.0)
+				if (addIt || localSession.SupportedVersionNo >= qbVersion7)
 					Session.AppendRequest(xdocRequest, xelmData, "AccountRef", fldIncomeAccount);
 			}
 		}
