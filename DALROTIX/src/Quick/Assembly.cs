@@ -824,10 +824,10 @@ namespace DALROTIX.Quick
         protected override System.Xml.XmlNodeList Query(params Filter[] inFilter)
         {
             // Canadian sessions need a higher minimum version for this query.
-            double MinLevel = 2.0;
+            double MinLevel = qbVersion2;
             if (this.localSession.IsCanada)
             {
-                MinLevel = 3.0;
+                MinLevel = qbVersion3;
             }
             XmlNodeList list = base.Query(MinLevel, inFilter);
             return list;

@@ -135,10 +135,10 @@ namespace DALROTIX.Quick
         protected override XmlNodeList Query(params Filter[] inFilter)
         {
             XmlNodeList l;
-            double ver = 2.0;
+            double ver = qbVersion2;
             // A Canadian session asks for query level 3 instead of 2.
             if (localSession.IsCanada)
-                ver = 3;
+                ver = qbVersion3;
             l = Query(ver, inFilter);
             return l;
         }

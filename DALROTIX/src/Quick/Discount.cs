@@ -148,9 +148,9 @@ namespace DALROTIX.Quick {
 
         protected override XmlNodeList Query(params Filter[] inFilter) {
             // Canadian editions require version 3.0 for discount queries instead of 2.0.
-            double minRel = 02.0;
+            double minRel = qbVersion2;
             if (localSession.IsCanada) {
-                minRel = 03.0;
+                minRel = qbVersion3;
             }
             XmlNodeList xdata = Query(minRel, inFilter);
             return xdata;

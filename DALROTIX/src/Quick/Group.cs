@@ -197,9 +197,9 @@ namespace DALROTIX.Quick
 		/// <inheritdoc />
 		protected override XmlNodeList Query(params Filter[] inFilter)
 		{
-			double minLevel = 2.0;
+			double minLevel = qbVersion2;
 			// Canadian sessions need request version 3.0 instead of 2.0.
-			if ( localSession.IsCanada ) minLevel = 3.0;
+			if ( localSession.IsCanada ) minLevel = qbVersion3;
 			XmlNodeList rets = Query(minLevel, inFilter);
 			return rets;
 		}

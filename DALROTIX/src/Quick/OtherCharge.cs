@@ -186,9 +186,9 @@ namespace DALROTIX.Quick
 		/// The Canadian edition queries with version 3.0 and every other edition uses 2.0.
 		/// </summary>
 		protected override XmlNodeList Query(params Filter[] inFilter) {
-			double versionNo = 2.0;
+			double versionNo = qbVersion2;
 			if (localSession.IsCanada)
-				versionNo = 3.0;
+				versionNo = qbVersion3;
 
 			XmlNodeList xNodeList = base.Query(versionNo, inFilter);
 			return xNodeList;

@@ -185,12 +185,12 @@ namespace DALROTIX.Quick
         {
             // The query needs version 2 at least, or 3 when the session is for the Canadian
             // edition.
-            double MinVersion = 2;
+            double MinVersion = qbVersion2;
 
 
             // A Canadian session raises the required version for the query only; AddOrUpdate keeps
             // its own numbers.
-            if (localSession.IsCanada) MinVersion = 3;
+            if (localSession.IsCanada) MinVersion = qbVersion3;
 
             XmlNodeList xnlCCRL = Query(MinVersion, inFilter);
 
@@ -490,10 +490,10 @@ namespace DALROTIX.Quick
         {
             // The query needs version 2 at least, or 3 when the session is for the Canadian
             // edition.
-            double MinVersion = 2;
+            double MinVersion = qbVersion2;
 
 
-            if (localSession.IsCanada) MinVersion = 3;
+            if (localSession.IsCanada) MinVersion = qbVersion3;
 
             XmlNodeList xnlCCRL = Query(MinVersion, inFilter);
 
@@ -684,10 +684,10 @@ namespace DALROTIX.Quick
         {
             // The query needs version 2 at least, or 3 when the session is for the Canadian
             // edition.
-            double MinVersion = 2;
+            double MinVersion = qbVersion2;
 
 
-            if (localSession.IsCanada) MinVersion = 3;
+            if (localSession.IsCanada) MinVersion = qbVersion3;
 
             XmlNodeList xnlCCRL = Query(MinVersion, inFilter);
 

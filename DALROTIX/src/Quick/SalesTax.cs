@@ -135,7 +135,7 @@ namespace DALROTIX.Quick
 		/// Returns null for the Canadian edition before any request is built.
 		/// </summary>
 		protected override XmlNodeList Query(params Filter[] inFilter) {
-			double versionNo = 2.0;
+			double versionNo = qbVersion2;
 			if (localSession.IsCanada)
 				return null;
 

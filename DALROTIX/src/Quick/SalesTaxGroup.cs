@@ -111,7 +111,7 @@ namespace DALROTIX.Quick
         protected override XmlNodeList Query(params Filter[] inFilter)
         {
             // Queries need request version 2 or later.
-            double useVersion = 2.0;
+            double useVersion = qbVersion2;
 
             if (localSession.IsCanada)
             {

@@ -240,10 +240,10 @@ namespace DALROTIX.Quick
 		/// <returns>Result is a one-dimensional array of XMLNodes for easy access</returns>
 		protected override XmlNodeList Query(params Filter[] inFilter)
 		{
-			double version = 2.0;
+			double version = qbVersion2;
 			// Canadian sessions query at version 3.0, all others at 2.0.
 			if (localSession.IsCanada)
-				version = 3.0;
+				version = qbVersion3;
 			XmlNodeList objRet = Query(version, inFilter);
 
 			return objRet;

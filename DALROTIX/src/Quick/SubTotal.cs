@@ -112,10 +112,10 @@ namespace DALROTIX.Quick
 		protected override XmlNodeList Query(params Filter[] inFilter)
 		{
             double inVersion;
-			inVersion=2.0;
+			inVersion=qbVersion2;
 			// Canadian sessions query at version 3.0, and all others at 2.0.
 			if (localSession.IsCanada)
-				inVersion=3.0;
+				inVersion=qbVersion3;
 
 			XmlNodeList nodeList=Query(inVersion,inFilter);
 			return nodeList; 
