@@ -776,7 +776,7 @@ namespace DALROTIX.Quick
         protected override void ItemAddUpdateRest(bool addIt, XmlDocument xdocRequest, XmlElement xelmRequest)
         {
             Session.AppendRequest(xdocRequest, xelmRequest, "ParentRef", base.fldParent);
-            if (this.localSession.SupportedVersionNo >= 7.0)
+            if (this.localSession.SupportedVersionNo >= qbVersion7)
             {
                 Session.AppendRequest(xdocRequest, xelmRequest, "UnitOfMeasureSetRef", base.fldUnitOfMeasureRef);
             }
@@ -785,7 +785,7 @@ namespace DALROTIX.Quick
             Session.AppendRequest(xdocRequest, xelmRequest, "SalesPrice", base.fldSalesPrice);
             // On modify, the income account is sent only from version 7.0 on. On add it is always
             // sent.
-            if (addIt || (this.localSession.SupportedVersionNo >= 7.0))
+            if (addIt || (this.localSession.SupportedVersionNo >= qbVersion7))
             {
                 Session.AppendRequest(xdocRequest, xelmRequest, "IncomeAccountRef", base.fldIncomeAccount);
             }
@@ -822,10 +822,10 @@ namespace DALROTIX.Quick
         protected override System.Xml.XmlNodeList Query(params Filter[] inFilter)
         {
             // Canadian sessions need a higher minimum version for this query.
-            double MinLevel = 2.0;
+            double MinLevel = qbVersion2;
             if (this.localSession.IsCanada)
             {
-                MinLevel = 3.0;
+                MinLevel = qbVersion3;
             }
             return base.Query(MinLevel, inFilter);
         }

@@ -113,7 +113,7 @@ namespace DALROTIX.Quick {
                 Session.AppendRequest(xdocRequest, xelmRequest, Strings.DiscountRate, fldDiscountRate);
             }
             // The account is sent on every add, but on modify only from version 7.0.
-            if (addIt || localSession.SupportedVersionNo >= 7.0) {
+            if (addIt || localSession.SupportedVersionNo >= qbVersion7) {
                 Session.AppendRequest(xdocRequest, xelmRequest, Strings.AccountRef, fldIncomeAccount);
             }
         }
@@ -146,9 +146,9 @@ namespace DALROTIX.Quick {
 
         protected override XmlNodeList Query(params Filter[] inFilter) {
             // Canadian editions require version 3.0 for discount queries instead of 2.0.
-            double minRel = 02.0;
+            double minRel = qbVersion2;
             if (localSession.IsCanada) {
-                minRel = 03.0;
+                minRel = qbVersion3;
             }
             return Query(minRel, inFilter);
         }

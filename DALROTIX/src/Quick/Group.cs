@@ -134,7 +134,7 @@ namespace DALROTIX.Quick
 		{
 			localSession.AppendRequest(xdocRequest, xelmRequest, "ItemDesc", this.Description);
 			// UnitOfMeasureSetRef is sent only when the session supports version 7.0 or later.
-			if (localSession.SupportedVersionNo >= 7.0)
+			if (localSession.SupportedVersionNo >= qbVersion7)
 				Session.AppendRequest(xdocRequest, xelmRequest, "UnitOfMeasureSetRef", this.fldUnitOfMeasureRef);
 
 			Session.AppendRequest(xdocRequest, xelmRequest, "IsPrintItemsInGroup", PrintItemsInGroup);
@@ -195,9 +195,9 @@ namespace DALROTIX.Quick
 		/// <inheritdoc />
 		protected override XmlNodeList Query(params Filter[] inFilter)
 		{
-			double minLevel = 2.0;
+			double minLevel = qbVersion2;
 			// Canadian sessions need request version 3.0 instead of 2.0.
-			if ( localSession.IsCanada ) minLevel = 3.0;
+			if ( localSession.IsCanada ) minLevel = qbVersion3;
 			return Query(minLevel, inFilter);
 		}
 		#endregion
