@@ -280,7 +280,7 @@ namespace DALROTIX {
             }
         }
         private void mnuFormSalesbyItemDetail_ItemClick(object sender, ItemClickEventArgs e) {
-            // The filter object and the report are disposed after the modal editor closes. The
+            // The report data set and the report are disposed after the modal editor closes. The
             // non-disposed report variants elsewhere in this file are left for the garbage
             // collector.
             using (DALROTIXQuickItem reportData = new DALROTIXQuickItem()) {
