@@ -743,7 +743,7 @@ namespace DALROTIX.Quick
                     {
                         if (node.Name.Equals("QuantityCanBuild"))
                         {
-                            result = DALROTIXConvert.Double(node.InnerText);
+                            result = xmlToDouble(node.InnerText);
                             if (result < 0.0)
                             {
                                 result = 0.0;

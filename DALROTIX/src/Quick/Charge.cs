@@ -242,9 +242,9 @@ namespace DALROTIX.Quick
                     else if (xNode.Name.Equals("TxnDate")) fldTxnDate = BaseFileObject.xmlToDateTime(xNode.InnerText);
                     else if (xNode.Name.Equals("CustomerRef")) fldCustomer = new FullNameListID(xNode);
                     else if (xNode.Name.Equals("ItemRef")) fldItem = new FullNameListID(xNode);
-                    else if (xNode.Name.Equals("Quantity")) fldQuantity = DALROTIXConvert.Double(xNode.InnerText);
-                    else if (xNode.Name.Equals("Rate")) fldRate = DALROTIXConvert.Double(xNode.InnerText);
-                    else if (xNode.Name.Equals("Amount")) fldAmount = DALROTIXConvert.Double(xNode.InnerText);
+                    else if (xNode.Name.Equals("Quantity")) fldQuantity = xmlToDouble(xNode.InnerText);
+                    else if (xNode.Name.Equals("Rate")) fldRate = xmlToDouble(xNode.InnerText);
+                    else if (xNode.Name.Equals("Amount")) fldAmount = xmlToDouble(xNode.InnerText);
                     else if (xNode.Name.Equals("Desc")) fldDescription = xNode.InnerText;
                     else if (xNode.Name.Equals("ARAccountRef")) fldARAccount = new FullNameListID(xNode);
                     else if (xNode.Name.Equals("ClassRef")) fldClass = new FullNameListID(xNode);

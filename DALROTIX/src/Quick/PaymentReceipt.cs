@@ -642,11 +642,11 @@ namespace DALROTIX.Quick
                     else if (xn.Name.Equals("TxnDate"))
                         fldTxnDate = DALROTIXConvert.ToDateTime(xn.InnerText);
                     else if (xn.Name.Equals("BalanceRemaining"))
-                        fldBalanceRemaining = DALROTIXConvert.Double(xn.InnerText);
+                        fldBalanceRemaining = xmlToDouble(xn.InnerText);
                     else if (xn.Name.Equals("Amount"))
-                        fldAmount = DALROTIXConvert.Double(xn.InnerText);
+                        fldAmount = xmlToDouble(xn.InnerText);
                     else if (xn.Name.Equals("DiscountAmount"))
-                        fldDiscountAmount = DALROTIXConvert.Double(xn.InnerText);
+                        fldDiscountAmount = xmlToDouble(xn.InnerText);
                     else if (xn.Name.Equals("DiscountAccountRef"))
                         fldDiscountAccount = new FullNameListID(xn);
                     else if (xn.Name.Equals("DataExtRet"))

@@ -334,15 +334,15 @@ namespace DALROTIX.Quick
                                         if (intVal == colID_ItemDesc)
                                             newInv.ItemDesc = attrs.GetNamedItem("value").Value;
                                         else if (intVal == colID_QtyOnHand)
-                                            newInv.QuantityOnHand = DALROTIXConvert.Double(attrs.GetNamedItem("value").Value);
+                                            newInv.QuantityOnHand = xmlToDouble(attrs.GetNamedItem("value").Value);
                                         else if (intVal == colID_QtyOnSOrder)
-                                            newInv.QuantityOnSalesOrder = DALROTIXConvert.Double(attrs.GetNamedItem("value").Value);
+                                            newInv.QuantityOnSalesOrder = xmlToDouble(attrs.GetNamedItem("value").Value);
                                         else if (intVal == colID_QtyForAssemblies)
-                                            newInv.QuantityForAssemblies = DALROTIXConvert.Double(attrs.GetNamedItem("value").Value);
+                                            newInv.QuantityForAssemblies = xmlToDouble(attrs.GetNamedItem("value").Value);
                                         else if (intVal == colID_QtyAvailable)
-                                            newInv.QuantityAvailable = DALROTIXConvert.Double(attrs.GetNamedItem("value").Value);
+                                            newInv.QuantityAvailable = xmlToDouble(attrs.GetNamedItem("value").Value);
                                         else if (intVal == colID_QtyOnOrder)
-                                            newInv.QuantityOnOrder = DALROTIXConvert.Double(attrs.GetNamedItem("value").Value);
+                                            newInv.QuantityOnOrder = xmlToDouble(attrs.GetNamedItem("value").Value);
                                         else if (intVal == colID_EarliestReceiptDate)
                                             newInv.NextDelivery = DALROTIXConvert.ToDateTime(attrs.GetNamedItem("value").Value);
                                         else if (intVal == colID_UnitOfMeasureUnit)

@@ -155,31 +155,31 @@ namespace DALROTIX.Quick
                                         }
                                         else if (tempInt == ColQty)
                                         {
-                                            valuation.QuantityOnHand = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
+                                            valuation.QuantityOnHand = xmlToDouble(xacTemp.GetNamedItem("value").Value);
                                         }
                                         else if (tempInt == ColAvgCost)
                                         {
-                                            valuation.AverageCost = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
+                                            valuation.AverageCost = xmlToDouble(xacTemp.GetNamedItem("value").Value);
                                         }
                                         else if (tempInt == ColVal)
                                         {
-                                            valuation.ValueOnHand = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
+                                            valuation.ValueOnHand = xmlToDouble(xacTemp.GetNamedItem("value").Value);
                                         }
                                         else if (tempInt == ColPer)
                                         {
-                                            valuation.PercentOfTotalValue = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
+                                            valuation.PercentOfTotalValue = xmlToDouble(xacTemp.GetNamedItem("value").Value);
                                         }
                                         else if (tempInt == ColUnit)
                                         {
-                                            valuation.UnitPrice = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
+                                            valuation.UnitPrice = xmlToDouble(xacTemp.GetNamedItem("value").Value);
                                         }
                                         else if (tempInt == ColRet)
                                         {
-                                            valuation.RetailValueOnHand = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
+                                            valuation.RetailValueOnHand = xmlToDouble(xacTemp.GetNamedItem("value").Value);
                                         }
                                         else if (tempInt == ColRetPer)
                                         {
-                                            valuation.PercentOfTotalRetail = DALROTIXConvert.Double(xacTemp.GetNamedItem("value").Value);
+                                            valuation.PercentOfTotalRetail = xmlToDouble(xacTemp.GetNamedItem("value").Value);
                                         }
                                         else if(tempInt == ColUOM)
                                         {

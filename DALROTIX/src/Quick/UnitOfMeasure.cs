@@ -87,7 +87,7 @@ namespace DALROTIX.Quick
                 }
                 else if (node.Name.Equals("ConversionRatio"))
                 {
-                    unit.ConversionRatio = DALROTIXConvert.Double(node.InnerText);
+                    unit.ConversionRatio = BaseFileObject.xmlToDouble(node.InnerText);
                 }
             }
             return unit;

@@ -114,11 +114,11 @@ namespace DALROTIX.Quick
                                 // cell fills only the quantity.
                                 if (dataColId == quantityCol)
                                 {
-                                    purchases.QuantityPurchased = DALROTIXConvert.Double(dataAttributes.GetNamedItem("value").Value);
+                                    purchases.QuantityPurchased = xmlToDouble(dataAttributes.GetNamedItem("value").Value);
                                 }
                                 else if (dataColId == amountCol)
                                 {
-                                    purchases.Amount = DALROTIXConvert.Double(dataAttributes.GetNamedItem("value").Value);
+                                    purchases.Amount = xmlToDouble(dataAttributes.GetNamedItem("value").Value);
                                 }
                             }
                             continue;

@@ -225,7 +225,7 @@ namespace DALROTIX.Quick
                                 }
                                 else if (dataColId == quantityCol)
                                 {
-                                    item.Quantity = DALROTIXConvert.Double(dataAttributes.GetNamedItem("value").Value);
+                                    item.Quantity = xmlToDouble(dataAttributes.GetNamedItem("value").Value);
                                 }
                                 else if (dataColId == cityCol)
                                 {
@@ -241,15 +241,15 @@ namespace DALROTIX.Quick
                                 }
                                 else if (dataColId == unitPriceCol)
                                 {
-                                    item.UnitPrice = DALROTIXConvert.Double(dataAttributes.GetNamedItem("value").Value);
+                                    item.UnitPrice = xmlToDouble(dataAttributes.GetNamedItem("value").Value);
                                 }
                                 else if (dataColId == amountCol)
                                 {
-                                    item.Amount = DALROTIXConvert.Double(dataAttributes.GetNamedItem("value").Value);
+                                    item.Amount = xmlToDouble(dataAttributes.GetNamedItem("value").Value);
                                 }
                                 else if (dataColId == balanceCol)
                                 {
-                                    item.Balance = DALROTIXConvert.Double(dataAttributes.GetNamedItem("value").Value);
+                                    item.Balance = xmlToDouble(dataAttributes.GetNamedItem("value").Value);
                                 }
                             }
                             continue;

@@ -159,19 +159,19 @@ namespace DALROTIX.Quick
                                 // wins.
                                 if (iColID == iQuantitySoldCol)
                                 {
-                                    objSales.QuantitySold = DALROTIXConvert.Double(AllAttribs.GetNamedItem("value").Value);
+                                    objSales.QuantitySold = xmlToDouble(AllAttribs.GetNamedItem("value").Value);
                                 }
                                 else if (iColID == iAvgPriceCol)
                                 {
-                                    objSales.AveragePrice = DALROTIXConvert.Double(AllAttribs.GetNamedItem("value").Value);
+                                    objSales.AveragePrice = xmlToDouble(AllAttribs.GetNamedItem("value").Value);
                                 }
                                 else if (iColID == iAmountCol)
                                 {
-                                    objSales.Amount = DALROTIXConvert.Double(AllAttribs.GetNamedItem("value").Value);
+                                    objSales.Amount = xmlToDouble(AllAttribs.GetNamedItem("value").Value);
                                 }
                                 else if (iColID == iCOGSCol)
                                 {
-                                    objSales.COGS = DALROTIXConvert.Double(AllAttribs.GetNamedItem("value").Value);
+                                    objSales.COGS = xmlToDouble(AllAttribs.GetNamedItem("value").Value);
                                 }
                             }
                         }
