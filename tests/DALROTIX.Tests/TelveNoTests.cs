@@ -353,13 +353,7 @@ namespace DALROTIX.Tests
                 + "<InvoiceDetail><Item>Installation</Item><Quantity>1</Quantity><CustomerPay>75.00</CustomerPay></InvoiceDetail></Invoice></Jobs>");
 
             // As mnuTELBEBEX_ItemClick: the dialog picks the file and processes it, then the results show
-            TELBEBEXImportInvoice process = new TELBEBEXImportInvoice(parm.CurrentSession, parm);
-            using (ImportTELBEBEX dialog = new ImportTELBEBEX(process))
-            {
-                dialog.Show();
-                ((OpenFileDialog)dialog.GetType().GetField("dlgOpenFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog)).FileName = file;
-                Modal(() => ((SimpleButton)Find(dialog, "btnStart")).PerformClick());
-            }
+            TELBEBEXImportInvoice process = ImportTelbebex(parm, file);
             using (TelveNoResult results = new TelveNoResult(parm, process.Result))
             {
                 results.Show();
@@ -383,16 +377,23 @@ namespace DALROTIX.Tests
                 + "<Customer><CustomerID>Dana Whitfield</CustomerID></Customer><StudioCompleteDate>2024-03-29</StudioCompleteDate>"
                 + "<CreditCard><ExpirationMonth>8</ExpirationMonth><ExpirationYear>2027</ExpirationYear></CreditCard>"
                 + "<InvoiceDetail><Item>Installation</Item><Quantity>1</Quantity><CustomerPay>75.00</CustomerPay></InvoiceDetail></Invoice></Jobs>");
-            process = new TELBEBEXImportInvoice(parm.CurrentSession, parm);
+            ImportTelbebex(parm, file);
+            Assert.True(customer.Find(new Filter(enFilterType.FullName, "Dana Whitfield"), new Filter(new DALROTIXGuidCustom())));
+            Assert.Equal(8, customer.CreditCardExpirationMonth);
+            Assert.Equal("4111111111111111", customer.CreditCardNumber);
+        }
+
+        /// <summary>As mnuTELBEBEX_ItemClick: the dialog picks the file and processes it</summary>
+        private static TELBEBEXImportInvoice ImportTelbebex(TelveNoParm parm, string file)
+        {
+            TELBEBEXImportInvoice process = new TELBEBEXImportInvoice(parm.CurrentSession, parm);
             using (ImportTELBEBEX dialog = new ImportTELBEBEX(process))
             {
                 dialog.Show();
                 ((OpenFileDialog)dialog.GetType().GetField("dlgOpenFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog)).FileName = file;
                 Modal(() => ((SimpleButton)Find(dialog, "btnStart")).PerformClick());
             }
-            Assert.True(customer.Find(new Filter(enFilterType.FullName, "Dana Whitfield"), new Filter(new DALROTIXGuidCustom())));
-            Assert.Equal(8, customer.CreditCardExpirationMonth);
-            Assert.Equal("4111111111111111", customer.CreditCardNumber);
+            return process;
         }
 
         /// <summary>A card number as the TELBEBEX files carry it: AES with the code's pass phrase and vector</summary>
