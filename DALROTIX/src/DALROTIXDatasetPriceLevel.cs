@@ -49,11 +49,13 @@ namespace DALROTIX
       /// </summary>
       protected override void LoadData()
       {
-         // The data table and the name list are fetched as two separate queries, so they can
-         // differ if price levels change between the calls.
+         // The name list is read from the data table, so it holds the levels of the current type
+         // alone, as the table does.
          dtaPriceLevel workData = workPriceLevel.DataList(_currentType);
          this.data = workData;
-         this._nameList = workPriceLevel.NameList();
+         this._nameList = new string[workData.PriceLevel.Count];
+         for (int loop = 0; loop < this._nameList.Length; loop++)
+            this._nameList[loop] = workData.PriceLevel[loop].Name;
 
       }
 

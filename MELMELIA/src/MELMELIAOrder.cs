@@ -788,15 +788,14 @@ public class MELMELIAOrder : DALROTIX.BaseIIForm
 	private void dateBegin_EditValueChanged(object sender, System.EventArgs e)
 	{
 		// Shared by both date editors. When the begin date passes the end date, the end date is
-		// pulled forward to match and its minimum is raised, so the range can never run backwards.
-		// Moving the end date earlier than the begin date is blocked by that minimum.
+		// pulled forward to match, and the end date's minimum follows the begin date both ways, so
+		// the range can never run backwards. Moving the end date earlier than the begin date is
+		// blocked by that minimum.
 		if (dateBegin.DateTime > dateEnd.DateTime)
 		{
 			dateEnd.DateTime = dateBegin.DateTime;
-			// The minimum is only ever raised here, never lowered, so after moving the begin date
-			// forward and back the end date stays limited by the later value.
-			dateEnd.Properties.MinValue = dateBegin.DateTime;
 		}
+		dateEnd.Properties.MinValue = dateBegin.DateTime;
 	}
 
 	/// <summary>

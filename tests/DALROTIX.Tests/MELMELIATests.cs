@@ -254,6 +254,14 @@ namespace DALROTIX.Tests
             {
                 orders.Show();
                 Application.DoEvents();
+                // A custom begin date moved past the end date and back lets the end date move back too
+                DateEdit begin = Find<DateEdit>(orders, "dateBegin"), end = Find<DateEdit>(orders, "dateEnd");
+                Find<ComboBoxEdit>(orders, "comboDate").EditValue = "Custom";
+                DateTime today = end.DateTime;
+                begin.DateTime = today.AddDays(5);
+                begin.DateTime = today.AddDays(-10);
+                end.DateTime = today.AddDays(-5);
+                Assert.Equal(today.AddDays(-5), end.DateTime);
                 Find<ComboBoxEdit>(orders, "comboDate").EditValue = "All";
                 Find<ComboBoxEdit>(orders, "comboOrderType").EditValue = "Sales Order";
                 Click(orders, "btnLoad");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using DALROTIX.Quick;
 using Xunit;
@@ -170,6 +171,24 @@ namespace DALROTIX.Tests
                 Assert.DoesNotContain("Discontinued Hinge", inventory.NameList());
                 Assert.Contains("Discontinued Hinge", inventory.NameList(new Filter(enActiveStatus.All)));
                 Assert.Equal(new[] { "Discontinued Hinge" }, inventory.NameList(new Filter(enActiveStatus.InactiveOnly)));
+            }
+        }
+
+        [Fact]
+        public void PriceLevelDataOfOneTypeNamesOnlyTheLevelsOfThatType()
+        {
+            TestFolder.StartProgram(ENLogLevel.ERROR);
+            DALROTIXInfo.ApplicationType = ENAppType.QuickBooks;
+            string company = TestFolder.CopySampleCompany();
+            File.WriteAllText(company, File.ReadAllText(company).Replace("</PriceLevelRet>", "</PriceLevelRet><PriceLevelRet>"
+                + "<ListID>80000029-1700000001</ListID><EditSequence>1</EditSequence><Name>Dealer</Name>"
+                + "<IsActive>true</IsActive><PriceLevelType>PerItem</PriceLevelType></PriceLevelRet>"));
+            using (Session session = new Session(DALROTIXInfo.CurrentInfo.ApplicationName, null))
+            {
+                session.Open(company);
+                DALROTIXDatasetPriceLevel fixedLevels = new DALROTIXDatasetPriceLevel(enPriceLevelType.Fixed, null);
+                Assert.Equal(new[] { "Wholesale 10" }, fixedLevels.Data.PriceLevel.Select(r => r.Name));
+                Assert.Equal(new[] { "Wholesale 10" }, fixedLevels.NameList);
             }
         }
 

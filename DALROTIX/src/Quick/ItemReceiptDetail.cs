@@ -134,8 +134,7 @@ namespace DALROTIX.Quick
 			fldAmount = 0.0;
 			fldCustomer = new FullNameListID();
 			fldClass = new FullNameListID();
-			// Starts out true. No element handled in TransferIn changes it, so every parsed line
-			// reports true.
+			// Starts out true; TransferIn sets it from a BillableStatus element.
 			fldBillableStatus = true;
 			fldIsGroup = false;
 			lines = null;
